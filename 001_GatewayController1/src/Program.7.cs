@@ -1,0 +1,309 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Web;
+using System.Web.Services;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Linq;
+using System.IO;
+using System.Data.SqlClient;
+using System.Net.NetworkInformation;
+using System.Data.Sql;
+using PunchToolsAPI;
+using System.Xml.Serialization;
+using Microsoft.Win32;
+using RestSharp;
+using PDCScript;
+using PDCScript.XMLRecords;
+
+using WinSCP;
+using System.Net.Sockets;
+
+namespace GatewayController1
+{
+	public static partial class Program
+	{
+        //------------ START OF SIMULATED SEND PUNCHES -----------------------//
+        private static string SimClockSendPunches(Int32 intPRID)
+        {
+            string rtnExecute;
+            string strURL = "";
+            string strDeviceStatus = "";
+            string strDeviceId = "";
+            string strIdRead = "";
+            string strXmlReturned = "";
+            // Z counts the records put in the packet. It is reported even when the server did not
+            // accept them.
+            int Z = 0;
+            int TRXI = 0;
+            StringBuilder sb;
+            Clock.PutCLOCKCOMLOG(CString, "", 1, "INDT", "Begin Simulated Clock Send Punches @ " + DateTime.Now);
+            try
+            {
+                using (SqlConnection Cnt2 = new SqlConnection(CString))
+                {
+                    Cnt2.Open();
+                  
+                    using (SqlCommand fnd = new SqlCommand("SELECT * FROM CLOCKSIMCONFIG", Cnt2))
+                    {
+                        using (var readerConfig1 = fnd.ExecuteReader())
+                        {
+                            // Only the first config row is used. With no row, the URL, status and
+                            // device id stay empty and the status check below treats the device as
+                            // sendable.
+                            if (readerConfig1.Read())
+                            {
+                                strURL = readerConfig1["CollectionURL"].ToString().Trim();
+                                strDeviceStatus = readerConfig1["DeviceStatus"].ToString().Trim();
+                                strDeviceId = readerConfig1["DeviceID"].ToString().Trim();
+                                strIdRead = readerConfig1["LastIdCollected"].ToString().Trim();
+                            }
+                        }
+                    }
+                    // With status "00080000" nothing is claimed or sent, and the method returns
+                    // through the notice below.
+                    if (strDeviceStatus != "00080000")
+                    {
+                        string COLLECT = "SEND " + DateTime.Now;
+                        // Claim every pending INIT row by stamping it with a "SEND <now>" tag
+                        // before reading, so punches inserted while this run is working stay INIT
+                        // and wait for the next run. The same tag is the key for the select and
+                        // the final update below.
+                        using (SqlCommand fnd3 = new SqlCommand("UPDATE CLOCKSIMPUNCH SET GWSTAT = @GWSTAT WHERE GWSTAT = 'INIT'", Cnt2))
+                        {
+                            fnd3.Parameters.AddWithValue("@GWSTAT", COLLECT);
+                            TRXI = fnd3.ExecuteNonQuery();
+                        }
+                        // TRXI holds the number of rows claimed here and is reused below for the
+                        // number marked sent.
+                        if (TRXI > 0)
+                        {
+                            sb = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
+                            // The time is local time in the form yyyy-MM-ddTHH:mm:ss, with no
+                            // offset. The packet id and requestId are fixed for every call.
+                            sb.Append("<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + strDeviceId + "\" time=\"" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">");
+                            sb.Append("<set><Data><Fifo>");
+                            using (SqlCommand fnd2 = new SqlCommand("SELECT * FROM CLOCKSIMPUNCH WHERE GWSTAT = @GWSTAT ORDER BY GWID", Cnt2))
+                            {
+                                fnd2.Parameters.AddWithValue("@GWSTAT", COLLECT);
+                                using (var reader3 = fnd2.ExecuteReader())
+                                {
+                                    while (reader3.Read())
+                                    {
+                                        sb.Append("<Record id=\"" + reader3["GWID"].ToString().Trim() + "\" locl=\"" + reader3["LOCL"].ToString().Trim() + "\" trxi=\"" + reader3["TRXI"].ToString().Trim() + "\" rtyp=\"" + reader3["RTYP"].ToString().Trim() + "\" rkey=\"" + reader3["RKEY"].ToString().Trim() + "\" dstf=\"" + reader3["DSTF"].ToString().Trim() + "\" ptyp=\"" + reader3["PTYP"].ToString().Trim() + "\" emid=\"" + reader3["EMID"].ToString().Trim() + "\" tola=\"" + reader3["TOLA"].ToString().Trim() + "\" fkey=\"" + reader3["FKEY"].ToString().Trim() + "\" suid=\"" + reader3["SUID"].ToString().Trim() + "\" gate=\"" + reader3["GATE"].ToString().Trim() + "\"></Record>");
+                                        // Rows come back in GWID order, so after the loop this
+                                        // holds the GWID of the last row in that order.
+                                        strIdRead = reader3["GWID"].ToString().Trim();
+                                        Z = Z + 1;
+                                    }
+                                }
+                            }
+                            sb.Append("</Fifo></Data></set></presentation></packet>");
+                                                      
+                            Logfileout("ClockSimLog.txt", "*************************Controller1 Entry*****************************");
+                            Logfileout("ClockSimLog.txt", "**********************************");
+                            Logfileout("ClockSimLog.txt", "Sent to server...");
+                            Logfileout("ClockSimLog.txt", sb.ToString());
+                            Logfileout("ClockSimLog.txt", "**********************************");
+                            //************ SEND XML and GET XML RESPONSE ******************
+                            strXmlReturned = Clock.PostXMLTransactionToPunchRcvr(strURL, sb.ToString());
+                            Logfileout("ClockSimLog.txt", "**********************************");
+                            Logfileout("ClockSimLog.txt", "Received from server...");
+                            Logfileout("ClockSimLog.txt", strXmlReturned);
+                            Logfileout("ClockSimLog.txt", "**********************************");
+                           
+                            // The reply only counts as accepted when "40000000" is found after its
+                            // first character; a match at position 0 is not taken as success.
+                            if (strXmlReturned.IndexOf("40000000") > 0)
+                            {
+                                // A second packet holding only a record marked last="true" and
+                                // mode="online" follows the data packet. Marking is gated on the
+                                // reply to this packet.
+                                sb = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
+                                sb.Append("<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + strDeviceId + "\" time=\"" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">");
+                                sb.Append("<set><Data><Fifo><Record last=\"true\" mode=\"online\"></Record></Fifo></Data></set></presentation></packet>");
+                                 
+                                Logfileout("ClockSimLog.txt", "Sent to server...");
+                                Logfileout("ClockSimLog.txt", sb.ToString());
+                                Logfileout("ClockSimLog.txt", "**********************************");
+                                //************ SEND XML and GET XML RESPONSE ******************
+                                strXmlReturned = Clock.PostXMLTransactionToPunchRcvr(strURL, sb.ToString());
+                                Logfileout("ClockSimLog.txt", "**********************************");
+                                Logfileout("ClockSimLog.txt", "Received from server...");
+                                Logfileout("ClockSimLog.txt", strXmlReturned);
+                                Logfileout("ClockSimLog.txt", "**********************************");
+                                Logfileout("ClockSimLog.txt", "***********************************************************************");
+
+                                // Rows are re-tagged SENT only when both replies contain the code.
+                                // Otherwise they keep their SEND tag. The select above only picks
+                                // up INIT rows, so a later run does not pick them up again.
+                                if (strXmlReturned.IndexOf("40000000") > 0)
+                                {
+                                        Clock.PutCLOCKCOMLOG(CString, "", 1, "INDT", "Successfully Sent " + Z + " Punches.");
+                                        // The SENT tag has the same shape as the SEND tag, "SENT "
+                                        // followed by the local date and time.
+                                        string COLLECTED = "SENT " + DateTime.Now;
+                                        using (SqlCommand fnd2 = new SqlCommand("UPDATE CLOCKSIMPUNCH SET GWSTAT = @GWSTATSENT WHERE GWSTAT = @GWSTAT ", Cnt2))
+                                        {
+                                            fnd2.Parameters.AddWithValue("@GWSTATSENT", COLLECTED);
+                                            fnd2.Parameters.AddWithValue("@GWSTAT", COLLECT);
+                                            TRXI = fnd2.ExecuteNonQuery();
+                                            Clock.PutCLOCKCOMLOG(CString, "", (Int16)1, "INDT", "Successfully Marked " + TRXI + " Punches as sent. Last Punch ID Sent:" + strIdRead);
+                                        }
+                                }
+                            }
+                           
+                            // This runs whenever rows were claimed, whether or not the server
+                            // accepted them. It has no WHERE clause, so every config row gets the
+                            // last GWID read. If the select returned nothing, the value read from
+                            // config is written back unchanged.
+                            using (SqlCommand fnd3 = new SqlCommand("UPDATE CLOCKSIMCONFIG SET LastIdCollected = @LastIdCollected ", Cnt2))
+                            {
+                                fnd3.Parameters.AddWithValue("@LastIdCollected", strIdRead);
+                                fnd3.ExecuteNonQuery();
+                            }
+                        }
+                        Clock.PutCLOCKCOMLOG(CString, "", 1, "INDT", "Complete SimClockSendPunches @ " + DateTime.Now );
+                        rtnExecute = "S - Simulated Clock Sent " + Z + " Punches";
+                        return rtnExecute;
+                    }
+                    Clock.PutCLOCKCOMLOG(CString, "", 1, "INDT", "Complete SimClockSendPunches @ " + DateTime.Now + " STATUS = 00080000 - NO PUNCHES SENT!");
+                    Logfileout("ClockSimLog.txt", "*************************Controller1 Entry*****************************");
+                    Logfileout("ClockSimLog.txt", " STATUS = 00080000 - NO PUNCHES SENT!");
+                    Logfileout("ClockSimLog.txt", "***********************************************************************");
+                    rtnExecute = "S - Simulated Clock Sent " + Z + " Punches STATUS = 00080000 - NO PUNCHES SENT!";
+                    return rtnExecute;
+                }
+            }
+            catch (Exception e)
+            {
+                Clock.PutCLOCKCOMLOG(CString, "", 1, "INDT", "Gateway Engine SimClockSendPunches Error:" + e.Message);
+                rtnExecute = "ERROR SimClockSendPunches-> " + e.Message;
+                return rtnExecute;
+            }
+            //------------ END OF SIMULATED SEND PUNCHES -----------------------//
+        }
+        //-------------------------------//
+        //Function to Convert Linq XDocument to XmlDocument
+        //-------------------------------//
+        public static XmlDocument ToXmlDocument(this XDocument xDocument)
+        {
+            // XDocument.CreateReader does not emit the XML declaration, so it is rebuilt below and
+            // placed before the first node.
+            var xmlDocument = new XmlDocument();
+            using (var xmlReader = xDocument.CreateReader())
+            {
+                xmlDocument.Load(xmlReader);
+            }
+
+            var xmlDeclaration = xDocument.Declaration;
+            // A document without a declaration is returned without one.
+            if (xmlDeclaration != null)
+            {
+                var xmlNodeDeclaration = xmlDocument.CreateXmlDeclaration(xmlDeclaration.Version, xmlDeclaration.Encoding, xmlDeclaration.Standalone);
+                xmlDocument.InsertBefore(xmlNodeDeclaration, xmlDocument.FirstChild);
+            }
+
+            return xmlDocument;
+        }
+        //-------------------------------//
+        // Function to Read Registry Keys
+        //-------------------------------//
+        public static string ReadValueFromSubKey(string SubKey, string KeyName)
+        {
+            // Looks under HKLM\SOFTWARE\obnolix\PDCGateway\<SubKey>. A missing key at either
+            // level returns null rather than throwing.
+            RegistryKey LocalMachineKey = Registry.LocalMachine;
+            RegistryKey subkey1 = LocalMachineKey.OpenSubKey("SOFTWARE\\obnolix\\PDCGateway");
+            if (subkey1 == null)
+                return null;
+            RegistryKey subkey2 = subkey1.OpenSubKey(SubKey);
+            if (subkey2 == null)
+                return null;
+            try
+            {
+                // The value name is upper-cased before lookup. A value that is not a string fails
+                // the cast and yields null, as does any other read error.
+                return (string)subkey2.GetValue(KeyName.ToUpper());
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+		//-------------------------------//
+		// Function to SFTP a File
+		//-------------------------------//
+		public static string SendSFTP(String outFileName, String outHostName, String outPortNumber, String outUserName, String outPassword, String outSshHostKeyFingerprint,String outRemotePath)
+		{
+			try
+			{
+
+				// A non-numeric or out-of-range port throws in Convert.ToInt32, and the catch
+				// turns that into an "E-" result.
+				SessionOptions sessionOptions = new SessionOptions
+				{
+					Protocol = Protocol.Sftp,
+					HostName = outHostName,
+					PortNumber = Convert.ToInt32(outPortNumber),
+					UserName = outUserName,
+					Password = outPassword,
+					SshHostKeyFingerprint = outSshHostKeyFingerprint
+				};
+
+				using (Session session = new Session())
+				{
+					// Connect
+					session.Open(sessionOptions);
+
+					TransferOptions transferOptions = new TransferOptions();
+					// Binary mode sends the file byte for byte, with no line-ending conversion.
+					transferOptions.TransferMode = TransferMode.Binary;
+
+					// Upload files
+					TransferOperationResult transferResult;
+					// false keeps the local file after upload. outRemotePath names the target
+					// directory or file on the server.
+					transferResult = session.PutFiles(outFileName, outRemotePath, false, transferOptions);
+					// Check throws when any transfer failed, so a failure normally reaches the
+					// catch and returns "E-" plus the message.
+					transferResult.Check();
+
+					if (transferResult.IsSuccess)
+					{
+						// Print results
+						foreach (TransferEventArgs transfer in transferResult.Transfers)
+						{
+							Console.WriteLine("Upload of {0} succeeded", transfer.FileName);
+							Logfileout("TranslationSQL.txt", "Upload succeeded : " + transfer.FileName + " via SFTP");
+						}
+						// Results are "S" for success, "E" for a failed transfer and "E-<message>"
+						// for an exception.
+						return "S";
+					}
+					else
+					{
+						foreach (TransferEventArgs transfer in transferResult.Transfers)
+						{
+							Console.WriteLine("********** Upload of {0} failed ***********", transfer.FileName);
+							Console.WriteLine(transferResult.Failures[0].ToString());
+							Logfileout("TranslationSQL.txt", "*********** Upload failed : " + transfer.FileName + " via SFTP ********** ") ;
+							Logfileout("TranslationSQL.txt", transfer.Error.ToString());
+							Logfileout("TranslationSQL.txt", transferResult.Failures[0].ToString());
+						}
+						return "E";
+					}
+				}
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine("Error: {0}", e);
+				Logfileout("TranslationSQL.txt", "SFTP Upload error : " + e.Message);
+				return "E-" + e.Message;
+			}
+
+		}
+	}
+}
