@@ -240,7 +240,7 @@ namespace GatewayPunchReceiver
 
             try
             {
-                    listener = new TcpListener(IPAddress.Any, port);
+                    _QueueServer = listener = new TcpListener(IPAddress.Any, port);
                     listener.Start();
 
                     while (!_Stop)
@@ -873,7 +873,7 @@ namespace GatewayPunchReceiver
 
             try
             {
-                return (string)subKey.GetValue(KeyName.ToUpper());
+                return (string)subKey.GetValue(subKey.GetValueNames().FirstOrDefault(n => string.Equals(n, KeyName, StringComparison.OrdinalIgnoreCase)) ?? KeyName);
             }
             catch (Exception)
             {
