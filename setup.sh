@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Writes this machine's settings into Mono's registry (MONO_REGISTRY_PATH), as TelsaTor writes them on Windows.
+set -euo pipefail
+cd "$(dirname "$0")"
+mkdir -p .run
+csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
+  var db = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Database");
+  db.SetValue("DBName", "PDCGateway"); db.SetValue("DBServer", "127.0.0.1"); db.SetValue("DBType", "SQL Server");
+  db.SetValue("DBUser", "obnolix"); db.SetValue("DBPassword", "obnolix");
+  var cc = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\ClockCom");
+  cc.SetValue("LogFilePath", System.Environment.CurrentDirectory + "/.run/"); cc.SetValue("GenerateLogFile", "True");
+  hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Engine").SetValue("ServerKey", "");'
