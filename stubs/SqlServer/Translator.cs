@@ -228,6 +228,15 @@ namespace SqlServerStandIn
                     Flush(result, sb);
                     continue;
                 }
+                if (depth == 0 && t.Is("SET"))
+                {
+                    var next = Significant(toks.Skip(i + 1).Take(6).ToList());
+                    if (next.Count >= 2 && next[0].Kind == K.Word && (next[1].Is("ON") || next[1].Is("OFF"))
+                        && (IgnoredSets.Contains(next[0].Value) || next[0].Is("FMTONLY") || next[0].Is("NO_BROWSETABLE")))
+                    {
+                        Flush(result, sb);
+                    }
+                }
                 sb.Append(t.Raw);
                 if (depth == 0 && (t.Is("ON") || t.Is("OFF")))
                 {
