@@ -1,0 +1,1 @@
+baseData1.sql

@@ -1,0 +1,1 @@
+baseTables1.sql
