@@ -3,10 +3,17 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 mkdir -p .run
-csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
+server="127.0.0.1"
+if [ -n "${SQL_PORT:-}" ] && [ "$SQL_PORT" != "1433" ]; then server="127.0.0.1,$SQL_PORT"; fi
+DB_SERVER="$server" csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
   var db = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Database");
-  db.SetValue("DBName", "PDCGateway"); db.SetValue("DBServer", "127.0.0.1"); db.SetValue("DBType", "SQL Server");
+  db.SetValue("DBName", "PDCGateway"); db.SetValue("DBServer", System.Environment.GetEnvironmentVariable("DB_SERVER")); db.SetValue("DBType", "SQL Server");
   db.SetValue("DBUser", "obnolix"); db.SetValue("DBPassword", "obnolix");
   var cc = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\ClockCom");
   cc.SetValue("LogFilePath", System.Environment.CurrentDirectory + "/.run/"); cc.SetValue("GenerateLogFile", "True");
   hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Engine").SetValue("ServerKey", "");'
+
+# The PDCGateway database from TelsaTor's scripts, as its "Create New DB" makes it (only when it is not there yet).
+if [ -f 003_TelsaTor/obnolix/baseTables1.sql ] && [ -f 003_TelsaTor/obnolix/baseData1.sql ]; then
+    bash stubs/SqlServer/load.sh --new PDCGateway 003_TelsaTor/obnolix/baseTables1.sql 003_TelsaTor/obnolix/baseData1.sql
+fi
