@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
 # Writes this machine's settings into Mono's registry (MONO_REGISTRY_PATH), as TelsaTor writes them on Windows.
+# Each key is flushed at once: Mono's delayed flush can be lost when csharp ends.
 set -euo pipefail
 cd "$(dirname "$0")"
 mkdir -p .run
@@ -8,10 +9,10 @@ if [ -n "${SQL_PORT:-}" ] && [ "$SQL_PORT" != "1433" ]; then server="127.0.0.1,$
 DB_SERVER="$server" csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
   var db = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Database");
   db.SetValue("DBName", "PDCGateway"); db.SetValue("DBServer", System.Environment.GetEnvironmentVariable("DB_SERVER")); db.SetValue("DBType", "SQL Server");
-  db.SetValue("DBUser", "obnolix"); db.SetValue("DBPassword", "obnolix");
+  db.SetValue("DBUser", "obnolix"); db.SetValue("DBPassword", "obnolix"); db.Flush();
   var cc = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\ClockCom");
-  cc.SetValue("LogFilePath", System.Environment.CurrentDirectory + "/.run/"); cc.SetValue("GenerateLogFile", "True");
-  hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Engine").SetValue("ServerKey", "");'
+  cc.SetValue("LogFilePath", System.Environment.CurrentDirectory + "/.run/"); cc.SetValue("GenerateLogFile", "True"); cc.Flush();
+  var en = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Engine"); en.SetValue("ServerKey", ""); en.Flush();'
 
 # The PDCGateway database from TelsaTor's scripts, as its "Create New DB" makes it (only when it is not there yet).
 if [ -f 003_TelsaTor/obnolix/baseTables1.sql ] && [ -f 003_TelsaTor/obnolix/baseData1.sql ]; then
