@@ -266,7 +266,7 @@ namespace SqlServerStandIn
                         {
                             if (rd.FieldCount > 0)
                             {
-                                await ResultAsync(rd);
+                                await ResultAsync(rd, t.Names);
                             }
                             else
                             {
@@ -284,7 +284,7 @@ namespace SqlServerStandIn
             }
         }
 
-        private async Task ResultAsync(MySqlDataReader rd)
+        private async Task ResultAsync(MySqlDataReader rd, List<string> names)
         {
             var schema = rd.GetColumnSchema();
             var rows = new List<object[]>();
@@ -310,7 +310,7 @@ namespace SqlServerStandIn
             var cols = new List<ResultColumn>();
             for (int i = 0; i < schema.Count; i++)
             {
-                cols.Add(Column((MySqlDbColumn)schema[i], rows, i));
+                cols.Add(Column((MySqlDbColumn)schema[i], rows, i, names));
             }
             w.ColMetadata(cols);
             if (s.BrowseTable)
@@ -328,7 +328,7 @@ namespace SqlServerStandIn
             w.Done(DoneMore | DoneCount, 0xC1, rows.Count, 0xFD);
         }
 
-        private static ResultColumn Column(MySqlDbColumn col, List<object[]> rows, int i)
+        private static ResultColumn Column(MySqlDbColumn col, List<object[]> rows, int i, List<string> names)
         {
             string name = col.ColumnName ?? "";
             // A plain column reference comes back with the name the table declares, as SQL Server returns it.
@@ -341,7 +341,8 @@ namespace SqlServerStandIn
                 Name = name,
                 // Always nullable: the client reads a NOT NULL column in the fixed-length form of its type.
                 Flags = 0x01 | (col.IsAutoIncrement == true ? 0x10 : 0),
-                BaseTable = col.BaseTableName,
+                // MariaDB keeps table names in lower case: give the base table the spelling the statement uses.
+                BaseTable = names.FirstOrDefault(n => string.Equals(n, col.BaseTableName, StringComparison.OrdinalIgnoreCase)) ?? col.BaseTableName,
                 BaseColumn = col.BaseColumnName,
                 IsKey = col.IsKey == true,
             };

@@ -203,10 +203,6 @@ namespace SqlServerStandIn
                     try
                     {
                         byte[] reply = await new Executor(this, s).HandleAsync(req);
-                        if (Environment.GetEnvironmentVariable("TDS_TRACE") == "1")
-                        {
-                            Console.WriteLine("request " + req.Type + " " + Convert.ToHexString(req.Data) + "\nreply " + Convert.ToHexString(reply));
-                        }
                         await SendRawAsync(s, 0x04, reply);
                     }
                     catch (Exception ex) when (!(ex is IOException || ex is ObjectDisposedException))

@@ -20,6 +20,7 @@ namespace SqlServerStandIn
         public string Use;
         public bool Ddl;
         public int CurCmd;
+        public List<string> Names;
     }
 
     public enum K
@@ -269,7 +270,7 @@ namespace SqlServerStandIn
         {
             var all = Tokenize(stmt);
             var t = Significant(all);
-            var tr = new Translation();
+            var tr = new Translation { Names = t.Where(x => x.IsName).Select(x => x.Value).ToList() };
             if (t.Count == 0)
             {
                 tr.Special = "NOOP";
@@ -337,15 +338,18 @@ namespace SqlServerStandIn
                 if (table == null && i + 1 < t.Count && (t[i].Is("INTO") || t[i].Is("UPDATE") || t[i].Is("FROM")) && t[i + 1].IsName)
                 {
                     int j = i + 1;
+                    if (t[j].Is("TOP") && j + 1 < t.Count)
+                    {
+                        j = t[j + 1].IsSym("(") ? t.FindIndex(j, x => x.IsSym(")")) + 1 : j + 2;
+                    }
                     while (j + 2 < t.Count && t[j + 1].IsSym(".") && t[j + 2].IsName)
                     {
                         j += 2;
                     }
-                    if (t[j].Is("TOP") && j + 1 < t.Count)
+                    if (j < t.Count && t[j].IsName)
                     {
-                        continue;
+                        table = t[j].Value;
                     }
-                    table = t[j].Value;
                 }
                 if (t[i].IsName && i + 2 < t.Count && (t[i + 1].IsSym("=") || t[i + 1].IsSym("<>") || t[i + 1].IsSym("!=") || t[i + 1].IsSym("<") || t[i + 1].IsSym(">") || t[i + 1].IsSym("<=") || t[i + 1].IsSym(">=") || t[i + 1].Is("LIKE"))
                     && (t[i + 2].Kind == K.Var || t[i + 2].Kind == K.Str))
