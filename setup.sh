@@ -14,6 +14,10 @@ DB_SERVER="$server" csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
   cc.SetValue("LogFilePath", System.Environment.CurrentDirectory + "/.run/"); cc.SetValue("GenerateLogFile", "True"); cc.Flush();
   var en = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Engine"); en.SetValue("ServerKey", ""); en.Flush();'
 
+# TelsaTor's "Create New DB" reads baseTables<N>.sql and baseData<N>.sql from <Program Files>\obnolix\. Mono's
+# Program Files folder on Linux is "", so with MONO_IOMAP=all that is /obnolix/ (needs root, as .ci/run has).
+mkdir -p /obnolix && cp -L 003_TelsaTor/obnolix/base*.sql /obnolix/
+
 # The PDCGateway database from TelsaTor's scripts, as its "Create New DB" makes it (only when it is not there yet).
 if [ -f 003_TelsaTor/obnolix/baseTables1.sql ] && [ -f 003_TelsaTor/obnolix/baseData1.sql ]; then
     bash stubs/SqlServer/load.sh --new PDCGateway 003_TelsaTor/obnolix/baseTables1.sql 003_TelsaTor/obnolix/baseData1.sql
