@@ -19,8 +19,8 @@ using System.Xml.Serialization;
 using PDCScriptAPI;
 using WinSCP;
 using RestSharp;
-using RestSharp.Serializers;
-using RestSharp.Deserializers;
+using JsonSerializer = RestSharp.Serialization.Json.JsonSerializer;
+using JsonDeserializer = RestSharp.Serialization.Json.JsonDeserializer;
 
 
 

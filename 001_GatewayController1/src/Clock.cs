@@ -27,10 +27,10 @@ namespace GatewayController1
         /// </summary>
         private static int UDPTimeoutMS = 15000;
         private const int localPort = 4847;
-        private static string LogFilePath;
-        private static string TRXFilePath;
-        private static bool GenerateLogFile;
-        private static bool GenerateTRXFile;
+        internal static string LogFilePath;
+        internal static string TRXFilePath;
+        internal static bool GenerateLogFile;
+        internal static bool GenerateTRXFile;
         /// <summary>
         /// These socket fields are shared by every call. Only one UDP exchange can run at a time,
         /// since each call rebinds localPort and replaces them.

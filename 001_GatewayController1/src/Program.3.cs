@@ -11,6 +11,10 @@ using System.Data.SqlClient;
 using System.Net.Mail;
 
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
 
 using System.Xml;
 using System.Xml.Schema;
@@ -624,6 +628,337 @@ namespace GatewayController1
                 return "ERROR DB_IN to DB_OUT->" + strIBTable + " " + strErrMsg;
             }
 
+        }
+
+        /// <summary>
+        /// Sends the source rows of the inbound DB component to a Kronos WFC XML API (CTYP 15).
+        /// The outbound component holds CLOC "url;user;password", DPRE the action (UPDATE,
+        /// ADDONLY or DELETE), BAG1 the API object type (e.g. Person) and FONL a folder that keeps
+        /// the XML sent; its STRU rows give the object's elements (PNOD = the NNUM of the parent,
+        /// 1 = the object). Each row is mapped through GMAP as in the other maps into one
+        /// Request of a Kronos_WFC document, posted after a Logon request in the same session.
+        /// When the inbound FEXT is set, each row is stamped as DB_IN_to_ACUITY_OUT does and the
+        /// rows the API refuses get GWSTAT 'ERROR' with the API's message.
+        /// </summary>
+        private static string DB_IN_to_WFA_OUT(int intIBID, int intOBID, int intTRID, int PSID, ref string strPost, string PRCS_DSCR)
+        {
+            string strIBLOC = "";
+            string strIBQuery = "";
+            string strIBTable = "";
+            string strIBFEXT = "";
+            string strStamp = "";
+            string strOBLOC = "";
+            string strOBAction = "";
+            string strOBObject = "";
+            string strOBFONL = "";
+            int intRowCount = 0;
+            int intRowCntSkipped = 0;
+            int intErrors = 0;
+            // STRU field rows of the outbound object: name, NNUM, PNOD.
+            List<string[]> lstOBSTRU = new List<string[]>();
+            List<string> lstGWID = new List<string>();
+
+            try
+            {
+                using (SqlConnection DBConn1 = new SqlConnection(CString))
+                {
+                    DBConn1.Open();
+                    using (SqlCommand DBcmd = new SqlCommand("SELECT * FROM CPNT where ID = @ID", DBConn1))
+                    {
+                        DBcmd.Parameters.AddWithValue("@ID", intIBID);
+                        using (SqlDataReader DBReader = DBcmd.ExecuteReader())
+                        {
+                            while (DBReader.Read())
+                            {
+                                strIBLOC = DBReader["CLOC"].ToString().Trim();
+                                if (strIBLOC == "[gateway CS]")
+                                {
+                                    strIBLOC = CString;
+                                }
+                                strIBQuery = DBReader["DSCR"].ToString().Trim();
+                                strIBFEXT = DBReader["FEXT"].ToString().Trim();
+                                if (strIBFEXT == "PSID")
+                                {
+                                    strStamp = PSID.ToString();
+                                }
+                                else
+                                {
+                                    strStamp = DateTime.Now.ToString(strIBFEXT.Replace("PRCS_DSCR", PRCS_DSCR.Trim()));
+                                }
+                            }
+                        }
+                    }
+
+                    using (SqlCommand DBcmd = new SqlCommand("SELECT NNAM From STRU where STID = @STID and seq = @SEQ", DBConn1))
+                    {
+                        DBcmd.Parameters.AddWithValue("@STID", intIBID);
+                        DBcmd.Parameters.AddWithValue("@SEQ", 2);
+                        using (SqlDataReader DBReader = DBcmd.ExecuteReader())
+                        {
+                            while (DBReader.Read())
+                            {
+                                strIBTable = DBReader["NNAM"].ToString().Trim();
+                            }
+                        }
+                    }
+
+                    using (SqlCommand DBcmd = new SqlCommand("SELECT * FROM CPNT where ID = @ID", DBConn1))
+                    {
+                        DBcmd.Parameters.AddWithValue("@ID", intOBID);
+                        using (SqlDataReader DBReader = DBcmd.ExecuteReader())
+                        {
+                            while (DBReader.Read())
+                            {
+                                strOBLOC = DBReader["CLOC"].ToString().Trim();
+                                strOBAction = DBReader["DPRE"].ToString().Trim().ToUpper();
+                                strOBObject = DBReader["BAG1"].ToString().Trim();
+                                strOBFONL = DBReader["FONL"].ToString().Trim();
+                            }
+                        }
+                    }
+
+                    using (SqlCommand DBcmd = new SqlCommand("SELECT NNAM, NNUM, PNOD, SEQ From STRU where STID = @STID order by seq", DBConn1))
+                    {
+                        DBcmd.Parameters.AddWithValue("@STID", intOBID);
+                        using (SqlDataReader DBReader = DBcmd.ExecuteReader())
+                        {
+                            while (DBReader.Read())
+                            {
+                                if (Convert.ToInt32(DBReader["SEQ"]) > 2)
+                                {
+                                    lstOBSTRU.Add(new string[] { DBReader["NNAM"].ToString().Trim(), DBReader["NNUM"].ToString().Trim(), DBReader["PNOD"].ToString().Trim() });
+                                }
+                            }
+                        }
+                    }
+                }
+
+                string strAction = "Update";
+                if (strOBAction == "ADDONLY")
+                {
+                    strAction = "AddOnly";
+                }
+                if (strOBAction == "DELETE")
+                {
+                    strAction = "Delete";
+                }
+                string[] arrOBLOC = strOBLOC.Split(';');
+                XElement xRequests = new XElement("Kronos_WFC", new XAttribute("version", "1.0"));
+
+                string query;
+                if (strPost == null)
+                { query = strIBQuery; }
+                else { query = strPost; }// use script post
+
+                using (SqlConnection myConnection1 = new SqlConnection(strIBLOC))
+                using (SqlCommand myCommand1 = new SqlCommand(query, myConnection1))
+                {
+                    myConnection1.Open();
+                    using (SqlDataReader myReader = myCommand1.ExecuteReader())
+                    {
+                        while (myReader.Read())
+                        {
+                            bool bSkipper = false;
+                            XDocument doc2 = new XDocument(new XElement(strIBTable));
+                            for (int i = 0; i < myReader.FieldCount; i++)
+                            {
+                                doc2.Element(strIBTable).Add(new XElement(myReader.GetName(i), myReader.GetValue(i).ToString()));
+                            }
+                            XmlDocument doc = ToXmlDocument(doc2);
+
+                            // The object element with one child per STRU row; parents are the rows
+                            // whose NNUM a row's PNOD names, 1 being the object itself.
+                            XElement xObject = new XElement(strOBObject);
+                            Dictionary<string, XElement> dicNodes = new Dictionary<string, XElement>();
+                            dicNodes["1"] = xObject;
+                            Dictionary<string, string> dicValues = new Dictionary<string, string>();
+
+                            using (SqlConnection theDBCon2 = new SqlConnection(CString))
+                            {
+                                theDBCon2.Open();
+                                using (SqlCommand DBcmd2 = new SqlCommand("select * from GMAP where trid = @TRID", theDBCon2))
+                                {
+                                    DBcmd2.Parameters.AddWithValue("@TRID", intTRID);
+                                    using (SqlDataReader result = DBcmd2.ExecuteReader())
+                                    {
+                                        while (result.Read())
+                                        {
+                                            string strFieldD = result["FLDD"].ToString().Trim().ToUpper();
+                                            string strFieldDefault = result["DFVD"].ToString().Trim();
+                                            string scriptName = result["PROC"].ToString();
+                                            if (result["GDST"].ToString().Trim() == "no in value" && scriptName.Trim() != "")
+                                            {
+                                                strFieldDefault = ExecuteFieldScript(scriptName.Substring(1, 9).Trim(), "", doc);
+                                            }
+                                            else if (result["FLDS"].ToString().Trim() != "")
+                                            {
+                                                strFieldDefault = myReader[result["FLDS"].ToString().Trim().ToUpper()].ToString().Trim();
+                                                if (scriptName.Trim() != "")
+                                                {
+                                                    strFieldDefault = ExecuteFieldScript(scriptName.Substring(1, 9).Trim(), strFieldDefault, doc);
+                                                }
+                                            }
+                                            if (strFieldDefault.Trim().ToUpper() == "SKIP")
+                                            {
+                                                bSkipper = true;
+                                            }
+                                            dicValues[strFieldD] = strFieldDefault;
+                                            Logfileout("TranslationSQL.txt", strFieldD + " = " + strFieldDefault);
+                                        }
+                                    }
+                                }
+                            }
+
+                            foreach (string[] stru in lstOBSTRU)
+                            {
+                                XElement xNode = new XElement(stru[0]);
+                                if (dicValues.ContainsKey(stru[0].ToUpper()))
+                                {
+                                    xNode.Value = dicValues[stru[0].ToUpper()];
+                                }
+                                if (stru[1] != "")
+                                {
+                                    dicNodes[stru[1]] = xNode;
+                                }
+                                if (dicNodes.ContainsKey(stru[2]))
+                                {
+                                    dicNodes[stru[2]].Add(xNode);
+                                }
+                            }
+                            // Elements with neither a value nor a child with one are left out.
+                            foreach (XElement xEmpty in xObject.Descendants().Reverse().ToList())
+                            {
+                                if (!xEmpty.HasElements && xEmpty.Value == "")
+                                {
+                                    xEmpty.Remove();
+                                }
+                            }
+
+                            if (bSkipper)
+                            {
+                                intRowCntSkipped++;
+                            }
+                            else
+                            {
+                                xRequests.Add(new XElement("Request", new XAttribute("Action", strAction), xObject));
+                                lstGWID.Add(strIBFEXT != "" ? myReader["GWID"].ToString() : "");
+                                intRowCount++;
+                            }
+
+                            if (strIBFEXT != "")
+                            {
+                                string strEditSQL = "UPDATE " + strIBTable + " SET GWSTAT = @GWSTAT, MESSAGE = @MESSAGE, PSID = @PSID, PSIDCOUNTER = @PSIDCOUNTER WHERE GWID = @GWID";
+                                using (SqlCommand csUpdate = new SqlCommand(strEditSQL, myConnection1))
+                                {
+                                    csUpdate.Parameters.AddWithValue("@GWID", myReader["GWID"].ToString());
+                                    csUpdate.Parameters.AddWithValue("@MESSAGE", "SENDING ");
+                                    csUpdate.Parameters.AddWithValue("@PSID", PSID);
+                                    csUpdate.Parameters.AddWithValue("@PSIDCOUNTER", intRowCount);
+                                    csUpdate.Parameters.AddWithValue("@GWSTAT", strStamp + (bSkipper ? " - SKIP" : ""));
+                                    csUpdate.ExecuteNonQuery();
+                                }
+                            }
+                        }
+                    }
+
+                    if (intRowCount == 0)
+                    {
+                        return "N |" + PSID + "| DB_IN to WFA_OUT - No records to process";
+                    }
+
+                    XDocument xSend = new XDocument(new XDeclaration("1.0", "UTF-8", null), xRequests);
+                    if (strOBFONL != "")
+                    {
+                        xSend.Save(Path.Combine(strOBFONL, "WFA_" + PSID + ".xml"));
+                    }
+
+                    // Logon, the requests and Logoff in one session (the API keeps it by cookie).
+                    CookieContainer cookies = new CookieContainer();
+                    XElement xLogon = new XElement("Kronos_WFC", new XAttribute("version", "1.0"),
+                        new XElement("Request", new XAttribute("Object", "System"), new XAttribute("Action", "Logon"),
+                            new XAttribute("Username", arrOBLOC.Length > 1 ? arrOBLOC[1] : ""), new XAttribute("Password", arrOBLOC.Length > 2 ? arrOBLOC[2] : "")));
+                    XElement xReply = XElement.Parse(PostXMLtoWFC(arrOBLOC[0], xLogon.ToString(), cookies));
+                    XElement xLogonResponse = xReply.Element("Response");
+                    if (xLogonResponse == null || (string)xLogonResponse.Attribute("Status") != "Success")
+                    {
+                        Logfileout("TranslationError.txt", "Kronos Logon refused @ " + DateTime.Now + " " + xReply.ToString());
+                        return "E |" + PSID + "| DB_IN to WFA_OUT - Kronos Logon refused: " + (xLogonResponse == null ? "" : (string)xLogonResponse.Attribute("Message"));
+                    }
+
+                    string strReply = PostXMLtoWFC(arrOBLOC[0], xSend.Declaration + xRequests.ToString(), cookies);
+                    Logfileout("TranslationSQL.txt", strReply);
+                    List<XElement> lstResponses = XElement.Parse(strReply).Elements("Response").ToList();
+
+                    PostXMLtoWFC(arrOBLOC[0], new XElement("Kronos_WFC", new XAttribute("version", "1.0"),
+                        new XElement("Request", new XAttribute("Object", "System"), new XAttribute("Action", "Logoff"))).ToString(), cookies);
+
+                    // Responses answer the requests in order.
+                    for (int i = 0; i < lstGWID.Count; i++)
+                    {
+                        string strStatus = i < lstResponses.Count ? (string)lstResponses[i].Attribute("Status") : "";
+                        if (strStatus == "Success")
+                        {
+                            continue;
+                        }
+                        intErrors++;
+                        if (strIBFEXT != "")
+                        {
+                            string strMessage = i < lstResponses.Count ? (string)lstResponses[i].Attribute("Message") ?? lstResponses[i].Value : "No response";
+                            using (SqlCommand csUpdate = new SqlCommand("UPDATE " + strIBTable + " SET GWSTAT = @GWSTAT, MESSAGE = @MESSAGE WHERE GWID = @GWID", myConnection1))
+                            {
+                                csUpdate.Parameters.AddWithValue("@GWSTAT", "ERROR");
+                                csUpdate.Parameters.AddWithValue("@MESSAGE", strMessage);
+                                csUpdate.Parameters.AddWithValue("@GWID", lstGWID[i]);
+                                csUpdate.ExecuteNonQuery();
+                            }
+                        }
+                    }
+                }
+                return "S |" + PSID + "| DB_IN to WFA_OUT Processed " + intRowCount + " - " + intErrors + " refused - " + intRowCntSkipped + " skipped";
+            }
+            catch (Exception ex)
+            {
+                string strErrMsg = ex.Message + ex.StackTrace;
+                Logfileout("TranslationError.txt", "Error (2) Detected during translation process DB_IN_to_WFA_OUT @ " + DateTime.Now);
+                Logfileout("TranslationError.txt", strErrMsg);
+                return "ERROR DB_IN to WFA_OUT->" + strIBTable + " " + strErrMsg;
+            }
+        }
+
+        /// <summary>
+        /// Posts a Kronos_WFC document and returns the reply body (an HTTP error's body too).
+        /// </summary>
+        private static string PostXMLtoWFC(string strURL, string strXML, CookieContainer cookies)
+        {
+            HttpWebRequest objPost = (HttpWebRequest)WebRequest.Create(strURL);
+            objPost.Method = "POST";
+            objPost.ContentType = "text/xml";
+            objPost.CookieContainer = cookies;
+            byte[] bytes = Encoding.UTF8.GetBytes(strXML);
+            objPost.ContentLength = bytes.Length;
+            using (Stream sQryStream = objPost.GetRequestStream())
+            {
+                sQryStream.Write(bytes, 0, bytes.Length);
+            }
+            try
+            {
+                using (WebResponse objResponse = objPost.GetResponse())
+                using (StreamReader sRetStream = new StreamReader(objResponse.GetResponseStream()))
+                {
+                    return sRetStream.ReadToEnd();
+                }
+            }
+            catch (WebException webEx)
+            {
+                if (webEx.Response == null)
+                {
+                    throw;
+                }
+                using (StreamReader sRetStream = new StreamReader(webEx.Response.GetResponseStream()))
+                {
+                    return sRetStream.ReadToEnd();
+                }
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
@@ -11,12 +12,9 @@ using System.IO;
 using System.Data.SqlClient;
 using System.Net.NetworkInformation;
 using System.Data.Sql;
-using PunchToolsAPI;
 using System.Xml.Serialization;
 using Microsoft.Win32;
 using RestSharp;
-using PDCScript;
-using PDCScript.XMLRecords;
 
 using WinSCP;
 using System.Net.Sockets;
@@ -25,6 +23,12 @@ namespace GatewayController1
 {
 	public static partial class Program
 	{
+        // The gateway database (with MARS), the engine's log and SFTP staging folder (ends with a
+        // separator) and its log switch, set by Main from the registry.
+        public static string CString;
+        public static string LogFilePath = "";
+        public static bool GenerateLogFile = false;
+
         //------------ START OF SIMULATED SEND PUNCHES -----------------------//
         private static string SimClockSendPunches(Int32 intPRID)
         {
@@ -224,15 +228,142 @@ namespace GatewayController1
                 return null;
             try
             {
-                // The value name is upper-cased before lookup. A value that is not a string fails
-                // the cast and yields null, as does any other read error.
-                return (string)subkey2.GetValue(KeyName.ToUpper());
+                // The value name is matched in any case (the file registry under Mono keeps value
+                // names case-sensitive). A value that is not a string fails the cast and yields
+                // null, as does any other read error.
+                return (string)subkey2.GetValue(subkey2.GetValueNames().FirstOrDefault(n => string.Equals(n, KeyName, StringComparison.OrdinalIgnoreCase)) ?? KeyName);
             }
             catch (Exception)
             {
                 return null;
             }
         }
+        //-------------------------------//
+        // Gateway database connection string from HKLM\SOFTWARE\obnolix\PDCGateway\Database
+        //-------------------------------//
+        public static string GetConnectionString()
+        {
+            String db = ReadValueFromSubKey(@"Database", "DBName");
+
+            String password = ReadValueFromSubKey(@"Database", "DBPassword");
+
+            // A password written as "|hex|" is stored encrypted.
+            if (password.StartsWith("|"))
+            {
+                String epassword = password.Replace("|", "");
+                password = DataToolsPDC.Security.Decrypt(DataToolsPDC.Security.Hex2String(epassword), "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 2, "IV_PLACEHOLDER_1", 256);
+            }
+
+            String server = ReadValueFromSubKey(@"Database", "DBServer");
+
+            String dbuser = ReadValueFromSubKey(@"Database", "DBUser");
+            if (dbuser.Trim() == "")
+            {
+                return "Data Source=" + server + ";Initial Catalog=" + db + ";Integrated Security=True;MultipleActiveResultSets=True";
+            }
+            else
+            {
+                return "Data Source=" + server + ";Initial Catalog=" + db + ";User ID=" + dbuser + ";Password=" + password + ";MultipleActiveResultSets=True";
+            }
+        }
+        //-------------------------------//
+        // Function to append a line to a log file in LogFilePath (or at a full path)
+        //-------------------------------//
+        public static void Logfileout(string FileName, string Text)
+        {
+            if (!GenerateLogFile)
+                return;
+            try
+            {
+                using (StreamWriter LogFile = new StreamWriter(Path.Combine(LogFilePath, FileName), true))
+                {
+                    LogFile.WriteLine(Text);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+		//-------------------------------//
+		// Function to list the files of an SFTP folder
+		//-------------------------------//
+		public static List<string> GetSFTPDirectoryList(String inHostName, String inPortNumber, String inUserName, String inPassword, String inSshHostKeyFingerprint, String inRemotePath)
+		{
+			List<string> files = new List<string>();
+			try
+			{
+				SessionOptions sessionOptions = new SessionOptions
+				{
+					Protocol = Protocol.Sftp,
+					HostName = inHostName,
+					PortNumber = Convert.ToInt32(inPortNumber),
+					UserName = inUserName,
+					Password = inPassword,
+					SshHostKeyFingerprint = inSshHostKeyFingerprint
+				};
+
+				using (Session session = new Session())
+				{
+					session.Open(sessionOptions);
+					foreach (RemoteFileInfo file in session.ListDirectory(inRemotePath).Files)
+					{
+						if (!file.IsDirectory)
+						{
+							files.Add(file.Name);
+						}
+					}
+				}
+			}
+			catch (Exception e)
+			{
+				Logfileout("TranslationSQL.txt", "SFTP List error : " + e.Message);
+			}
+			return files;
+		}
+		//-------------------------------//
+		// Function to fetch (move) a file by SFTP
+		//-------------------------------//
+		public static string GetSFTP(String inFileName, String inHostName, String inPortNumber, String inUserName, String inPassword, String inSshHostKeyFingerprint, String inRemoteFile)
+		{
+			try
+			{
+				SessionOptions sessionOptions = new SessionOptions
+				{
+					Protocol = Protocol.Sftp,
+					HostName = inHostName,
+					PortNumber = Convert.ToInt32(inPortNumber),
+					UserName = inUserName,
+					Password = inPassword,
+					SshHostKeyFingerprint = inSshHostKeyFingerprint
+				};
+
+				using (Session session = new Session())
+				{
+					session.Open(sessionOptions);
+
+					TransferOptions transferOptions = new TransferOptions();
+					transferOptions.TransferMode = TransferMode.Binary;
+
+					// The remote file is removed once it is here, so the next run takes the next
+					// file; the local copy is archived by the caller.
+					TransferOperationResult transferResult = session.GetFiles(inRemoteFile, inFileName, true, transferOptions);
+					transferResult.Check();
+
+					if (transferResult.IsSuccess)
+					{
+						Logfileout("TranslationSQL.txt", "Download succeeded : " + inRemoteFile + " via SFTP");
+						return "S";
+					}
+					Logfileout("TranslationSQL.txt", "*********** Download failed : " + inRemoteFile + " via SFTP ********** ");
+					return "E";
+				}
+			}
+			catch (Exception e)
+			{
+				Logfileout("TranslationSQL.txt", "SFTP Download error : " + e.Message);
+				return "E-" + e.Message;
+			}
+		}
 		//-------------------------------//
 		// Function to SFTP a File
 		//-------------------------------//
