@@ -343,6 +343,12 @@ namespace GatewayController1
                     case "18":
                         rtnExecute = Acuity.GetNewAcuityPunches(intPRID, intPSID);
                         break;
+                    case "20":
+                        rtnExecute = KronosReady.PushKronosWorkforceReadyPunches(intPRID, intPSID);
+                        break;
+                    case "21":
+                        rtnExecute = KronosReady.GetKronosWorkforceReadyEmployees(intPRID, intPSID);
+                        break;
                     case "22":
                         rtnExecute = Clock.ClockTimeSet(intPRID);
                         break;
