@@ -1,0 +1,186 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using GatewayController1;
+using Xunit;
+
+// The engine's jobs, each run through GatewayController1's Main as its users start it.
+[Collection("Engine")]
+public class EngineTests
+{
+    private static string Table(string prefix, string columns)
+    {
+        string name = Engine.Unique(prefix);
+        Engine.Scalar("CREATE TABLE " + name + " (" + columns + ")");
+        return name;
+    }
+
+    private static string Source(params string[] empnoName)
+    {
+        string src = Table("SRC", "GWID int IDENTITY(1,1) PRIMARY KEY, GWSTAT nvarchar(60), EMPNO nvarchar(10), NAME nvarchar(50)");
+        for (int i = 0; i < empnoName.Length; i += 2)
+        {
+            Engine.Scalar("INSERT INTO " + src + " (GWSTAT, EMPNO, NAME) VALUES ('INIT', @p0, @p1)", empnoName[i], empnoName[i + 1]);
+        }
+        return src;
+    }
+
+    private static int LastPsid(int prid)
+    {
+        return Convert.ToInt32(Engine.Scalar("SELECT MAX(ID) FROM PSID WHERE PRID = @p0", prid));
+    }
+
+    [Fact]
+    public void DbToDbMapUpsertsByKeyStampsTheSourceAndRunsFieldScripts()
+    {
+        string src = Source("1", "ann lee", "2", "bob ray");
+        string dst = Table("DST", "EMPNO nvarchar(10), FULLNAME nvarchar(50), SITE nvarchar(10)");
+        Engine.Scalar("INSERT INTO " + dst + " (EMPNO, FULLNAME) VALUES ('2', 'old')");
+        int upper = Engine.Script("1", "outvalue = UCase(invalue) & \"/\" & xmlin.SelectSingleNode(\"//EMPNO\").InnerText");
+        int ib = Engine.Cpnt("I", 8, 4, "[gateway CS]", "SELECT * FROM " + src + " WHERE GWSTAT = 'INIT'", "PSID", "", "", src);
+        int ob = Engine.Cpnt("O", 8, 4, "[gateway CS]", "", "", "", "", dst, "EMPNO*", "FULLNAME", "SITE");
+        int prid = Engine.Map(ib, ob, "EMPNO>EMPNO", "NAME>FULLNAME@" + upper, ">SITE=HQ");
+
+        Assert.Equal("S - DB_IN_to_DB_OUT Processed 1 inserted records and 1 updated records", Engine.Run(prid));
+        Assert.Equal("1|ANN LEE/1|HQ;2|BOB RAY/2|HQ", Engine.Rows("SELECT EMPNO, FULLNAME, SITE FROM " + dst + " ORDER BY EMPNO"));
+        string psid = LastPsid(prid).ToString();
+        Assert.Equal(psid + ";" + psid, Engine.Rows("SELECT GWSTAT FROM " + src + " ORDER BY GWID"));
+    }
+
+    [Fact]
+    public void ChildrenRunInOrderWhenTheResultStartsWithTheirRsltAndGetTheScriptsPost()
+    {
+        string src = Source("1", "ann", "2", "bob");
+        string dst = Table("DST", "EMPNO nvarchar(10), FULLNAME nvarchar(50)");
+        int root = Engine.Prcs(5, 0);
+        int pick = Engine.Script("3", "OutCode = \"S - picked after \" & InCode\r\nOutData = \"SELECT * FROM " + src + " WHERE EMPNO = '2'\"");
+        int script = Engine.Prcs(2, root, scid: pick);
+        int ib = Engine.Cpnt("I", 8, 4, "[gateway CS]", "SELECT * FROM " + src, "", "", "", src);
+        int ob = Engine.Cpnt("O", 8, 4, "[gateway CS]", "", "", "", "", dst, "EMPNO*", "FULLNAME");
+        int map = Engine.Map(ib, ob, "EMPNO>EMPNO", "NAME>FULLNAME");
+        Engine.Scalar("UPDATE PRCS SET PCID = @p0 WHERE ID = @p1", script, map);
+        int disabled = Engine.Prcs(5, root, enbl: "F");
+        int onError = Engine.Prcs(5, root, rslt: "E");
+
+        Assert.StartsWith("S - Trigger", Engine.Run(root));
+
+        Assert.Equal("S - picked after " + Engine.Result(root), Engine.Result(script));
+        Assert.Equal("S - DB_IN_to_DB_OUT Processed 1 inserted records and 0 updated records", Engine.Result(map));
+        Assert.Equal("2|bob", Engine.Rows("SELECT EMPNO, FULLNAME FROM " + dst));
+        Assert.Equal("0", Engine.Rows("SELECT COUNT(*) FROM PSID WHERE PRID = @p0 OR PRID = @p1", disabled, onError));
+    }
+
+    [Fact]
+    public void TheControllerRunsItsQueueAndDueTimersButNotADisabledProcess()
+    {
+        int queued = Engine.Prcs(5, 0);
+        int disabled = Engine.Prcs(5, 0, enbl: "F");
+        int timed = Engine.Prcs(5, 0);
+        int timer = Engine.Insert("TIMR", "PRID, TIVL, TVAL, DTTM, DSCR, ENBL, CLNT, THRD", timed, 3, 1, DateTime.Now.AddDays(-1).AddMinutes(-1), "daily", 1, "100", 0);
+        string controller = Program.ReadValueFromSubKey("Engine", "ControllerKey");
+        foreach (int prid in new[] { queued, disabled })
+        {
+            // As the admin window's Run Now adds it.
+            Engine.Insert("PEND", "PRID, DSCR, THRD, ADTM, TYPE", prid.ToString(), "run now", "0", DateTime.Now.ToString(), controller);
+        }
+
+        string exe = typeof(Program).Assembly.Location;
+        var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false, RedirectStandardOutput = true };
+        using (Process controllerProcess = Process.Start(start))
+        {
+            try
+            {
+                for (int i = 0; i < 120 && (Engine.Result(queued) == "" || Engine.Result(timed) == "" || Engine.Rows("SELECT ID FROM PEND WHERE PRID IN (@p0, @p1)", queued, disabled) != ""); i++)
+                {
+                    Thread.Sleep(500);
+                }
+            }
+            finally
+            {
+                controllerProcess.Kill();
+            }
+        }
+
+        Assert.StartsWith("S - Trigger", Engine.Result(queued));
+        Assert.StartsWith("S - Trigger", Engine.Result(timed));
+        Assert.Equal("", Engine.Result(disabled));
+        Assert.Equal("", Engine.Rows("SELECT ID FROM PEND WHERE PRID IN (@p0, @p1, @p2)", queued, disabled, timed));
+        Assert.True((DateTime)Engine.Scalar("SELECT DTTM FROM TIMR WHERE ID = @p0", timer) > DateTime.Now.AddHours(23));
+    }
+
+    [Fact]
+    public void DelimitedFilesFromAFolderAndFromSftpAreUpsertedAndArchived()
+    {
+        string dst = Table("DST", "EMPNO nvarchar(10), FULLNAME nvarchar(50)");
+        string folder = Engine.Folder("in"), archive = Engine.Folder("archive"), remote = Engine.SftpFolder();
+        File.WriteAllText(Path.Combine(folder, "a.csv"), "1,ann\n2,bob\n");
+        File.WriteAllText(Path.Combine(remote, "b.csv"), "2,bobby\n3,cy\n");
+        int ob = Engine.Cpnt("O", 8, 4, "[gateway CS]", "", "", "", "", dst, "EMPNO*", "FULLNAME");
+        int local = Engine.Map(Engine.Cpnt("I", 4, 1, folder, "", "*.csv", archive, "44", "EMP", "EMPNO", "NAME"), ob, "EMPNO>EMPNO", "NAME>FULLNAME");
+        int sftp = Engine.Map(Engine.SftpCpnt("I", 4, "", archive, "44", remote, "EMP", "EMPNO", "NAME"), ob, "EMPNO>EMPNO", "NAME>FULLNAME");
+
+        Assert.Equal("S - DELIM_FILE_IN_to_DB_OUT Processed 2 inserted records and 0 updated records", Engine.Run(local));
+        Assert.Equal("S - DELIM_FILE_IN_to_DB_OUT Processed 1 inserted records and 1 updated records", Engine.Run(sftp));
+
+        Assert.Equal("1|ann;2|bobby;3|cy", Engine.Rows("SELECT EMPNO, FULLNAME FROM " + dst + " ORDER BY EMPNO"));
+        Assert.Empty(Directory.GetFiles(folder));
+        Assert.Empty(Directory.GetFiles(remote));
+        Assert.Equal(2, Directory.GetFiles(archive).Length);
+        Assert.StartsWith("N", Engine.Run(local));
+    }
+
+    [Fact]
+    public void DbRowsAreWrittenToADelimitedFileAndAFixedLengthFileSentBySftp()
+    {
+        string src = Source("1", "ann", "2", "bob");
+        string folder = Engine.Folder("out"), remote = Engine.SftpFolder();
+        int ib = Engine.Cpnt("I", 8, 4, "[gateway CS]", "SELECT * FROM " + src + " WHERE GWSTAT = 'INIT' ORDER BY GWID", "'SENT'", "", "", src);
+        int local = Engine.Map(ib, Engine.Cpnt("O", 4, 1, folder, "", "'emp.csv'", "", "44", "EMP", "EMPNO", "NAME"), "EMPNO>EMPNO", "NAME>NAME");
+        int sftp = Engine.Map(ib, Engine.SftpCpnt("O", 3, "'emp.dat'", "", "", remote, "EMP", "EMPNO:3", "NAME:6"), "EMPNO>EMPNO", "NAME>NAME");
+
+        Assert.Equal("S - DB_IN to FILE_OUT Processed 2 records", Engine.Run(local));
+        Assert.Equal("1,ann\n2,bob\n", File.ReadAllText(Path.Combine(folder, "emp.csv")));
+        Assert.Equal("SENT;SENT", Engine.Rows("SELECT GWSTAT FROM " + src));
+
+        Engine.Scalar("UPDATE " + src + " SET GWSTAT = 'INIT'");
+        Assert.Equal("S - DB_IN to FILE_OUT Processed 2 records - successful SFTP - Local file deleted", Engine.Run(sftp));
+        Assert.Equal("  1   ann\n  2   bob\n", File.ReadAllText(Path.Combine(remote, "emp.dat")));
+    }
+
+    [Fact]
+    public void FixedLengthFilesAreReadIntoTheDatabaseAndIntoADelimitedFile()
+    {
+        string dst = Table("DST", "EMPNO nvarchar(10), FULLNAME nvarchar(50)");
+        string folder = Engine.Folder("fixed"), archive = Engine.Folder("archive"), outFolder = Engine.Folder("out");
+        File.WriteAllText(Path.Combine(folder, "emp.dat"), "001ann   \n002bob   \n");
+        int toDb = Engine.Map(Engine.Cpnt("I", 3, 1, folder, "", "emp.dat", "", "", "EMP", "EMPNO:3", "NAME:6"),
+            Engine.Cpnt("O", 8, 4, "[gateway CS]", "", "", "", "", dst, "EMPNO*", "FULLNAME"), "EMPNO>EMPNO", "NAME>FULLNAME");
+        int toFile = Engine.Map(Engine.Cpnt("I", 3, 1, folder, "", "*.dat", archive, "", "EMP", "EMPNO:3", "NAME:6"),
+            Engine.Cpnt("O", 4, 1, outFolder, "", "'emp.csv'", "", "59", "EMP", "NAME", "EMPNO"), "NAME>NAME", "EMPNO>EMPNO");
+
+        Assert.StartsWith("S", Engine.Run(toDb));
+        Assert.Equal("001|ann;002|bob", Engine.Rows("SELECT EMPNO, FULLNAME FROM " + dst + " ORDER BY EMPNO"));
+
+        Assert.StartsWith("S - FIXEDLENGTH_FILE_IN_to_File_OUT Processed 2 records", Engine.Run(toFile));
+        Assert.Equal("ann;001\nbob;002\n", File.ReadAllText(Path.Combine(outFolder, "emp.csv")));
+        Assert.Single(Directory.GetFiles(archive));
+    }
+
+    [Fact]
+    public void TheErrorHandlerChildActsOnItsParentsFailure()
+    {
+        int ib = Engine.Cpnt("I", 8, 4, "[gateway CS]", "SELECT * FROM PRCS", "", "", "", "PRCS");
+        int ob = Engine.Cpnt("O", 8, 4, "no such server", "", "", "", "", "PRCS", "ID*");
+        int map = Engine.Map(ib, ob, "ID>ID");
+        int handler = Engine.Prcs(15, map, rslt: "ERROR");
+        string to = Engine.Unique("ops") + "@mail.example";
+        Engine.Insert("PRCSERRHNDLR", "PRID, GWID, CLNT, ECONDITION, EVALUE, ACTION, EMAILDISTID, EMAILSUBJECT, EMAILBODY",
+            map, 0, "100", "CONTAINS", "DB_OUT", "EMAILNOW", to, "Gateway error on [SERVERNAME]", "Failed: [ERROR MESSAGE]");
+
+        Assert.StartsWith("ERROR DB_IN to DB_OUT->", Engine.Run(map));
+
+        Assert.Equal("S |" + LastPsid(handler) + "| Processed Errors - EMAIL SENT - Record Error Count: 0", Engine.Result(handler));
+        Assert.Contains("Emailed To: " + to, File.ReadAllText(Path.Combine(Program.LogFilePath, "Process_Error_Email_Log.txt")));
+    }
+}
