@@ -4,12 +4,19 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 mkdir -p .run .run/engine
-csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
+server="127.0.0.1"
+if [ -n "${SQL_PORT:-}" ] && [ "$SQL_PORT" != "1433" ]; then server="127.0.0.1,$SQL_PORT"; fi
+DB_SERVER="$server" csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
   var db = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Database");
-  db.SetValue("DBName", "PDCGateway"); db.SetValue("DBServer", "127.0.0.1"); db.SetValue("DBType", "SQL Server");
+  db.SetValue("DBName", "PDCGateway"); db.SetValue("DBServer", System.Environment.GetEnvironmentVariable("DB_SERVER")); db.SetValue("DBType", "SQL Server");
   db.SetValue("DBUser", "obnolix"); db.SetValue("DBPassword", "obnolix"); db.Flush();
   var cc = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\ClockCom");
   cc.SetValue("LogFilePath", System.Environment.CurrentDirectory + "/.run/"); cc.SetValue("GenerateLogFile", "True"); cc.Flush();
   var en = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Engine"); en.SetValue("ServerKey", "");
   en.SetValue("ControllerKey", "1"); en.SetValue("Frequency", "5"); en.SetValue("GenerateLogFile", "True");
   en.SetValue("LogFilePath", System.Environment.CurrentDirectory + "/.run/engine/"); en.Flush();'
+
+# The PDCGateway database from TelsaTor's scripts, as its "Create New DB" makes it (only when it is not there yet).
+if [ -f 003_TelsaTor/obnolix/baseTables1.sql ] && [ -f 003_TelsaTor/obnolix/baseData1.sql ]; then
+    bash stubs/SqlServer/load.sh --new PDCGateway 003_TelsaTor/obnolix/baseTables1.sql 003_TelsaTor/obnolix/baseData1.sql
+fi
