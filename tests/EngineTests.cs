@@ -85,7 +85,7 @@ public class EngineTests
             Engine.Insert("PEND", "PRID, DSCR, THRD, ADTM, TYPE", prid.ToString(), "run now", "0", DateTime.Now.ToString(), controller);
         }
 
-        string exe = typeof(Program).Assembly.Location;
+        string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GatewayController1.exe");
         var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Path.GetDirectoryName(exe), UseShellExecute = false, RedirectStandardOutput = true };
         using (Process controllerProcess = Process.Start(start))
         {

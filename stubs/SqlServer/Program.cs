@@ -431,7 +431,7 @@ namespace SqlServerStandIn
             {
                 Db = new MySqlConnection(csb.ConnectionString);
                 await Db.OpenAsync();
-                using (var cmd = new MySqlCommand("SET SESSION sql_mode = 'NO_BACKSLASH_ESCAPES,NO_ENGINE_SUBSTITUTION'", Db))
+                using (var cmd = new MySqlCommand("SET SESSION sql_mode = 'NO_BACKSLASH_ESCAPES,NO_ENGINE_SUBSTITUTION,PAD_CHAR_TO_FULL_LENGTH'", Db))
                 {
                     await cmd.ExecuteNonQueryAsync();
                 }
