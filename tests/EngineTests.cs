@@ -183,4 +183,25 @@ public class EngineTests
         Assert.Equal("S |" + LastPsid(handler) + "| Processed Errors - EMAIL SENT - Record Error Count: 0", Engine.Result(handler));
         Assert.Contains("Emailed To: " + to, File.ReadAllText(Path.Combine(Program.LogFilePath, "Process_Error_Email_Log.txt")));
     }
+
+    [Fact]
+    public void TheSimulatedClockSendsItsInitPunchesToThePunchService()
+    {
+        _ = PunchReceiverTests.Listener.Value;
+        string device = Engine.Unique("SIM");
+        Engine.Scalar("INSERT INTO CLOCKS (DEVICENAME, IP, TYPE, ENBL) VALUES (@p0, '127.0.0.1', '4500', 1)", device);
+        Engine.Scalar("DELETE FROM CLOCKSIMCONFIG");
+        Engine.Scalar("INSERT INTO CLOCKSIMCONFIG (CollectionURL, DeviceStatus, DeviceID, LastIdCollected) VALUES ('http://127.0.0.1:8888/', '00080001', @p0, '')", device);
+        Engine.Scalar("UPDATE CLOCKSIMPUNCH SET GWSTAT = 'OLD' WHERE GWSTAT = 'INIT'");
+        foreach (string emid in new[] { "900001", "900002" })
+        {
+            Engine.Scalar("INSERT INTO CLOCKSIMPUNCH (GWSTAT, LOCL, TRXI, RTYP, RKEY, DSTF, PTYP, EMID, TOLA, FKEY, SUID, GATE) "
+                + "VALUES ('INIT', '2026-12-14T08:01:00', '10', 'B', 'B', '0', '0', @p0, '||||IN||', '1', '98', '0')", emid);
+        }
+
+        Assert.Equal("S - Simulated Clock Sent 2 Punches", Engine.Run(Engine.Prcs(13, 0)));
+
+        Assert.Equal("900001;900002", Engine.Rows("SELECT EMID FROM CLOCKPUNCH WHERE DEVICEID = @p0 ORDER BY EMID", device));
+        Assert.Equal("0", Engine.Rows("SELECT COUNT(*) FROM CLOCKSIMPUNCH WHERE GWSTAT = 'INIT' OR GWSTAT LIKE 'SEND %'"));
+    }
 }

@@ -11,7 +11,7 @@ using Xunit;
 // builds from the registry settings (setup.sh), over the SQL Server stand-in and the PDCGateway schema scripts.
 public class PunchReceiverTests
 {
-    private static readonly Lazy<string> Listener = new Lazy<string>(() =>
+    internal static readonly Lazy<string> Listener = new Lazy<string>(() =>
     {
         var service = new PunchCollector();
         var flags = BindingFlags.NonPublic | BindingFlags.Instance;
