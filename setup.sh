@@ -3,7 +3,7 @@
 # Each key is flushed at once: Mono's delayed flush can be lost when csharp ends.
 set -euo pipefail
 cd "$(dirname "$0")"
-mkdir -p .run
+mkdir -p .run .run/engine
 server="127.0.0.1"
 if [ -n "${SQL_PORT:-}" ] && [ "$SQL_PORT" != "1433" ]; then server="127.0.0.1,$SQL_PORT"; fi
 DB_SERVER="$server" csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
@@ -12,7 +12,9 @@ DB_SERVER="$server" csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
   db.SetValue("DBUser", "obnolix"); db.SetValue("DBPassword", "obnolix"); db.Flush();
   var cc = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\ClockCom");
   cc.SetValue("LogFilePath", System.Environment.CurrentDirectory + "/.run/"); cc.SetValue("GenerateLogFile", "True"); cc.Flush();
-  var en = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Engine"); en.SetValue("ServerKey", ""); en.Flush();'
+  var en = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Engine"); en.SetValue("ServerKey", "");
+  en.SetValue("ControllerKey", "1"); en.SetValue("Frequency", "5"); en.SetValue("GenerateLogFile", "True");
+  en.SetValue("LogFilePath", System.Environment.CurrentDirectory + "/.run/engine/"); en.Flush();'
 
 # TelsaTor's "Create New DB" reads baseTables<N>.sql and baseData<N>.sql from <Program Files>\obnolix\. Mono's
 # Program Files folder on Linux is "", so with MONO_IOMAP=all that is /obnolix/ (needs root, as .ci/run has).
