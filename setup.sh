@@ -21,6 +21,4 @@ DB_SERVER="$server" csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
 mkdir -p /obnolix && cp -L 003_TelsaTor/obnolix/base*.sql /obnolix/
 
 # The PDCGateway database from TelsaTor's scripts, as its "Create New DB" makes it (only when it is not there yet).
-if [ -f 003_TelsaTor/obnolix/baseTables1.sql ] && [ -f 003_TelsaTor/obnolix/baseData1.sql ]; then
-    bash stubs/SqlServer/load.sh --new PDCGateway 003_TelsaTor/obnolix/baseTables1.sql 003_TelsaTor/obnolix/baseData1.sql
-fi
+bash stubs/SqlServer/load.sh --new PDCGateway 003_TelsaTor/obnolix/baseTables1.sql 003_TelsaTor/obnolix/baseData1.sql
