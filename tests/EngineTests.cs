@@ -204,4 +204,53 @@ public class EngineTests
         Assert.Equal("900001;900002", Engine.Rows("SELECT EMID FROM CLOCKPUNCH WHERE DEVICEID = @p0 ORDER BY EMID", device));
         Assert.Equal("0", Engine.Rows("SELECT COUNT(*) FROM CLOCKSIMPUNCH WHERE GWSTAT = 'INIT' OR GWSTAT LIKE 'SEND %'"));
     }
+
+    // The Workforce Ready settings the jobs read from PDC_GLOB, pointing at the stand-in (stubs/SaasHR).
+    private static void WorkforceReady(string password)
+    {
+        string[] settings = { "WORKFORCE_READY_URL_BASE", "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("SAASHR_PORT") ?? "8091") + "/ta/GATEWAY.soap",
+            "WORKFORCE_READY_USER", "gateway", "WORKFORCE_READY_PASSWORD", password };
+        for (int i = 0; i < settings.Length; i += 2)
+        {
+            Engine.Scalar("DELETE FROM PDC_GLOB WHERE FNAM = @p0", settings[i]);
+            Engine.Scalar("INSERT INTO PDC_GLOB (FNAM, FVAL, CLNT, ENCRYPT) VALUES (@p0, @p1, '0', 0)", settings[i], settings[i + 1]);
+        }
+    }
+
+    [Fact]
+    public void WorkforceReadyPunchesAreImportedOnceAndAWrongPasswordMarksTheBatch()
+    {
+        WorkforceReady("gateway-secret");
+        Engine.Scalar("UPDATE WORKFORCEREADYPUNCH SET GWSTAT = 'OLD' WHERE GWSTAT = 'INIT'");
+        DateTime time = new DateTime(2000, 1, 1).AddMinutes(new Random().Next(10000000));
+        Func<int> punch = () => (int)Engine.Scalar("INSERT INTO WORKFORCEREADYPUNCH (GWSTAT, BadgeId, EIN, [LocalTime]) OUTPUT INSERTED.GWID VALUES ('INIT', '000101', 'E1001', @p0)", time);
+        int prid = Engine.Prcs(20, 0);
+        // A run tags its batch with the time to the second: runs a second apart, as the job's comment asks.
+        Func<string> run = () => { Thread.Sleep(1000); return Engine.Run(prid); };
+
+        int first = punch();
+        Assert.Equal("S-PushKronosWorkforceReadyPunches - 1 punches. 0 of 1 rows not processed.", run());
+        Assert.Contains("000101," + time.ToString("yyyy-MM-dd HH:mm") + ",,E1001,", File.ReadAllText(Path.Combine(Engine.RunDir, "saashr", "punches.csv")));
+        int again = punch();
+        Assert.Equal("S-PushKronosWorkforceReadyPunches - 1 punches. 1 of 1 rows not processed.", run());
+        Assert.Matches("^SENDING @ [0-9-]+\\|;SENDING @ [0-9-]+\\|WARNING \\| Punch previously imported\\.$",
+            Engine.Rows("SELECT GWSTAT, MESSAGE FROM WORKFORCEREADYPUNCH WHERE GWID IN (@p0, @p1) ORDER BY GWID", first, again));
+
+        WorkforceReady("wrong");
+        int refused = punch();
+        Assert.Matches("^E-PushKronosWorkforceReadyPunches Error: .*wrong user name or password\\. during [0-9]+ execution\\.$", run());
+        Assert.Matches("^ERROR @ [0-9-]+\\|.*wrong user name or password\\.$", Engine.Rows("SELECT GWSTAT, MESSAGE FROM WORKFORCEREADYPUNCH WHERE GWID = @p0", refused));
+    }
+
+    [Fact]
+    public void WorkforceReadyEmployeesFillTheEmployeeTable()
+    {
+        WorkforceReady("gateway-secret");
+        Engine.Scalar("DELETE FROM HRCC1DNPERSO WHERE PERNO IN ('E1001', 'E1002', 'E1003')");
+        Engine.Scalar("INSERT INTO HRCC1DNPERSO (GWSTAT, PERNO, EDIT_NAME) VALUES ('DONE', 'E1002', 'old')");
+
+        Assert.Equal("S-GetKronosWorkforceReadyEmployees - 3 employees. Inserted:2 Updated:1", Engine.Run(Engine.Prcs(21, 0)));
+        Assert.Equal("E1001|Adams Ann|101|ALL|CC10|INIT;E1002|Baker Bob|102|1,2|CC20|INIT;E1003|Clark Cara|654321|ALL|CC10|INIT",
+            Engine.Rows("SELECT PERNO, EDIT_NAME, TIMEID_NO, CLOCKINITLIST, CUSTOMER_FIELD_2, GWSTAT FROM HRCC1DNPERSO WHERE PERNO IN ('E1001', 'E1002', 'E1003') ORDER BY PERNO"));
+    }
 }
