@@ -137,7 +137,8 @@ public class EngineTests
         string folder = Engine.Folder("out"), remote = Engine.SftpFolder();
         int ib = Engine.Cpnt("I", 8, 4, "[gateway CS]", "SELECT * FROM " + src + " WHERE GWSTAT = 'INIT' ORDER BY GWID", "'SENT'", "", "", src);
         int local = Engine.Map(ib, Engine.Cpnt("O", 4, 1, folder, "", "'emp.csv'", "", "44", "EMP", "EMPNO", "NAME"), "EMPNO>EMPNO", "NAME>NAME");
-        int sftp = Engine.Map(ib, Engine.SftpCpnt("O", 3, "'emp.dat'", "", "", remote, "EMP", "EMPNO:3", "NAME:6"), "EMPNO>EMPNO", "NAME>NAME");
+        int ob = Engine.SftpCpnt("O", 3, "'emp.dat'", "", "", remote, "EMP", "EMPNO:3", "NAME:6");
+        int sftp = Engine.Map(ib, ob, "EMPNO>EMPNO", "NAME>NAME");
 
         Assert.Equal("S - DB_IN to FILE_OUT Processed 2 records", Engine.Run(local));
         Assert.Equal("1,ann\n2,bob\n", File.ReadAllText(Path.Combine(folder, "emp.csv")));
@@ -146,6 +147,11 @@ public class EngineTests
         Engine.Scalar("UPDATE " + src + " SET GWSTAT = 'INIT'");
         Assert.Equal("S - DB_IN to FILE_OUT Processed 2 records - successful SFTP - Local file deleted", Engine.Run(sftp));
         Assert.Equal("  1   ann\n  2   bob\n", File.ReadAllText(Path.Combine(remote, "emp.dat")));
+
+        Engine.Scalar("UPDATE " + src + " SET GWSTAT = 'INIT'");
+        Engine.Scalar("UPDATE CPNT SET BAG2 = @p0 WHERE ID = @p1", "wrong", ob);
+        Assert.Contains("FAILED SFTP PROCESS", Engine.Run(sftp));
+        Assert.Contains("E-Authentication failed", File.ReadAllText(Path.Combine(Program.LogFilePath, "TranslationError.txt")));
     }
 
     [Fact]
