@@ -19,30 +19,6 @@ namespace TelsaTor
     {
 
 
-        public XmlDocument treexmlDoc;
-        private TreeView treeClocks;
-        private ListBox listBox2;
-        private TextBox textBoxIP;
-        private TextBox textBoxDeviceName;
-        private ContextMenuStrip contextMenuStripClockTree;
-
-
-        private DataGridView dataGridViewInitSteps;
-        private TreeView treeINITXml;
-        private TextBox textBoxCLOCKINITID;
-        private ToolStripComboBox toolStripClockType;
-        private TextBox textBoxResults;
-        private DataGridViewTextBoxColumn ID;
-
-        public TextBox connectionstr;
-        private TextBox textBoxDescription;
-        private TextBox textBoxGLOBALMESSAGETIME2;
-        private TextBox textBoxGLOBALMESSAGETIME1;
-        private TextBox textBoxGLOBALMESSAGE2;
-        private TextBox textBoxGLOBALMESSAGE1;
-        private CheckBox checkBoxAutoGenBioXML;
-        private CheckBox checkBoxAutoGenEmpXML;
-        public string appId;
 
         private void importFromAboveFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {          

@@ -14,7 +14,6 @@ using System.Xml.Linq;
 
 namespace TelsaTor {
     public partial class Form1 : Form {
-        public bool loadingtreeOB;
 
         /// <summary>
         /// tree nav
