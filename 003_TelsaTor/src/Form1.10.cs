@@ -116,6 +116,26 @@ namespace TelsaTor {
 			}
 		}
 
+		private void dataGridViewIDOCsOut_CellContentClick(object sender, DataGridViewCellEventArgs e) {
+			if (e.RowIndex >= 0) {
+				toolStripStatusLabel1.Text = dataGridViewIDOCsOut.Rows[e.RowIndex].Cells["FILEPATH"].Value.ToString().Trim();
+			}
+		}
+
+		private void dataGridViewIDOCsOut_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e) {
+			if (e.RowIndex < 0) {
+				return;
+			}
+			DataGridViewRow row = dataGridViewIDOCsOut.Rows[e.RowIndex];
+			string path = row.Cells["FILEPATH"].Value.ToString().Trim();
+			if (File.Exists(path)) {
+				var FLV = new LogFileViewer(path, "IDOC " + row.Cells["DOCNUM"].Value.ToString().Trim());
+				FLV.Show();
+			} else {
+				toolStripStatusLabel1.Text = "IDOC file not found: " + path;
+			}
+		}
+
 		private void fillGLOBGrid() {
 			if (connectionstr.Text != "") {
 				string strSQLConn = connectionstr.Text;
@@ -199,6 +219,12 @@ namespace TelsaTor {
 			}
 			e.Cancel = false;
 		}
+		private void KronosClocks_Enter(object sender, EventArgs e) {
+			if (connectionstr.Text != "") {
+				FillClockTreeGroups("");
+			}
+		}
+
 		private void FillClockTreeGroups(string selected) {
 			// Fill Treeview with clocks from database
 			try {
@@ -465,6 +491,19 @@ namespace TelsaTor {
 			// Discard PingExceptions and return false;
 		}
 		return pingable;
+	}
+
+	private void pingToolStripMenuItem_Click(object sender, EventArgs e) {
+		listBox2.Items.Add("Ping " + textBoxIP.Text + (PingHost(textBoxIP.Text) ? " succeeded" : " failed"));
+	}
+
+	// The Kronos server of an "OBL" node may be a host name or a URL.
+	private string PingKronos(string server) {
+		string host = server.Trim();
+		if (host.Contains("://")) {
+			host = new Uri(host).Host;
+		}
+		return "Kronos Server " + server + (PingHost(host) ? " answers ping" : " does not answer ping");
 	}
         #endregion
 	}

@@ -503,6 +503,15 @@ namespace TelsaTor
 
         }
 
+        private void listBox2_SelectedValueChanged(object sender, EventArgs e)
+        {
+            // A clock reply is often longer than the list is wide.
+            if (listBox2.SelectedItem != null)
+            {
+                textBoxResults.Text = listBox2.SelectedItem.ToString();
+            }
+        }
+
         /// <summary>
         /// Runs only for changes made by the user. Changes made in code report
         /// TreeViewAction.Unknown, which keeps CheckAllChildNodes from re-entering this handler

@@ -612,6 +612,26 @@ namespace TelsaTor
             }
         }
 
+        private void dataGridViewInitSteps_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || dataGridViewInitSteps.Rows[e.RowIndex].Cells[0].Value == null)
+            {
+                return;
+            }
+            string seq = dataGridViewInitSteps.Rows[e.RowIndex].Cells[0].Value.ToString();
+            using (SqlConnection conn = new SqlConnection(connectionstr.Text))
+            {
+                conn.Open();
+                SqlCommand cmd = conn.CreateCommand();
+                cmd.CommandText = "SELECT INITXML FROM CLOCKINIT WHERE CLOCKINITID = @CLOCKINITID AND SEQ = @SEQ";
+                cmd.Parameters.AddWithValue("@CLOCKINITID", textBoxCLOCKINITID.Text);
+                cmd.Parameters.AddWithValue("@SEQ", seq);
+                string initXML = Convert.ToString(cmd.ExecuteScalar());
+                LoadConfigViewFromCLOCKINIT(initXML, seq);
+                XmlTreeDisplay(initXML, "Step " + seq);
+            }
+        }
+
         private void dataGridViewInitSteps_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
 
@@ -908,6 +928,27 @@ namespace TelsaTor
   
             }
 
+        }
+
+        private void initializeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            initializeToolStripMenuItem.ShowDropDown();
+        }
+
+        private void updateToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The clock picked in the tree has its IP and init sequence in the boxes.
+            textBoxResults.Clear();
+            listBox2.Items.Clear();
+            appId = toolStripClockType.Text.Contains("ADP") ? "ADP" : "KR";
+            if (treeClocks.SelectedNode.Tag.ToString().StartsWith("CLK480-"))
+            {
+                update480DB(textBoxIP.Text, textBoxCLOCKINITID.Text);
+            }
+            else
+            {
+                update4500DB(textBoxIP.Text, textBoxCLOCKINITID.Text);
+            }
         }
         #endregion
 

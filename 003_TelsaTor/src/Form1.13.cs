@@ -533,6 +533,18 @@ namespace TelsaTor
 
         }
 
+        private void contextMenuStripClockTree_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            // Batch collection is the 480 way; the others are sent to 4500 clocks.
+            TreeNode node = treeClocks.SelectedNode;
+            bool is480 = node != null && node.Tag != null && node.Tag.ToString().StartsWith("CLK480-");
+            batchCollectToolStripMenuItem.Enabled = is480;
+            startCollectionToolStripMenuItem.Enabled = !is480;
+            stopCollectionToolStripMenuItem.Enabled = !is480;
+            resetToolStripMenuItem.Enabled = !is480;
+            uploadDevCfgxmlToolStripMenuItem.Enabled = !is480;
+        }
+
         private void fromFilesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             textBoxResults.Clear();
@@ -551,6 +563,30 @@ namespace TelsaTor
             listBox2.Items.Add("Begin Global Initalization of all enabled clocks...");
             InitializeAllChildNodesFromDB(treeClocks.TopNode);
             listBox2.Items.Add("Completed Global Initalization of all enabled clocks...");
+        }
+
+        private void startCollectionOnAllActiveClocksToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            foreach (TreeNode group in treeClocks.Nodes[0].Nodes)
+            {
+                treeClocks.SelectedNode = group;
+                startCollectionToolStripMenuItem1_Click(sender, e);
+            }
+        }
+
+        private void stopCollectionOnAllActiveClocksToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            foreach (TreeNode group in treeClocks.Nodes[0].Nodes)
+            {
+                treeClocks.SelectedNode = group;
+                stopCollectionToolStripMenuItem1_Click(sender, e);
+            }
+        }
+
+        private void showPunchCountsInLast24HoursToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            showPunchCount24 = !showPunchCount24;
+            FillClockTreeGroups("");
         }
 
         private void button13_Click_1(object sender, EventArgs e)

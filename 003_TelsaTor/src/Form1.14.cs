@@ -546,6 +546,36 @@ namespace TelsaTor
             this.toolStripStatusLabel1.Text = "";
         }
 
+        private void treeClocks_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Right)
+            {
+                return;
+            }
+            TreeNode node = treeClocks.GetNodeAt(e.X, e.Y);
+            if (node == null || node.Tag == null || node.Tag.ToString().Length < 7)
+            {
+                return;
+            }
+            treeClocks.SelectedNode = node;
+            switch (node.Tag.ToString().Substring(0, 7))
+            {
+                case "TOP----":
+                    contextMenuStripClocks.Show(treeClocks, e.Location);
+                    break;
+                case "GROUP--":
+                    contextMenuStripGroup.Show(treeClocks, e.Location);
+                    break;
+                case "CLK4500":
+                case "CLK480-":
+                    contextMenuStripClockTree.Show(treeClocks, e.Location);
+                    break;
+                case "MClock-":
+                    contextMenuStripWindowsClock.Show(treeClocks, e.Location);
+                    break;
+            }
+        }
+
         private void testCollectionServiceToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //test IN
@@ -730,6 +760,40 @@ namespace TelsaTor
         private void createANewGroupToolStripMenuItem_Click(object sender, EventArgs e)
         {
             createCLOCKGROUP();
+            FillClockTreeGroups("");
+        }
+
+        private void addClockToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string group = treeClocks.SelectedNode.Text;
+            try
+            {
+                using (SqlConnection conn = new SqlConnection(connectionstr.Text))
+                {
+                    conn.Open();
+                    SqlCommand sqlcom = conn.CreateCommand();
+                    sqlcom.CommandText = "INSERT INTO CLOCKS (DEVICENAME, DEVICEGROUP, TYPE, ENBL, IP) VALUES (@DEVICENAME, @DEVICEGROUP, @TYPE, @ENBL, @IP)";
+                    sqlcom.Parameters.AddWithValue("@DEVICENAME", "NewClock");
+                    sqlcom.Parameters.AddWithValue("@DEVICEGROUP", group);
+                    sqlcom.Parameters.AddWithValue("@TYPE", "4500");
+                    sqlcom.Parameters.AddWithValue("@ENBL", 0);
+                    sqlcom.Parameters.AddWithValue("@IP", "");
+                    sqlcom.ExecuteNonQuery();
+                }
+                this.toolStripStatusLabel1.Text = "Added clock NewClock to " + group;
+                FillClockTreeGroups("NewClock");
+            }
+            catch (Exception ex)
+            {
+                this.toolStripStatusLabel1.Text = "Failed to add clock. ERROR:" + ex.Message;
+            }
+        }
+
+        private void commCheckGroupToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string group = treeClocks.SelectedNode.Text;
+            toolStripStatusLabel1.ForeColor = Color.Green;
+            toolStripStatusLabel1.Text = ClockComCheck("", group);
             FillClockTreeGroups("");
         }
 

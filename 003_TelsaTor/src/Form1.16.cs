@@ -396,6 +396,52 @@ namespace TelsaTor
             }
         }
 
+        private void updateXMLtoCLOCKINIT(string CLOCKINITID, string SEQ, string INITXML)
+        {
+            try
+            {
+                using (SqlConnection conn = new SqlConnection(CString))
+                {
+                    conn.Open();
+                    SqlCommand command = conn.CreateCommand();
+                    command.CommandText = "UPDATE CLOCKINIT SET INITXML = @INITXML WHERE CLOCKINITID = @CLOCKINITID AND SEQ = @SEQ";
+                    command.Parameters.AddWithValue("@INITXML", INITXML);
+                    command.Parameters.AddWithValue("@CLOCKINITID", CLOCKINITID);
+                    command.Parameters.AddWithValue("@SEQ", SEQ);
+                    command.ExecuteNonQuery();
+                }
+
+                toolStripStatusLabel1.ForeColor = Color.Green;
+                toolStripStatusLabel1.Text = "Changes Saved";
+            }
+            catch (Exception ex)
+            {
+                toolStripStatusLabel1.ForeColor = Color.Red;
+                toolStripStatusLabel1.Text = ex.Message;
+            }
+        }
+
+        // One 4500 XML file becomes one step, described by its file name.
+        private void insertXMLFiletoCLOCKINIT(string path, string CLOCKINITID, string SEQ, string fileName)
+        {
+            insertCLOCKINITID_DESCRIPTION(CLOCKINITID, SEQ, fileName);
+            updateXMLtoCLOCKINIT(CLOCKINITID, SEQ, System.IO.File.ReadAllText(path));
+        }
+
+        // Each command line of a 480 AFT file becomes one step; returns the SEQ after the last.
+        private int insertAFTFiletoDB(string path, string CLOCKINITID, int SEQ)
+        {
+            foreach (string line in System.IO.File.ReadLines(path))
+            {
+                if (line.Trim().Length > 0)
+                {
+                    insertCLOCKINITID_DESCRIPTION(CLOCKINITID, SEQ.ToString(), line.Trim());
+                    SEQ++;
+                }
+            }
+            return SEQ;
+        }
+
         private void deleteGroupToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TreeNode node = treeClocks.SelectedNode;
@@ -412,6 +458,18 @@ namespace TelsaTor
             if (result == System.Windows.Forms.DialogResult.Yes)
             {
                 deleteGROUP(ID);
+                FillClockTreeGroups("");
+            }
+        }
+
+        private void deleteClockToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            TreeNode node = treeClocks.SelectedNode;
+            string ID = node.Tag.ToString().Remove(0, 7);
+            DialogResult result = MessageBox.Show("Are you sure you want to delete clock " + node.Text + "?", "PDC Gateway", MessageBoxButtons.YesNo);
+            if (result == System.Windows.Forms.DialogResult.Yes)
+            {
+                deleteCLOCK(ID);
                 FillClockTreeGroups("");
             }
         }

@@ -589,6 +589,23 @@ namespace TelsaTor
 
         }
 
+        private void punchReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The FIFO of a 480 clock: the punches it holds, read without clearing them.
+            textBoxResults.Text = Clock.AsynchSendCommand(textBoxIP.Text, "100#");
+            listBox2.Items.Add(Clock.PunchFile400Parser(textBoxResults.Text) + " punches in the FIFO of " + treeClocks.SelectedNode.Text);
+        }
+
+        private void hardwareReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            getClockReport("Ethernet");
+        }
+
+        private void databaseReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            getClockReport("Database");
+        }
+
         private void Projects_Click(object sender, EventArgs e)
         {
         }
@@ -773,6 +790,46 @@ namespace TelsaTor
         {
 
 
+        }
+
+        private void moveUpToolStripMenuItem2_Click(object sender, EventArgs e)
+        {
+            moveDTFL(-1);
+        }
+
+        private void moveDownToolStripMenuItem2_Click(object sender, EventArgs e)
+        {
+            moveDTFL(1);
+        }
+
+        // Moves the selected interface one place among the project's interfaces and stores the
+        // new order as DTFL.SEQ 1..n.
+        private void moveDTFL(int step)
+        {
+            TreeNode node = treeView1.SelectedNode;
+            TreeNodeCollection interfaces = node.Parent.Nodes;
+            int index = node.Index + step;
+            if (index < 0 || index >= interfaces.Count)
+            {
+                return;
+            }
+            node.Remove();
+            interfaces.Insert(index, node);
+            using (SqlConnection conn = new SqlConnection(connectionstr.Text))
+            {
+                conn.Open();
+                int seq = 1;
+                foreach (TreeNode dtfl in interfaces)
+                {
+                    using (SqlCommand cmd = new SqlCommand("UPDATE DTFL SET SEQ = @SEQ WHERE ID = @ID", conn))
+                    {
+                        cmd.Parameters.AddWithValue("@SEQ", seq++);
+                        cmd.Parameters.AddWithValue("@ID", dtfl.Tag.ToString().Remove(0, 3));
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+            }
+            treeView1.SelectedNode = node;
         }
 
 

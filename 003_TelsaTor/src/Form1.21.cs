@@ -399,7 +399,70 @@ namespace TelsaTor {
 
             StopBIOSynch(textBoxIP.Text, strCLOCKCOLLDATAIP, strCLOCKCOLLDATAPORT);
         }
+
+        private void StartBIOSynch(string ip, string colIP, string colPort) {
+            listBox2.Items.Add("Start Biometric Sync: " + sendClockCommand(ip, "<Biometric><StartSynch dest=\"" + collectionDest(colIP, colPort) + "\"/></Biometric>"));
+        }
+
+        private void StopBIOSynch(string ip, string colIP, string colPort) {
+            listBox2.Items.Add("Stop Biometric Sync: " + sendClockCommand(ip, "<Biometric><StopSynch dest=\"" + collectionDest(colIP, colPort) + "\"/></Biometric>"));
+        }
         #endregion clockMenu Actions
+
+        #region Web and Windows clock menus
+
+        private void browseToolStripMenuItem_Click(object sender, EventArgs e) {
+            System.Diagnostics.Process.Start("http://" + textBoxIP.Text);
+        }
+
+        private void editToolStripMenuItem_Click(object sender, EventArgs e) {
+            treeClocks.SelectedNode.BeginEdit();
+        }
+
+        // A Windows clock takes the 4500 packets over its own HTTP post.
+        private void postToMClock(string body, string caption) {
+            string reply = Clock.PostXMLTransactionMClock("HTTP://" + textBoxIP.Text + "/UE/M8M", clockPacket(textBoxDeviceName.Text, body));
+            UtilClass.PutCLOCKCOMLOG("", 1, "INDT", caption + " " + textBoxDeviceName.Text + " - Result:" + reply);
+            XmlTreeDisplay(reply, caption);
+        }
+
+        private void toolStripMenuItem5_Click(object sender, EventArgs e) {
+            postToMClock("<get><Report><DeviceStatus/></Report></get>", "Comm Test");
+        }
+
+        private void toolStripMenuItem6_Click(object sender, EventArgs e) {
+            postToMClock("<set><Configuration><DateTime current=\"" + DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss") + "\"/></Configuration></set>", "Set date time");
+        }
+
+        private void toolStripMenuItem11_Click(object sender, EventArgs e) {
+            listBox2.Items.Clear();
+            using (SqlConnection conn = new SqlConnection(connectionstr.Text)) {
+                conn.Open();
+                using (SqlCommand cmd = new SqlCommand("SELECT * FROM CLOCKINIT where CLOCKINITID = @CLOCKINITID AND INCLUDEININITIALIZE = 1 ORDER BY SEQ", conn)) {
+                    cmd.Parameters.AddWithValue("@CLOCKINITID", textBoxCLOCKINITID.Text);
+                    using (SqlDataReader reader = cmd.ExecuteReader()) {
+                        while (reader.Read()) {
+                            listBox2.Items.Add("Processing " + reader["DESCRIPTION"].ToString());
+                            postToMClock(reader["InitXML"].ToString(), "Initialize");
+                        }
+                    }
+                }
+            }
+            listBox2.Items.Add("Initialize complete. ");
+        }
+
+        private void toolStripMenuItem20_Click(object sender, EventArgs e) {
+            postToMClock("<get><Report><Database/></Report></get>", "Database Report");
+        }
+
+        private void configurationAppSettingsToolStripMenuItem_Click(object sender, EventArgs e) {
+            postToMClock("<get><Configuration><AppSettings/></Configuration></get>", "Configuration AppSettings");
+        }
+
+        private void stopClockAppToolStripMenuItem_Click(object sender, EventArgs e) {
+            postToMClock("<set><Command><System><stopClockApp/></System></Command></set>", "Stop Clock App");
+        }
+        #endregion Web and Windows clock menus
 
         #region clockMenu Xml Actions
 

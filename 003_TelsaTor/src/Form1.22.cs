@@ -106,6 +106,16 @@ namespace TelsaTor
             }
         }
 
+        private void treeINITXml_MouseHover(object sender, EventArgs e)
+        {
+            // The hovered node's kind, name and value, as its tag holds them.
+            TreeNode node = treeINITXml.GetNodeAt(treeINITXml.PointToClient(Cursor.Position));
+            if (node != null && node.Tag != null)
+            {
+                toolStripStatusLabel1.Text = node.Tag.ToString();
+            }
+        }
+
         private void addNodeToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             var selectedNode = treeINITXml.SelectedNode;
@@ -891,6 +901,14 @@ namespace TelsaTor
             populateTIMRGrid();
             populateTHRDGrid();
             populatePENDGrid();
+        }
+
+        private void tabPage2_Enter(object sender, EventArgs e)
+        {
+            if (connectionstr.Text != "")
+            {
+                buttonRefreshTimerPage_Click(sender, e);
+            }
         }
 
         #endregion TIMER PAGE EVENTS

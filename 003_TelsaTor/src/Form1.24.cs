@@ -246,6 +246,31 @@ namespace TelsaTor
             listBox2.Items.Add("Initializaion sequence export complete. " + count + " Init records processed.");
         }
 
+        // The reverse of the AFT import: the steps of a 480 sequence, one command line each.
+        private void writeDBtoAFTFile(string path, string CLOCKINITID)
+        {
+            using (SqlConnection connection = new SqlConnection(connectionstr.Text))
+            using (SqlCommand command = new SqlCommand("SELECT DESCRIPTION FROM CLOCKINIT where CLOCKINITID = @CLOCKINITID ORDER BY SEQ", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("@CLOCKINITID", CLOCKINITID);
+                using (SqlDataReader reader = command.ExecuteReader())
+                using (System.IO.StreamWriter file = new System.IO.StreamWriter(path))
+                {
+                    while (reader.Read())
+                    {
+                        file.WriteLine(reader["DESCRIPTION"].ToString().Trim());
+                    }
+                }
+            }
+            listBox2.Items.Add("Exported " + path);
+        }
+
+        private void getListToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            getListToolStripMenuItem.ShowDropDown();
+        }
+
         private void homeEmployeeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             getClockList("Home Employee");

@@ -639,6 +639,65 @@ namespace TelsaTor
 
         }
 
+        private void sGauge1_ValueInRangeChanged(object sender, ValueInRangeChangedEventArgs e)
+        {
+
+        }
+
+        private void sGauge1_MouseUp(object sender, MouseEventArgs e)
+        {
+            showMonitorViewRecords(e, 1);
+        }
+
+        private void sGauge2_MouseUp(object sender, MouseEventArgs e)
+        {
+            showMonitorViewRecords(e, 2);
+        }
+
+        private void sGauge3_MouseUp(object sender, MouseEventArgs e)
+        {
+            showMonitorViewRecords(e, 3);
+        }
+
+        private void sGauge4_MouseUp(object sender, MouseEventArgs e)
+        {
+            showMonitorViewRecords(e, 4);
+        }
+
+        private void sGauge5_MouseUp(object sender, MouseEventArgs e)
+        {
+            showMonitorViewRecords(e, 5);
+        }
+
+        private void sGauge6_MouseUp(object sender, MouseEventArgs e)
+        {
+            showMonitorViewRecords(e, 6);
+        }
+
+        private void sGauge7_MouseUp(object sender, MouseEventArgs e)
+        {
+            showMonitorViewRecords(e, 7);
+        }
+
+        private void sGauge8_MouseUp(object sender, MouseEventArgs e)
+        {
+            showMonitorViewRecords(e, 8);
+        }
+
+        // A right click on a gauge lists the records of the view behind it (MonitorView1..8).
+        private void showMonitorViewRecords(MouseEventArgs e, int view)
+        {
+            if (e.Button != MouseButtons.Right)
+            {
+                return;
+            }
+            var SQV = new SQLViewer();
+            SQV.SQLValue = "select * from MonitorView" + view;
+            SQV.FormCaption = "MonitorView" + view + " Records";
+            SQV.CString = CString;
+            SQV.ShowDialog();
+        }
+
         private void sGauge2_DoubleClick(object sender, EventArgs e)
         {
             if (!GUIAdmin)

@@ -492,6 +492,11 @@ namespace TelsaTor
         /// Loads the newest rows of ioPSID. The columns to read come from GenerateDGVColumns, so
         /// each grid cell matches a listed field name.
         /// </summary>
+        private void tabPage1_Enter(object sender, EventArgs e)
+        {
+            GetPSIDList();
+        }
+
         private void GetPSIDList()
         {
             if (connectionstr.Text == "") { return; }
@@ -696,6 +701,11 @@ namespace TelsaTor
         /// Fills both error grids from PPCC2PRETTICKET and PM_CONFIRMATIONS. The same record limit,
         /// status, plant and work-centre filters apply to both tables.
         /// </summary>
+        private void tabPage3_Enter(object sender, EventArgs e)
+        {
+            GetPPUploadErrorList();
+        }
+
         private void GetPPUploadErrorList()
         {
             try

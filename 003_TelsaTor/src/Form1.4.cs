@@ -21,6 +21,14 @@ namespace TelsaTor
 
 
 
+        private void tabPage4_Enter(object sender, EventArgs e)
+        {
+            if (connectionstr.Text != "")
+            {
+                GetPPDownloadErrorList();
+            }
+        }
+
         private void GetPPDownloadErrorList()
         {
             try

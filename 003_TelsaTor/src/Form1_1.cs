@@ -357,6 +357,21 @@ namespace TelsaTor
             frm.ShowDialog(this);
         }
 
+        private void timesheetViewerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (CString == null)
+            {
+                MessageBox.Show("Select a Server!");
+                return;
+            }
+            Form frm = new TimeSheetViewer(CString, "");
+            // The viewer closes itself when the database has no pay periods.
+            if (!frm.IsDisposed)
+            {
+                frm.ShowDialog(this);
+            }
+        }
+
         private void kronosWorkForceReadyPunchAPIToolStripMenuItem_Click(object sender, EventArgs e)
         {
             addProcess("WFR Push Punches", "20");
@@ -365,6 +380,31 @@ namespace TelsaTor
         private void kronosWorkForceReadyEmployeeAPIToolStripMenuItem_Click(object sender, EventArgs e)
         {
             addProcess("Get Employees", "21");
+        }
+
+        private void globalClockTimeSetToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            addProcess("Global Clock Time Set", "22");
+        }
+
+        private void iNFORPunchInsertToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            addProcess("INFOR Punch Insert", "30");
+        }
+
+        private void iNFOREmployeeAPIToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            addProcess("INFOR Get Employees", "31");
+        }
+
+        private void peopleSoftPunchAPIToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            addProcess("PeopleSoft Punch API", "32");
+        }
+
+        private void timeSheetProcessorToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            addProcess("Timesheet Processor", "25");
         }
 
         private void stopCollectionToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -597,6 +637,104 @@ namespace TelsaTor
                         break;
                 }
             }
+        }
+
+        private void startCollectionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            sendCollectionCommand(true);
+        }
+
+        private void stopCollectionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            sendCollectionCommand(false);
+        }
+
+        // The group items' start and stop for the one clock picked in the tree, sent to its
+        // group's collection IP and port.
+        private void sendCollectionCommand(bool start)
+        {
+            TreeNode tn = treeClocks.SelectedNode;
+            var colip = "";
+            var colport = "";
+            try
+            {
+                using (var con = new SqlConnection(connectionstr.Text))
+                using (var cmdcol = new SqlCommand("SELECT * FROM CLOCK_GROUPINGS WHERE DEVICEGROUP = @DEVICEGROUP", con))
+                {
+                    con.Open();
+                    cmdcol.Parameters.AddWithValue("@DEVICEGROUP", tn.Parent.Text);
+                    using (SqlDataReader rdrcol = cmdcol.ExecuteReader())
+                    {
+                        if (rdrcol.Read())
+                        {
+                            colip = rdrcol["COLLECTIONIP"].ToString().Trim();
+                            colport = rdrcol["COLLECTIONPORT"].ToString().Trim();
+                        }
+                    }
+                }
+                appId = toolStripClockType.Text.Contains("ADP") ? "ADP" : "KR";
+                string mess = start ? StartCollection4500(textBoxIP.Text, colip, colport) : StopCollection4500(textBoxIP.Text, colip, colport);
+                string statusMess = Clock.SetClockStatusMessage(tn.Text, mess);
+                UtilClass.updateClockStatusField(tn.Text, statusMess);
+                listBox2.Items.Add(tn.Text + ": " + (statusMess != "" ? statusMess : mess));
+            }
+            catch (Exception e1)
+            {
+                toolStripStatusLabel1.Text = "Failed to send command. ERROR:" + e1.Message;
+            }
+        }
+
+        private string StartCollection4500(string ip, string colIP, string colPort)
+        {
+            return sendClockCommand(ip, "<Fifo><StartCollection dest=\"" + collectionDest(colIP, colPort) + "\" throttle=\"P0,3S\" sendInterval=\"P10,0S\"/></Fifo>");
+        }
+
+        private string StopCollection4500(string ip, string colIP, string colPort)
+        {
+            return sendClockCommand(ip, "<Fifo><StopCollection dest=\"" + collectionDest(colIP, colPort) + "\" throttle=\"P0,3S\" sendInterval=\"P10,0S\"/></Fifo>");
+        }
+
+        // The collector a 4500 clock sends to: the group's IP and port, or this machine's punch
+        // receiver (port 8888) when the group has no IP.
+        private static string collectionDest(string colIP, string colPort)
+        {
+            return colIP != "" ? "http://" + colIP + ":" + colPort : "http://" + Clock.LocalIPAddress() + ":8888";
+        }
+
+        // Sends <set><Command>command</Command></set> to the 4500 clock at ip and returns its
+        // status code (state1), or the reply as it came when it carries none.
+        private string sendClockCommand(string ip, string command)
+        {
+            string reply = Clock.PostXMLTransaction("HTTP://" + ip + "/UE/M8M", clockPacket("", "<set><Command>" + command + "</Command></set>"));
+            try
+            {
+                return System.Xml.Linq.XDocument.Parse(reply).Root.Element("presentation").Element("Status").Attribute("state1").Value;
+            }
+            catch (Exception)
+            {
+                return reply;
+            }
+        }
+
+        private string clockPacket(string deviceId, string body)
+        {
+            return "<?xml version=\"1.0\" encoding=\"UTF-8\"?><packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceId + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">" + body + "</presentation></packet>";
+        }
+
+        private void uploadDevCfgxmlToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var tNode = treeClocks.SelectedNode;
+            if (tNode.Tag.ToString().StartsWith("CLK480-"))
+            {
+                MessageBox.Show("This function not supported on 400 series clocks");
+                return;
+            }
+            textBoxResults.Clear();
+            listBox2.Items.Clear();
+            listBox2.Items.Add("Restoring devCfg.xml to " + tNode.Text);
+            // The file the download keeps for this clock goes back to the same place on the clock.
+            string localPath = "c:\\obnolix\\4500Clocks\\Backups\\" + tNode.Text;
+            listBox2.Items.Add(UtilClass.FTPUpload("devCfg.xml", "flash0/config", textBoxIP.Text, "SuperUser", "<FTP_PASSWORD>", localPath));
         }
 
         private void toolStripMenuItem12_Click(object sender, EventArgs e)
@@ -858,12 +996,121 @@ namespace TelsaTor
 
             return clockReturn;
         }
+
+        private void getFromClock(string getWhat, string caption)
+        {
+            XmlTreeDisplay(getRecordFromClock(getWhat), caption);
+        }
+
+        private void getConfigurationRules(string ruleName)
+        {
+            getFromClock("<get><Configuration><" + ruleName + "/></Configuration></get>", ruleName);
+        }
+
+        // The menu names a list as "Home Employee"; the clock's element is HomeEmployee.
+        private void getClockList(string listName)
+        {
+            getFromClock("<get><List><" + listName.Replace(" ", "") + "/></List></get>", listName);
+        }
+
+        private void getClockReport(string reportName)
+        {
+            getFromClock("<get><Report><" + reportName + "/></Report></get>", reportName);
+        }
         #endregion
 
         private void setTimeOnAllActiveClocksToolStripMenuItem_Click(object sender, EventArgs e)
         {
             toolStripStatusLabel1.ForeColor = System.Drawing.Color.Green;
             toolStripStatusLabel1.Text = ClockTimeSet();
+        }
+
+        private void commTestToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            TreeNode tn = treeClocks.SelectedNode;
+            toolStripStatusLabel1.ForeColor = System.Drawing.Color.Green;
+            toolStripStatusLabel1.Text = ClockComCheck(tn.Text, "");
+            FillClockTreeGroups(tn.Text);
+        }
+
+        private void setDateTimeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            listBox2.Items.Add(setClockTime(treeClocks.SelectedNode.Text, textBoxIP.Text, toolStripClockType.Text));
+        }
+
+        // Sets the time on every enabled clock, as the engine's clock time set process does.
+        private string ClockTimeSet()
+        {
+            int clocks = 0;
+            int errors = 0;
+            UtilClass.PutCLOCKCOMLOG("", 1, "INDT", "Begin Clock Time Set @ " + DateTime.Now);
+            try
+            {
+                using (var con = new SqlConnection(CString))
+                using (var cmd = new SqlCommand("SELECT * FROM CLOCKS order by DEVICENAME", con))
+                {
+                    con.Open();
+                    using (SqlDataReader rdr = cmd.ExecuteReader())
+                    {
+                        int rows = 0;
+                        while (rdr.Read())
+                        {
+                            if (rdr["ENBL"].ToString() == "1")
+                            {
+                                string result = setClockTime(rdr["DEVICENAME"].ToString().Trim(), rdr["IP"].ToString().Trim(), rdr["TYPE"].ToString().Trim());
+                                listBox2.Items.Add(result);
+                                if (result.Contains("Clock Communication Failure"))
+                                {
+                                    errors++;
+                                }
+                                clocks++;
+                            }
+                            rows++;
+                            if (rows > clockLicenses)
+                            {
+                                UtilClass.PutCLOCKCOMLOG("", 1, "INDT", "Complete Clock Time Set @ " + DateTime.Now + " - CLOCK LICENSE VIOLATION!");
+                                return "ERROR Clock Time Set -> " + clocks + " Clocks - CLOCK LICENSE VIOLATION!";
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                UtilClass.PutCLOCKCOMLOG("", 1, "INDT", "PDC Gateway Monitor Clock Time Set Error:" + ex.Message);
+                return "ERROR Clock Time Set -> " + ex.Message;
+            }
+            UtilClass.PutCLOCKCOMLOG("", 1, "INDT", "Complete Clock Time Set @ " + DateTime.Now);
+            return (errors == 0 ? "S" : "E") + " - Clock Time Set " + clocks + " Clocks, " + errors + " Errors";
+        }
+
+        // One clock: a 480 gets days since 1/1/1985 and the local time over UDP, a 4500 the UTC
+        // time in a DateTime configuration packet.
+        private string setClockTime(string DEVICENAME, string ip, string type)
+        {
+            appId = type.Contains("ADP") ? "ADP" : "KR";
+            string result;
+            switch (type)
+            {
+                case "480":
+                case "480ADP":
+                    DateTime today = DateTime.Now;
+                    int days = (today - new DateTime(1985, 1, 1)).Days;
+                    result = Clock.AsynchSendCommand(ip, "083#" + days + "#" + today.ToString("HH:mm") + "#" + today.ToString("ss") + "#");
+                    break;
+                case "4500":
+                case "4500ADP":
+                    result = Clock.PostXMLTransaction("HTTP://" + ip + "/UE/M8M", clockPacket(DEVICENAME, "<set><Configuration><DateTime current=\"" + DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss") + "\"/></Configuration></set>"));
+                    if (result.IndexOf("nable to connect to the remote server") > 0 || result.IndexOf("he operation has timed out") > 0)
+                    {
+                        result = "Clock Communication Failure";
+                    }
+                    break;
+                default:
+                    return DEVICENAME + ": no time set for type " + type;
+            }
+            UtilClass.PutCLOCKCOMLOG("", 1, "INDT", "Clock Time Set " + DEVICENAME + " - Result:" + result);
+            return DEVICENAME + ": " + result;
         }
     }
 }
