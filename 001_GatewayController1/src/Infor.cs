@@ -252,8 +252,8 @@ namespace GatewayController1
         }
 
         /// <summary>
-        /// Returns false only when CallWebService reports an "ERROR" prefix. A reply without a
-        /// logOnResponse still returns true and leaves sessionID at its previous value.
+        /// Returns false when CallWebService reports an "ERROR" prefix or the reply holds no
+        /// logOnResponse (a refused logon answers with a SOAP fault).
         /// </summary>
         private static bool login()
         {
@@ -300,7 +300,7 @@ namespace GatewayController1
             {
                 sessionID = node["logOnReturn"].InnerText;
             }
-            return true;
+            return nodes.Count > 0;
         }
 
         /// <summary>
