@@ -22,3 +22,16 @@ mkdir -p /obnolix && cp -L 003_TelsaTor/obnolix/base*.sql /obnolix/
 
 # The PDCGateway database from TelsaTor's scripts, as its "Create New DB" makes it (only when it is not there yet).
 bash stubs/SqlServer/load.sh --new PDCGateway 003_TelsaTor/obnolix/baseTables1.sql 003_TelsaTor/obnolix/baseData1.sql
+
+# PDC_GLOB settings that point the engine's jobs at the stand-ins (stubs/), one KEY=VALUE a line; each key's row is
+# written anew. PeopleSoft: the URL is stored under the key named by PEOPLESOFT_DESTINATIONNODE.
+GLOB="INFOR_URL_BASE=http://127.0.0.1:${INFOR_PORT:-8093}/services
+INFOR_USER=gateway
+INFOR_PASSWORD=infor-secret
+PEOPLESOFT_DESTINATIONNODE=PSFT_HR
+PSFT_HR=http://127.0.0.1:${PEOPLESOFT_PORT:-8094}/ib" DB_SERVER="$server" csharp -r:System.Data -e 'var cn = new System.Data.SqlClient.SqlConnection("Data Source=" + Environment.GetEnvironmentVariable("DB_SERVER") + ";Initial Catalog=PDCGateway;User ID=obnolix;Password=obnolix"); cn.Open();
+  foreach (var line in Environment.GetEnvironmentVariable("GLOB").Split("\n".ToCharArray())) { var kv = line.Split("=".ToCharArray(), 2);
+    var del = new System.Data.SqlClient.SqlCommand("DELETE FROM PDC_GLOB WHERE FNAM = @FNAM", cn); del.Parameters.AddWithValue("@FNAM", kv[0]); del.ExecuteNonQuery();
+    var ins = new System.Data.SqlClient.SqlCommand("INSERT INTO PDC_GLOB (FNAM, FVAL, CLNT, ENCRYPT) VALUES (@FNAM, @FVAL, @CLNT, @ENCRYPT)", cn);
+    ins.Parameters.AddWithValue("@FNAM", kv[0]); ins.Parameters.AddWithValue("@FVAL", kv[1]); ins.Parameters.AddWithValue("@CLNT", "0");
+    ins.Parameters.AddWithValue("@ENCRYPT", false); ins.ExecuteNonQuery(); }'
