@@ -9,6 +9,7 @@ using Xunit;
 
 // The punch job of 002 behind its licence check: PunchListener on TCP 8888 with the connection string the service
 // builds from the registry settings (setup.sh), over the SQL Server stand-in and the PDCGateway schema scripts.
+[Collection("Engine")]
 public class PunchReceiverTests
 {
     internal static readonly Lazy<string> Listener = new Lazy<string>(() =>
