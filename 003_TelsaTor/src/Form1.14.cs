@@ -797,6 +797,42 @@ namespace TelsaTor
             FillClockTreeGroups("");
         }
 
+        // Punch Graph of a clock: its punches per day over the last 30 days, as bars in the list.
+        private void last30DaysToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string DEVICENAME = treeClocks.SelectedNode.Name;
+            listBox2.Items.Clear();
+            listBox2.Items.Add("Punches per day for " + DEVICENAME + " (days ago)");
+            int before = 0;
+            for (int day = 1; day <= 30; day++)
+            {
+                int total = Convert.ToInt32(UtilClass.QueryClockPunchCount(DEVICENAME, 24 * day));
+                listBox2.Items.Add((day - 1).ToString().PadLeft(2) + " " + new string('#', Math.Min(total - before, 100)) + " " + (total - before));
+                before = total;
+            }
+        }
+
+        // Punch Graph of a group: all punches held for each of its clocks, as bars in the list.
+        private void allPunchesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            listBox2.Items.Clear();
+            listBox2.Items.Add("All punches per clock of " + treeClocks.SelectedNode.Text);
+            using (SqlConnection conn = new SqlConnection(connectionstr.Text))
+            using (SqlCommand cmd = new SqlCommand("SELECT DEVICEID, COUNT(GWID) AS TOT FROM CLOCKPUNCH WHERE DEVICEID IN (SELECT DEVICENAME FROM CLOCKS WHERE DEVICEGROUP = @DEVICEGROUP) GROUP BY DEVICEID ORDER BY DEVICEID", conn))
+            {
+                conn.Open();
+                cmd.Parameters.AddWithValue("@DEVICEGROUP", treeClocks.SelectedNode.Text);
+                using (SqlDataReader rdr = cmd.ExecuteReader())
+                {
+                    while (rdr.Read())
+                    {
+                        int total = Convert.ToInt32(rdr["TOT"]);
+                        listBox2.Items.Add(rdr["DEVICEID"].ToString().Trim() + " " + new string('#', Math.Min(total / 10, 100)) + " " + total);
+                    }
+                }
+            }
+        }
+
         private void pPCC2RECORDERBindingSource1_CurrentChanged(object sender, EventArgs e)
         {
 

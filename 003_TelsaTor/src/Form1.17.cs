@@ -491,6 +491,30 @@ namespace TelsaTor
             populatePPTicketGrid();
         }
 
+        private void button3_Click_1(object sender, EventArgs e)
+        {
+            // Every ticket listed, as button2 does for the one typed in.
+            foreach (DataGridViewRow row in dataGridViewPPConf.Rows)
+            {
+                if (!row.IsNewRow)
+                {
+                    cleanCONF_NO_EX_IDENT(Convert.ToString(row.Cells["CONF_NO"].Value), Convert.ToString(row.Cells["WFAREPACTYSPANID"].Value));
+                }
+            }
+            populatePPTicketGrid();
+        }
+
+        private void button4_Click(object sender, EventArgs e)
+        {
+            foreach (DataGridViewRow row in dataGridViewPPConf.Rows)
+            {
+                if (!row.IsNewRow)
+                {
+                    reportCONF_NO_EX_IDENT(Convert.ToString(row.Cells["CONF_NO"].Value), Convert.ToString(row.Cells["WFAREPACTYSPANID"].Value), Convert.ToString(row.Cells["ORDERID"].Value), Convert.ToString(row.Cells["OPERATION"].Value));
+                }
+            }
+        }
+
         private void cATSInsertBAPIToolStripMenuItem_Click(object sender, EventArgs e)
         {
             addProcess("CATS BAPI Insert", "9");
@@ -687,6 +711,39 @@ namespace TelsaTor
                         }
                         break;
                 }
+            }
+        }
+
+        // A 480 clock is collected in batches by the engine's collection process (PTYP 11).
+        private void batchCollectToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            setClockFlag("UPDATE CLOCKS SET COLLECTTYPE = @VALUE WHERE ID = @ID", "BATCH", "set to batch collection");
+        }
+
+        // The punch receiver re-collects a clock whose RECOLLECT is set.
+        private void resetToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            setClockFlag("UPDATE CLOCKS SET RECOLLECT = @VALUE WHERE ID = @ID", true, "set to re-collect");
+        }
+
+        private void setClockFlag(string sql, object value, string done)
+        {
+            TreeNode node = treeClocks.SelectedNode;
+            try
+            {
+                using (SqlConnection conn = new SqlConnection(connectionstr.Text))
+                using (SqlCommand cmd = new SqlCommand(sql, conn))
+                {
+                    conn.Open();
+                    cmd.Parameters.AddWithValue("@VALUE", value);
+                    cmd.Parameters.AddWithValue("@ID", node.Tag.ToString().Remove(0, 7));
+                    cmd.ExecuteNonQuery();
+                }
+                toolStripStatusLabel1.Text = node.Text + " " + done;
+            }
+            catch (Exception ex)
+            {
+                toolStripStatusLabel1.Text = "Failed to update clock. ERROR:" + ex.Message;
             }
         }
 

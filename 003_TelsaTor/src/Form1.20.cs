@@ -365,6 +365,10 @@ namespace TelsaTor {
                 foreach (TreeNode node in treeViewNodes)
                 {
                     var stuff = node.Tag.ToString().Split(',');
+                    if (stuff[0] == "ATTRIBUTE")
+                    {
+                        continue;
+                    }
 
                     var xmlElement = new XElement(stuff[1]);
 
@@ -413,6 +417,10 @@ namespace TelsaTor {
                 foreach (TreeNode node in treeViewNodes)
                 {
                     var stuff = node.Tag.ToString().Split(',');
+                    if (stuff[0] != "ATTRIBUTE")
+                    {
+                        continue;
+                    }
                     // The attribute value comes from the node text, not the tag, so a renamed
                     // label changes the exported value.
                     var xmlElement = new XAttribute(stuff[1], node.Text);
@@ -422,6 +430,49 @@ namespace TelsaTor {
             } catch (Exception) {
                 return null;
             }
+        }
+
+        // Builds treexmlDoc, the XML of the step shown in the tree, from its one top node.
+        private void ConvertTreeViewToXml(TreeView tv) {
+            treexmlDoc = new System.Xml.XmlDocument();
+            treexmlDoc.LoadXml(CreateXmlElement(tv.Nodes)[0].ToString(SaveOptions.DisableFormatting));
+        }
+
+        // Shows an XML step or a clock's reply in the XML tree, tagged as CreateXmlElement reads
+        // it back: "ELEMENT,name,text" with the attributes first as "ATTRIBUTE,name,value" (the
+        // node text is the value). A reply that is no XML, such as an error text, goes to the
+        // results box.
+        private void XmlTreeDisplay(string xml, string caption) {
+            treeINITXml.Nodes.Clear();
+            toolStripStatusLabel1.Text = caption;
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.XmlResolver = null;
+            try {
+                doc.LoadXml(xml);
+            } catch (System.Xml.XmlException) {
+                textBoxResults.Text = caption + ": " + xml;
+                return;
+            }
+            treeINITXml.Nodes.Add(XmlElementToTreeNode(doc.DocumentElement));
+            treeINITXml.ExpandAll();
+        }
+
+        private static TreeNode XmlElementToTreeNode(System.Xml.XmlElement element) {
+            bool leaf = element.ChildNodes.Count == 1 && element.FirstChild is System.Xml.XmlText;
+            TreeNode node = new TreeNode(leaf ? element.Name + " = " + element.InnerText : element.Name);
+            node.Tag = "ELEMENT," + element.Name + "," + (leaf ? element.InnerText : "");
+            foreach (System.Xml.XmlAttribute attribute in element.Attributes) {
+                TreeNode attributeNode = new TreeNode(attribute.Value);
+                attributeNode.Tag = "ATTRIBUTE," + attribute.Name + "," + attribute.Value;
+                attributeNode.ToolTipText = attribute.Name;
+                node.Nodes.Add(attributeNode);
+            }
+            foreach (System.Xml.XmlNode child in element.ChildNodes) {
+                if (child is System.Xml.XmlElement) {
+                    node.Nodes.Add(XmlElementToTreeNode((System.Xml.XmlElement)child));
+                }
+            }
+            return node;
         }
 
         private void toolStripTextBoxFieldLength_Click(object sender, EventArgs e) {

@@ -926,6 +926,31 @@ namespace TelsaTor
             }
         }
 
+        private void dataGridViewEmployees_MouseDown(object sender, MouseEventArgs e)
+        {
+            // A right click picks the row under the mouse for the employee menu.
+            DataGridView.HitTestInfo hit = dataGridViewEmployees.HitTest(e.X, e.Y);
+            if (e.Button == MouseButtons.Right && hit.RowIndex >= 0 && hit.ColumnIndex >= 0)
+            {
+                dataGridViewEmployees.CurrentCell = dataGridViewEmployees.Rows[hit.RowIndex].Cells[hit.ColumnIndex];
+            }
+        }
+
+        private void timesheetToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row = dataGridViewEmployees.CurrentRow;
+            if (row == null || !dataGridViewEmployees.Columns.Contains("PERNO"))
+            {
+                return;
+            }
+            var tsv = new TimeSheetViewer(CString, Convert.ToString(row.Cells["PERNO"].Value).Trim());
+            // The viewer closes itself when the database has no pay periods.
+            if (!tsv.IsDisposed)
+            {
+                tsv.Show();
+            }
+        }
+
 
 
     }

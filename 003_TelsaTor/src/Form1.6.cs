@@ -619,6 +619,15 @@ namespace TelsaTor
             addProcess("Batch Collect(400 series)", "11");
         }
       
+        private void contextMenuStripProcess_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            // The gateway folder (GWF) only takes new processes; the rest act on a process (PRC).
+            bool isProcess = treeView1.SelectedNode != null && treeView1.SelectedNode.Tag.ToString().StartsWith("PRC");
+            toolStripMenuItemDeleteProcess.Enabled = isProcess;
+            runNowToolStripMenuItem.Enabled = isProcess;
+            latestResultsToolStripMenuItem.Enabled = isProcess;
+        }
+
         private void toolStripMenuItemDeleteProcess_Click(object sender, EventArgs e)
         {
             try

@@ -521,6 +521,139 @@ namespace TelsaTor
             }
         }
 
+        private void fillSDATAgrid()
+        {
+            fillIDOCgrid(dataGridViewSDATA, "SELECT * FROM MASTER_SDATA WHERE MESSAGE_TYPE = @MESTYPE");
+        }
+
+        // The control records of the IDOCs already sent for this message type.
+        private void fillIDOC_CONTROLgrid()
+        {
+            fillIDOCgrid(dataGridViewIDOC_CONTROL, "SELECT DOCNUM, MESTYPE, STATUS, CREDAT, CRETIM, RECORDCOUNT FROM IDOC_OUT_LOG WHERE MESTYPE = @MESTYPE ORDER BY ID DESC");
+        }
+
+        private void fillIDOCgrid(DataGridView grid, string sql)
+        {
+            DataTable dataTable = new DataTable();
+            using (SqlConnection conn = new SqlConnection(connectionstr.Text))
+            using (SqlDataAdapter adapter = new SqlDataAdapter(sql, conn))
+            {
+                adapter.SelectCommand.Parameters.AddWithValue("@MESTYPE", toolStripCPNToutIDOCdscr.Text);
+                adapter.Fill(dataTable);
+            }
+            grid.DataSource = new BindingSource(dataTable, null);
+        }
+
+        private void toolStripCPNToutIDOCdscr_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            fillSDATAgrid();
+            fillIDOC_CONTROLgrid();
+        }
+
+        private void toolStripCPNToutIDOCcloc_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The first entry stands for a folder the IDOC files are written to.
+            if (toolStripCPNToutIDOCcloc.SelectedIndex == 0)
+            {
+                using (FolderBrowserDialog fdlg = new FolderBrowserDialog())
+                {
+                    if (fdlg.ShowDialog() == DialogResult.OK)
+                    {
+                        toolStripCPNToutIDOCcloc.Text = fdlg.SelectedPath;
+                    }
+                }
+            }
+        }
+
+        private void toolStripCPNToutIDOCsave_Click(object sender, EventArgs e)
+        {
+            DialogResult result = MessageBox.Show("Are you sure you want to save these connection settings?", "PDC Gateway", MessageBoxButtons.YesNo);
+            if (result != DialogResult.Yes)
+            {
+                return;
+            }
+            try
+            {
+                using (SqlConnection conn = new SqlConnection(connectionstr.Text))
+                using (SqlCommand cmd = new SqlCommand("UPDATE CPNT SET DSCR = @DSCR, CLOC = @CLOC, CNAM = @CNAM WHERE ID = @ID", conn))
+                {
+                    conn.Open();
+                    cmd.Parameters.AddWithValue("@DSCR", toolStripCPNToutIDOCdscr.Text);
+                    cmd.Parameters.AddWithValue("@CLOC", toolStripCPNToutIDOCcloc.Text);
+                    cmd.Parameters.AddWithValue("@CNAM", toolStripCPNToutIDOCcnam.Text);
+                    cmd.Parameters.AddWithValue("@ID", toolStripCPNToutIDOCid.Text);
+                    cmd.ExecuteNonQuery();
+                }
+                toolStripStatusLabel1.Text = "Changes Saved";
+            }
+            catch (Exception ex)
+            {
+                toolStripStatusLabel1.ForeColor = Color.Red;
+                toolStripStatusLabel1.Text = ex.Message;
+            }
+        }
+
+        // The records of an IDOC message type wait in the table of that name.
+        private string idocTable()
+        {
+            string table = toolStripCPNToutIDOCdscr.Text.Trim();
+            return System.Text.RegularExpressions.Regex.IsMatch(table, "^[A-Za-z0-9_]+$") ? table : null;
+        }
+
+        private void toolStripCPNToutIDOCviewSQL_Click(object sender, EventArgs e)
+        {
+            if (idocTable() == null)
+            {
+                MessageBox.Show("Select a message type first");
+                return;
+            }
+            var SQV = new SQLViewer();
+            SQV.SQLValue = "SELECT * FROM " + idocTable();
+            SQV.FormCaption = "IDOC " + idocTable() + " Records";
+            SQV.CString = CString;
+            SQV.ShowDialog();
+        }
+
+        private void toolStripCPNToutIDOCreset_Click(object sender, EventArgs e)
+        {
+            string table = idocTable();
+            if (table == null || MessageBox.Show("Reset all records of " + table + " to INIT?", "PDC Gateway", MessageBoxButtons.YesNo) != DialogResult.Yes)
+            {
+                return;
+            }
+            try
+            {
+                using (SqlConnection conn = new SqlConnection(connectionstr.Text))
+                using (SqlCommand cmd = new SqlCommand("UPDATE " + table + " SET GWSTAT = @GWSTAT", conn))
+                {
+                    conn.Open();
+                    cmd.Parameters.AddWithValue("@GWSTAT", "INIT");
+                    toolStripStatusLabel1.Text = cmd.ExecuteNonQuery() + " records of " + table + " reset to INIT";
+                }
+            }
+            catch (Exception ex)
+            {
+                toolStripStatusLabel1.ForeColor = Color.Red;
+                toolStripStatusLabel1.Text = ex.Message;
+            }
+        }
+
+        // Each box is stored as it changes, in the CPNT column addIDOCUpProcess gave it.
+        private void checkBoxControlRecordRequired_CheckedChanged(object sender, EventArgs e)
+        {
+            UtilClass.updateField("CPNT", toolStripCPNToutIDOCid.Text, "", "BAG1", checkBoxControlRecordRequired.Checked ? "true" : "false");
+        }
+
+        private void checkBoxTrailerRecordRequired_CheckedChanged(object sender, EventArgs e)
+        {
+            UtilClass.updateField("CPNT", toolStripCPNToutIDOCid.Text, "", "BAG2", checkBoxTrailerRecordRequired.Checked ? "true" : "false");
+        }
+
+        private void checkBoxDataOnly_CheckedChanged(object sender, EventArgs e)
+        {
+            UtilClass.updateField("CPNT", toolStripCPNToutIDOCid.Text, "", "BAG3", checkBoxDataOnly.Checked ? "true" : "false");
+        }
+
         /// <summary>
         /// This loads a transfer by its TRNS ID. It fills the inbound and outbound combo boxes for
         /// the gateway, then shows the toolstrip and tree for the component type on each side. Both
