@@ -536,7 +536,7 @@ namespace TelsaTor
         {
             // The password box is replaced with the hex of its encrypted form. Pressing the button
             // twice encrypts text that is already encrypted.
-            txtSAPPwd.Text = Security.String2Hex(Security.Encrypt(txtSAPPwd.Text.Trim(), "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 2, "IV_PLACEHOLDER16", 256));
+            txtSAPPwd.Text = Security.String2Hex(Security.Encrypt(txtSAPPwd.Text.Trim(), "PassPhrasePlaceholder", "SaltPlaceholder", "SHA1", 2, "IVPLACEHOLDER000", 256));
         }
 
         private void treeClocks_MouseDown(object sender, MouseEventArgs e)

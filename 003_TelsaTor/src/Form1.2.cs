@@ -333,7 +333,7 @@ namespace TelsaTor {
             string[] vars = constr.Split(';');
             foreach (string item in vars) {
                 if (item.StartsWith("Password") && item.StartsWith("Password=|")) {
-                    string tempPassword = Security.Decrypt(Security.Hex2String(item.Replace("Password=|", "").Replace("|","")), "CONN_PASSPHRASE_PLACEHOLDER", "CONN_SALT_PLACEHOLDER", "SHA1", 2, "IV2_PLACEHOLDER1", 256);
+                    string tempPassword = Security.Decrypt(Security.Hex2String(item.Replace("Password=|", "").Replace("|","")), "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 2, "INIT_VECTOR_0016", 256);
                     constr = constr.Replace(item, "Password=" + tempPassword );
                 }
             }

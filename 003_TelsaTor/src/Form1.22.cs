@@ -214,7 +214,7 @@ namespace TelsaTor
                         // same way.
                         command.Parameters.AddWithValue("@FVAL",
                             Security.String2Hex(Security.Encrypt(input, "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 2,
-                                "@1B2C3D4E5F6G7H8", 256)));
+                                "IV_PLACEHOLDER16", 256)));
                     }
                     else
                     {
@@ -246,7 +246,7 @@ namespace TelsaTor
                         // These are the same encryption arguments as the insert branch. Change
                         // them together.
                         command.Parameters.AddWithValue("@FVAL",
-                                 Security.String2Hex(Security.Encrypt(input, "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 2, "@1B2C3D4E5F6G7H8", 256)));
+                                 Security.String2Hex(Security.Encrypt(input, "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 2, "IV_PLACEHOLDER16", 256)));
                     }
                     else
                     {

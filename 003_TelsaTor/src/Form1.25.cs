@@ -150,8 +150,8 @@ namespace TelsaTor
                     txtSAPUser.Text = rdr["SAPU"].ToString().Trim();
                     if (rdr["SAPP"].ToString().Length > 12)
                     {
-                        txtSAPPwd.Text = DataToolsPDC.Security.Decrypt(DataToolsPDC.Security.Hex2String(rdr["SAPP"].ToString().Trim()), "PASSPHRASE",
-                           "SALTVALUE", "SHA1", 2, "INITVECTOR16BYTE", 256);
+                        txtSAPPwd.Text = DataToolsPDC.Security.Decrypt(DataToolsPDC.Security.Hex2String(rdr["SAPP"].ToString().Trim()), "PassPhrasePlaceholder",
+                           "SaltPlaceholder", "SHA1", 2, "IVPLACEHOLDER000", 256);
                     }
                     else
                     {
@@ -606,8 +606,8 @@ namespace TelsaTor
                     txtSAPUser.Text = rdr["SAPU"].ToString().Trim();
                     if (rdr["SAPP"].ToString().Length > 12)
                     {
-                        txtSAPPwd.Text = DataToolsPDC.Security.Decrypt(DataToolsPDC.Security.Hex2String(rdr["SAPP"].ToString().Trim()), "PASSPHRASE",
-                           "SALTVALUE", "SHA1", 2, "INITVECTOR16BYTE", 256);
+                        txtSAPPwd.Text = DataToolsPDC.Security.Decrypt(DataToolsPDC.Security.Hex2String(rdr["SAPP"].ToString().Trim()), "PassPhrasePlaceholder",
+                           "SaltPlaceholder", "SHA1", 2, "IVPLACEHOLDER000", 256);
                     }
                     else
                     {

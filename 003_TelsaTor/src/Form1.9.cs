@@ -1053,7 +1053,7 @@ namespace TelsaTor {
                     // trimming.
                     if (rdr["SAPP"].ToString().Length > 12)
                     {
-                        this.txtSAPPwd.Text = Security.Decrypt(Security.Hex2String(rdr["SAPP"].ToString().Trim()), "<PASSPHRASE>", "<SALT>", "SHA1", 2, "<INIT_VECTOR_16B>", 256);
+                        this.txtSAPPwd.Text = Security.Decrypt(Security.Hex2String(rdr["SAPP"].ToString().Trim()), "PassPhrasePlaceholder", "SaltPlaceholder", "SHA1", 2, "IVPLACEHOLDER000", 256);
                     }
                     else
                     {
