@@ -559,6 +559,11 @@ namespace SqlServerStandIn
                 {
                     x.Out = "IFNULL";
                 }
+                else if (!call && (x.Is("LOCALTIME") || x.Is("LOCALTIMESTAMP")))
+                {
+                    // A column in T-SQL (ORDER BY LocalTime), a time function in MariaDB.
+                    x.Out = "`" + x.Value + "`";
+                }
                 else if (call && x.Is("LEN"))
                 {
                     x.Out = "CHAR_LENGTH";
