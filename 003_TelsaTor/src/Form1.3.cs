@@ -20,13 +20,27 @@ namespace TelsaTor
         /// starting, 16 running, 17 other transitional states, 18 stopping, 19 not installed, 20
         /// stopped, 21 paused.
         /// </summary>
+        // Mono has no service manager: its GetServices throws NotImplementedException, which is
+        // taken as no service installed here.
+        private static ServiceController[] getServices()
+        {
+            try
+            {
+                return ServiceController.GetServices();
+            }
+            catch (NotImplementedException)
+            {
+                return new ServiceController[0];
+            }
+        }
+
         private void checkServiceStatus()
         {
 
             // GetServices is queried again for each service, so every lookup reflects the state at
             // that moment. FirstOrDefault gives null when the service is not installed on this
             // machine.
-            ServiceController sc = ServiceController.GetServices().FirstOrDefault(s => s.ServiceName == "GatewayServer");
+            ServiceController sc = getServices().FirstOrDefault(s => s.ServiceName == "GatewayServer");
             if (sc == null)
             {
                 pictureBoxGWService.Image = imageList1.Images[19];
@@ -81,7 +95,7 @@ namespace TelsaTor
 
             // Same pattern as the server service. The version is shown only for the Running and
             // Stopped states.
-            sc = ServiceController.GetServices().FirstOrDefault(s => s.ServiceName == "GatewayIDOCReceiver");
+            sc = getServices().FirstOrDefault(s => s.ServiceName == "GatewayIDOCReceiver");
             if (sc == null)
             {
                 pictureBoxIDOCService.Image = imageList1.Images[19];
@@ -135,7 +149,7 @@ namespace TelsaTor
             }
 
             // The service name differs from the executable name read for the version.
-            sc = ServiceController.GetServices().FirstOrDefault(s => s.ServiceName == "GatewayClockCom");
+            sc = getServices().FirstOrDefault(s => s.ServiceName == "GatewayClockCom");
             if (sc == null)
             {
                 pictureBoxPunchService.Image = imageList1.Images[19];
@@ -189,7 +203,7 @@ namespace TelsaTor
             }
 
             // This is the last service checked, so returning early here skips nothing else.
-            sc = ServiceController.GetServices().FirstOrDefault(s => s.ServiceName == "GatewayClockSimulator");
+            sc = getServices().FirstOrDefault(s => s.ServiceName == "GatewayClockSimulator");
             if (sc == null)
             {
                 pictureBoxSimService.Image = imageList1.Images[19];
