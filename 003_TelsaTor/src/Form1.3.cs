@@ -15,11 +15,6 @@ namespace TelsaTor
 {
     public partial class Form1 : Form
     {
-        /// <summary>
-        /// Refreshes the icon and tooltip for each of the four gateway services. Image indices: 15
-        /// starting, 16 running, 17 other transitional states, 18 stopping, 19 not installed, 20
-        /// stopped, 21 paused.
-        /// </summary>
         // Mono has no service manager: its GetServices throws NotImplementedException, which is
         // taken as no service installed here.
         private static ServiceController[] getServices()
@@ -34,6 +29,11 @@ namespace TelsaTor
             }
         }
 
+        /// <summary>
+        /// Refreshes the icon and tooltip for each of the four gateway services. Image indices: 15
+        /// starting, 16 running, 17 other transitional states, 18 stopping, 19 not installed, 20
+        /// stopped, 21 paused.
+        /// </summary>
         private void checkServiceStatus()
         {
 
