@@ -22,7 +22,7 @@ public class PunchReceiverTests
         return cs;
     });
 
-    private static string AddClock()
+    internal static string AddClock()
     {
         string device = "T" + Guid.NewGuid().ToString("N").Substring(0, 12);
         using (SqlConnection cn = new SqlConnection(Listener.Value))
@@ -40,7 +40,7 @@ public class PunchReceiverTests
         return device;
     }
 
-    private static string Post(string device, string packetId, int records)
+    internal static string Post(string device, string packetId, int records)
     {
         var xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?><packet id=\"" + packetId + "\" requestId=\"\" type=\"request\" deviceId=\"" + device
             + "\" time=\"15:10:28,000\" appId=\"KR\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\"><set><Data><Fifo>");

@@ -1,6 +1,7 @@
 // Stands in for Microsoft SQL Server: listens on loopback for TDS (SQL Server's wire protocol, as the
 // System.Data.SqlClient of .NET Framework / Mono speaks it, MARS included) and hands the SQL on to MariaDB,
-// translated by Translator.cs. Usage: SqlServer --port 1433 --mariadb-port 3306
+// translated by Translator.cs. Usage: SqlServer --port 1433 --mariadb-port 3306 [--integrated FILE]
+// (FILE: "user password" of the MariaDB account that sessions of Integrated Security logins run as).
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -12,6 +13,8 @@ namespace SqlServerStandIn
     public static class Program
     {
         public static int MariaDbPort = 3306;
+        public static string IntegratedUser;
+        public static string IntegratedPassword;
 
         public static async Task Main(string[] args)
         {
@@ -25,6 +28,12 @@ namespace SqlServerStandIn
                 else if (args[i] == "--mariadb-port")
                 {
                     MariaDbPort = int.Parse(args[i + 1]);
+                }
+                else if (args[i] == "--integrated")
+                {
+                    string[] login = File.ReadAllText(args[i + 1]).Trim().Split(' ');
+                    IntegratedUser = login[0];
+                    IntegratedPassword = login[1];
                 }
             }
             var listener = new TcpListener(IPAddress.Loopback, port);
@@ -401,7 +410,14 @@ namespace SqlServerStandIn
             string password = LoginString(d, 44, true);
             string db = LoginString(d, 68);
             var w = new TdsWriter();
-            if (user == "")
+            // Integrated Security: the client's Kerberos ticket (SSPI data, fIntSecurity) is taken as the login of
+            // the user who runs the programs, whose session is MariaDB's account for integrated logins.
+            if (user == "" && (d[25] & 0x80) != 0 && BitConverter.ToUInt16(d, 80) > 0 && Program.IntegratedUser != null)
+            {
+                user = Program.IntegratedUser;
+                password = Program.IntegratedPassword;
+            }
+            else if (user == "")
             {
                 w.Error(18452, 1, 14, "Login failed. The login is from an untrusted domain and cannot be used with Integrated authentication.");
                 w.Done(0x02, 0, 0);
