@@ -10,7 +10,6 @@ using System.Net.Security;
 using RestSharp;
 using System.Net.Mail;
 using SAP.Middleware.Connector;
-using VsevolodSkliarov.WinForms;
 using System.Data.SqlTypes;
 using System.Data.OleDb;
 using System.Xml.Serialization;

@@ -28,7 +28,6 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Data.Sql;
-using AGaugeApp;
 using Microsoft.CSharp;
 using SAP.Middleware.Connector;
 namespace TelsaTor

@@ -16,13 +16,11 @@ namespace TelsaTor {
     using System.DirectoryServices.AccountManagement; // needs a reference to the System.DirectoryServices.AccountManagement
     using System.ServiceProcess;
     using System.Windows.Forms.DataVisualization.Charting;
-    using NativeWifi;
     using System.Web.Services.Description;
     using System.Web.Services.Discovery;
     using System.ComponentModel;
     using System.Threading;
     using System.Web.Services;
-    using AGauge;
     using Utility.ModifyRegistry;
     using System.Security.Principal;
     using ScintillaNET;

@@ -20,8 +20,6 @@ using TelsaTor;
 using TelsaTor.Properties;
 using SAP.Middleware.Connector;
 using ScintillaNET;
-using ScintillaNET_FindReplaceDialog;
-using ScriptService;
 
 namespace TelsaTor
 {

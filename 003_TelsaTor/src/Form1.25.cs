@@ -14,7 +14,6 @@ using System.Net.Sockets;
 using System.Data.OleDb;
 using System.Threading;
 using Microsoft.Web.Services3;
-using PDC_WSclient;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
 using DataToolsPDC;

@@ -13,8 +13,6 @@ using System.Timers;
 using SAP.Middleware.Connector;
 using ScintillaNET;
 using System.DirectoryServices.AccountManagement;
-using SAP.Middleware.Connector.Examples;
-using SapTest;
 
 namespace TelsaTor {
     public partial class Form1 : Form {

@@ -5,7 +5,6 @@ using System.IO;
 using System.ServiceProcess;
 using System.Drawing;
 using System.Windows.Forms;
-using PDC_Gateway_Service_Interface;
 using System.Data.SqlClient;
 using System.DirectoryServices.AccountManagement;
 using System.Collections.Generic;

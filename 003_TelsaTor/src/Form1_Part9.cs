@@ -10,15 +10,12 @@ using System.Media;
 using System.Timers;
 using System.Management;
 using System.Runtime.InteropServices;
-using ExtensionMethods;
-using PunchOut;
 using System.DirectoryServices.AccountManagement;
 using Microsoft.Web.Services3;
 using System.Security.Cryptography;
 using System.Linq;
 using RestSharp;
 using RestSharp.Authenticators;
-using PDCIntegration;
 using ScintillaNET;
 
 namespace TelsaTor
