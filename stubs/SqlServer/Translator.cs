@@ -1,5 +1,18 @@
 // Stands in for Microsoft SQL Server: turns the T-SQL the product sends into MariaDB SQL, with the values of
 // sp_executesql parameters put in as literals converted the way SQL Server converts them for their column.
+// Forms translated:
+// - batches cut at top-level ";" and after SET <option> ON|OFF; SET FMTONLY / NO_BROWSETABLE kept as session state
+//   (SchemaOnly and KeyInfo readers), other SET options ignored; USE db; CREATE DATABASE [x] (file options dropped);
+//   ALTER DATABASE, CREATE USER/LOGIN/SCHEMA, GRANT/DENY/REVOKE, EXEC sp_... (not sp_executesql), PRINT: no-ops
+// - a parameter or string literal compared with (=, <>, <, >, <=, >=, LIKE) or inserted into a column, converted
+//   for its type: 'True'/'False' to bit, '' to 0 for int, date text to datetime ('' to 1900-01-01), text to time
+// - [x] and "x" names; dbo. prefix dropped; TOP n / TOP (n) / TOP (@p) of SELECT, UPDATE, DELETE as LIMIT;
+//   INSERT ... OUTPUT INSERTED.c VALUES as RETURNING c; table hints WITH (NOLOCK ...) dropped
+// - GETDATE(), CURRENT_TIMESTAMP, GETUTCDATE(), SYSDATETIME(), SCOPE_IDENTITY(), @@IDENTITY, @@ROWCOUNT,
+//   @@VERSION, NEWID(), DATEADD/DATEDIFF(part, ...), ISNULL, LEN, object_id('[dbo].[x]')
+// - sysobjects (name, id, xtype, type) and INFORMATION_SCHEMA.COLUMNS/TABLES/VIEWS of the current database
+// - CREATE/ALTER TABLE, CREATE INDEX, CREATE VIEW: types, IDENTITY, CLUSTERED, ON [PRIMARY], index options,
+//   COLLATE, named defaults, ALTER COLUMN; ALTER TABLE t ADD CONSTRAINT n DEFAULT (x) FOR c
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
