@@ -22,3 +22,28 @@ mkdir -p /obnolix && cp -L 003_TelsaTor/obnolix/base*.sql /obnolix/
 
 # The PDCGateway database from TelsaTor's scripts, as its "Create New DB" makes it (only when it is not there yet).
 bash stubs/SqlServer/load.sh --new PDCGateway 003_TelsaTor/obnolix/baseTables1.sql 003_TelsaTor/obnolix/baseData1.sql
+
+# PDC_GLOB settings of the outside services, pointing at the stand-ins on this machine (stubs/Acuity, stubs/Smtp).
+DB_SERVER="$server" ACUITY_URL="http://127.0.0.1:${ACUITY_PORT:-8092}/" csharp -r:System.Data -e 'var settings = new[] {
+    "ACUITY_URL_BASE", Environment.GetEnvironmentVariable("ACUITY_URL"), "ACUITY_USER", "gateway@mail.example", "ACUITY_PASSWORD", "acuity-secret",
+    "SMTP_HOST", "127.0.0.1", "SMTP_USER", "none", "SMTP_PWD", "", "EMAIL_FROM", "pdc.gateway@mail.example" };
+  var cn = new System.Data.SqlClient.SqlConnection("Data Source=" + Environment.GetEnvironmentVariable("DB_SERVER") + ";Initial Catalog=PDCGateway;User ID=obnolix;Password=obnolix");
+  cn.Open();
+  for (int i = 0; i < settings.Length; i += 2) {
+    var cmd = new System.Data.SqlClient.SqlCommand("DELETE FROM PDC_GLOB WHERE FNAM = @FNAM; INSERT INTO PDC_GLOB (FNAM, FVAL, CLNT, ENCRYPT) VALUES (@FNAM, @FVAL, @CLNT, @ENCRYPT)", cn);
+    cmd.Parameters.AddWithValue("@FNAM", settings[i]); cmd.Parameters.AddWithValue("@FVAL", settings[i + 1]);
+    cmd.Parameters.AddWithValue("@CLNT", "0"); cmd.Parameters.AddWithValue("@ENCRYPT", false); cmd.ExecuteNonQuery();
+  }'
+
+# The mail server's port is no PDC_GLOB setting: SmtpClient takes it from the program's configuration file
+# (system.net/mailSettings/smtp/network), here those of the built programs (for a program built later, run this again).
+CONFIGS=$(ls */bin/*/net48/GatewayController1.exe.config */bin/*/net48/TelsaTor.exe.config 2>/dev/null || true) csharp -r:System.Xml.Linq -e 'foreach (var f in Environment.GetEnvironmentVariable("CONFIGS").Split(new[] { (char)10 }, StringSplitOptions.RemoveEmptyEntries)) {
+    var doc = System.Xml.Linq.XDocument.Load(f);
+    var e = doc.Root;
+    foreach (var n in new[] { "system.net", "mailSettings", "smtp", "network" }) {
+      if (e.Element(n) == null) e.Add(new System.Xml.Linq.XElement(n));
+      e = e.Element(n);
+    }
+    e.SetAttributeValue("port", Environment.GetEnvironmentVariable("SMTP_PORT") ?? "2525");
+    doc.Save(f);
+  }'

@@ -31,40 +31,16 @@ namespace SaasHRStandIn
         private static void Main(string[] args)
         {
             stateDir = args[0];
-            string port = Setting("SAASHR_PORT", "8091");
-            user = Setting("SAASHR_USER", "gateway");
-            password = Setting("SAASHR_PASSWORD", "gateway-secret");
-
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            Console.WriteLine("SaaSHR stand-in on http://127.0.0.1:" + port + "/, state in " + stateDir);
-            while (true)
-            {
-                HttpListenerContext context = listener.GetContext();
-                try
-                {
-                    Handle(context);
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine(ex);
-                    context.Response.Abort();
-                }
-            }
-        }
-
-        private static string Setting(string name, string fallback)
-        {
-            string value = Environment.GetEnvironmentVariable(name);
-            return string.IsNullOrEmpty(value) ? fallback : value;
+            user = HttpStandIn.Setting("SAASHR_USER", "gateway");
+            password = HttpStandIn.Setting("SAASHR_PASSWORD", "gateway-secret");
+            HttpStandIn.Serve("SaaSHR", HttpStandIn.Setting("SAASHR_PORT", "8091"), stateDir, Handle);
         }
 
         private static void Handle(HttpListenerContext context)
         {
             if (context.Request.HttpMethod != "POST")
             {
-                Send(context, 200, "text/plain", "SaaSHR stand-in: POST SOAP 1.1 requests here.\n");
+                HttpStandIn.Send(context, 200, "text/plain", "SaaSHR stand-in: POST SOAP 1.1 requests here.\n");
                 return;
             }
 
@@ -151,7 +127,7 @@ namespace SaasHRStandIn
             }
             XElement error = response.Element(Ta + "errorMessage");
             Log(request.Name.LocalName, tokenUser, error == null ? "answered" : "answered: " + error.Value);
-            Send(context, 200, "text/xml; charset=utf-8", Envelope(response));
+            HttpStandIn.Send(context, 200, "text/xml; charset=utf-8", Envelope(response));
         }
 
         /// <summary>
@@ -433,17 +409,7 @@ namespace SaasHRStandIn
             XElement envelope = new XElement(Soap + "Envelope",
                 new XAttribute(XNamespace.Xmlns + "soapenv", Soap), new XAttribute(XNamespace.Xmlns + "wsse", Wsse),
                 new XElement(Soap + "Body", fault));
-            Send(context, 500, "text/xml; charset=utf-8", "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + envelope.ToString(SaveOptions.DisableFormatting));
-        }
-
-        private static void Send(HttpListenerContext context, int status, string contentType, string text)
-        {
-            byte[] bytes = new UTF8Encoding(false).GetBytes(text);
-            context.Response.StatusCode = status;
-            context.Response.ContentType = contentType;
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.OutputStream.Close();
+            HttpStandIn.Send(context, 500, "text/xml; charset=utf-8", "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + envelope.ToString(SaveOptions.DisableFormatting));
         }
 
         private static void Log(string operation, string tokenUser, string outcome)

@@ -1,0 +1,8 @@
+#!/usr/bin/env bash
+# Starts the SMTP sink on 127.0.0.1:${SMTP_PORT:-2525}, keeping each message it is sent as .run/smtp/<time>-<n>.eml
+# (server.log lists sender and recipients); returns once it answers, does nothing if it already does.
+set -euo pipefail
+here=$(cd "$(dirname "$0")" && pwd)
+. "$here/../standin.sh"
+export SMTP_PORT=${SMTP_PORT:-2525}
+standin smtp "$SMTP_PORT" "SMTP stand-in" "$here/bin/Debug/net10.0/SmtpStandIn.dll" dotnet "$here/bin/Debug/net10.0/SmtpStandIn.dll" "$root/.run/smtp"
