@@ -23,20 +23,30 @@ mkdir -p /obnolix && cp -L 003_TelsaTor/obnolix/base*.sql /obnolix/
 # The PDCGateway database from TelsaTor's scripts, as its "Create New DB" makes it (only when it is not there yet).
 bash stubs/SqlServer/load.sh --new PDCGateway 003_TelsaTor/obnolix/baseTables1.sql 003_TelsaTor/obnolix/baseData1.sql
 
-# PDC_GLOB settings of the outside services, pointing at the stand-ins on this machine (stubs/Acuity, stubs/Smtp).
-DB_SERVER="$server" ACUITY_URL="http://127.0.0.1:${ACUITY_PORT:-8092}/" csharp -r:System.Data -e 'var settings = new[] {
-    "ACUITY_URL_BASE", Environment.GetEnvironmentVariable("ACUITY_URL"), "ACUITY_USER", "gateway@mail.example", "ACUITY_PASSWORD", "acuity-secret",
-    "SMTP_HOST", "127.0.0.1", "SMTP_USER", "none", "SMTP_PWD", "", "EMAIL_FROM", "pdc.gateway@mail.example" };
-  var cn = new System.Data.SqlClient.SqlConnection("Data Source=" + Environment.GetEnvironmentVariable("DB_SERVER") + ";Initial Catalog=PDCGateway;User ID=obnolix;Password=obnolix");
-  cn.Open();
-  for (int i = 0; i < settings.Length; i += 2) {
-    var cmd = new System.Data.SqlClient.SqlCommand("DELETE FROM PDC_GLOB WHERE FNAM = @FNAM; INSERT INTO PDC_GLOB (FNAM, FVAL, CLNT, ENCRYPT) VALUES (@FNAM, @FVAL, @CLNT, @ENCRYPT)", cn);
-    cmd.Parameters.AddWithValue("@FNAM", settings[i]); cmd.Parameters.AddWithValue("@FVAL", settings[i + 1]);
-    cmd.Parameters.AddWithValue("@CLNT", "0"); cmd.Parameters.AddWithValue("@ENCRYPT", false); cmd.ExecuteNonQuery();
-  }'
+# PDC_GLOB settings that point the engine's jobs at the stand-ins (stubs/), one KEY=VALUE a line; each key's row is
+# written anew. PeopleSoft: the URL is stored under the key named by PEOPLESOFT_DESTINATIONNODE.
+GLOB="INFOR_URL_BASE=http://127.0.0.1:${INFOR_PORT:-8093}/services
+INFOR_USER=gateway
+INFOR_PASSWORD=infor-secret
+PEOPLESOFT_DESTINATIONNODE=PSFT_HR
+PSFT_HR=http://127.0.0.1:${PEOPLESOFT_PORT:-8094}/ib
+ACUITY_URL_BASE=http://127.0.0.1:${ACUITY_PORT:-8092}/
+ACUITY_USER=gateway@mail.example
+ACUITY_PASSWORD=acuity-secret
+SMTP_HOST=127.0.0.1
+SMTP_USER=none
+SMTP_PWD=
+EMAIL_FROM=pdc.gateway@mail.example" DB_SERVER="$server" csharp -r:System.Data -e 'var cn = new System.Data.SqlClient.SqlConnection("Data Source=" + Environment.GetEnvironmentVariable("DB_SERVER") + ";Initial Catalog=PDCGateway;User ID=obnolix;Password=obnolix"); cn.Open();
+  foreach (var line in Environment.GetEnvironmentVariable("GLOB").Split("\n".ToCharArray())) { var kv = line.Split("=".ToCharArray(), 2);
+    var del = new System.Data.SqlClient.SqlCommand("DELETE FROM PDC_GLOB WHERE FNAM = @FNAM", cn); del.Parameters.AddWithValue("@FNAM", kv[0]); del.ExecuteNonQuery();
+    var ins = new System.Data.SqlClient.SqlCommand("INSERT INTO PDC_GLOB (FNAM, FVAL, CLNT, ENCRYPT) VALUES (@FNAM, @FVAL, @CLNT, @ENCRYPT)", cn);
+    ins.Parameters.AddWithValue("@FNAM", kv[0]); ins.Parameters.AddWithValue("@FVAL", kv[1]); ins.Parameters.AddWithValue("@CLNT", "0");
+    ins.Parameters.AddWithValue("@ENCRYPT", false); ins.ExecuteNonQuery(); }'
 
 # The mail server's port is no PDC_GLOB setting: SmtpClient takes it from the program's configuration file
-# (system.net/mailSettings/smtp/network), here those of the built programs (for a program built later, run this again).
+# (system.net/mailSettings/smtp/network; default 25, the SMTP stand-in's default). Only for another SMTP_PORT is it
+# written there, into the built programs' files (for a program built later, run this again).
+if [ -n "${SMTP_PORT:-}" ] && [ "$SMTP_PORT" != "25" ]; then
 CONFIGS=$(ls */bin/*/net48/GatewayController1.exe.config */bin/*/net48/TelsaTor.exe.config 2>/dev/null || true) csharp -r:System.Xml.Linq -e 'foreach (var f in Environment.GetEnvironmentVariable("CONFIGS").Split(new[] { (char)10 }, StringSplitOptions.RemoveEmptyEntries)) {
     var doc = System.Xml.Linq.XDocument.Load(f);
     var e = doc.Root;
@@ -44,6 +54,7 @@ CONFIGS=$(ls */bin/*/net48/GatewayController1.exe.config */bin/*/net48/TelsaTor.
       if (e.Element(n) == null) e.Add(new System.Xml.Linq.XElement(n));
       e = e.Element(n);
     }
-    e.SetAttributeValue("port", Environment.GetEnvironmentVariable("SMTP_PORT") ?? "2525");
+    e.SetAttributeValue("port", Environment.GetEnvironmentVariable("SMTP_PORT"));
     doc.Save(f);
   }'
+fi

@@ -9,6 +9,7 @@ using Xunit;
 
 // The punch job of 002 behind its licence check: PunchListener on TCP 8888 with the connection string the service
 // builds from the registry settings (setup.sh), over the SQL Server stand-in and the PDCGateway schema scripts.
+[Collection("Engine")]
 public class PunchReceiverTests
 {
     internal static readonly Lazy<string> Listener = new Lazy<string>(() =>
@@ -22,7 +23,7 @@ public class PunchReceiverTests
         return cs;
     });
 
-    private static string AddClock()
+    internal static string AddClock()
     {
         string device = "T" + Guid.NewGuid().ToString("N").Substring(0, 12);
         using (SqlConnection cn = new SqlConnection(Listener.Value))
@@ -40,7 +41,7 @@ public class PunchReceiverTests
         return device;
     }
 
-    private static string Post(string device, string packetId, int records)
+    internal static string Post(string device, string packetId, int records)
     {
         var xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?><packet id=\"" + packetId + "\" requestId=\"\" type=\"request\" deviceId=\"" + device
             + "\" time=\"15:10:28,000\" appId=\"KR\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\"><set><Data><Fifo>");

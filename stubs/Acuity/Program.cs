@@ -24,19 +24,14 @@ namespace AcuityStandIn
             stateDir = args[0];
             Directory.CreateDirectory(Path.Combine(stateDir, "reconciliations"));
             credentials = HttpStandIn.Setting("ACUITY_USER", "gateway@mail.example") + ":" + HttpStandIn.Setting("ACUITY_PASSWORD", "acuity-secret");
-            HttpStandIn.Serve("Acuity", HttpStandIn.Setting("ACUITY_PORT", "8092"), stateDir, Handle);
+            HttpStandIn.Run("Acuity", HttpStandIn.Setting("ACUITY_PORT", "8092"), Handle, true);
         }
 
-        private static void Handle(HttpListenerContext context)
+        private static void Handle(HttpListenerContext context, string body)
         {
             HttpListenerRequest request = context.Request;
             string path = request.Url.AbsolutePath.TrimEnd('/').ToLowerInvariant();
-            Console.WriteLine(DateTime.Now.ToString("s", CultureInfo.InvariantCulture) + " " + request.HttpMethod + " " + request.Url.PathAndQuery);
-            if (path == "")
-            {
-                Send(context, 200, "Acuity stand-in: GET api/punches, POST api/userreconciliations (Basic authentication).");
-                return;
-            }
+            HttpStandIn.Log(request.HttpMethod + " " + request.Url.PathAndQuery);
             string authorization = request.Headers["Authorization"] ?? "";
             if (!authorization.StartsWith("Basic ") || Decode(authorization.Substring(6)) != credentials)
             {
@@ -50,7 +45,7 @@ namespace AcuityStandIn
             }
             else if (path == "/api/userreconciliations" && request.HttpMethod == "POST")
             {
-                Reconcile(context);
+                Reconcile(context, body);
             }
             else
             {
@@ -112,13 +107,8 @@ namespace AcuityStandIn
         /// <summary>
         /// Keeps a user reconciliation request as sent and answers the reconciliation recorded from it.
         /// </summary>
-        private static void Reconcile(HttpListenerContext context)
+        private static void Reconcile(HttpListenerContext context, string body)
         {
-            string body;
-            using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-            {
-                body = reader.ReadToEnd();
-            }
             Dictionary<string, object> sent;
             try
             {
@@ -153,8 +143,7 @@ namespace AcuityStandIn
 
         private static void Send(HttpListenerContext context, int status, object answer)
         {
-            bool text = answer is string;
-            HttpStandIn.Send(context, status, text ? "text/plain; charset=utf-8" : "application/json; charset=utf-8", text ? (string)answer : Json.Serialize(answer));
+            HttpStandIn.Send(context, status, "application/json; charset=utf-8", Json.Serialize(answer));
         }
     }
 }

@@ -9,7 +9,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
 using System.Xml.Linq;
 
 namespace KronosStandIn
@@ -27,20 +26,15 @@ namespace KronosStandIn
             Directory.CreateDirectory(Path.Combine(stateDir, "requests"));
             user = HttpStandIn.Setting("KRONOS_USER", "gateway");
             password = HttpStandIn.Setting("KRONOS_PASSWORD", "kronos-secret");
-            HttpStandIn.Serve("Kronos XML API", HttpStandIn.Setting("KRONOS_PORT", "8095"), stateDir, Handle);
+            HttpStandIn.Run("Kronos", HttpStandIn.Setting("KRONOS_PORT", "8095"), Handle);
         }
 
-        private static void Handle(HttpListenerContext context)
+        private static void Handle(HttpListenerContext context, string text)
         {
             if (context.Request.HttpMethod != "POST" || context.Request.Url.AbsolutePath != "/wfc/XmlService")
             {
-                HttpStandIn.Send(context, 404, "text/plain; charset=utf-8", "Kronos XML API stand-in: POST Kronos_WFC documents to /wfc/XmlService.");
+                HttpStandIn.Send(context, 404, "text/plain; charset=utf-8", "Kronos stand-in: POST Kronos_WFC documents to /wfc/XmlService.");
                 return;
-            }
-            string text;
-            using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-            {
-                text = reader.ReadToEnd();
             }
             XElement answer = new XElement("Kronos_WFC", new XAttribute("version", "1.0"),
                 new XAttribute("TimeStamp", DateTime.Now.ToString("M/d/yyyy h:mmtt", CultureInfo.InvariantCulture)));
@@ -99,7 +93,7 @@ namespace KronosStandIn
                     answer.Add(Act(request, action));
                 }
             }
-            Console.WriteLine(DateTime.Now.ToString("s", CultureInfo.InvariantCulture) + " " + string.Join(", ",
+            HttpStandIn.Log(string.Join(", ",
                 answer.Elements("Response").Select(r => (string)r.Attribute("Action") + " " + (string)r.Attribute("Status"))));
             HttpStandIn.Send(context, 200, "text/xml; charset=utf-8", answer.ToString());
         }

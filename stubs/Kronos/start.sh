@@ -3,6 +3,6 @@
 # .run/kronos/ (objects.xml, requests/, server.log); returns once it answers, does nothing if it already does.
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
-. "$here/../standin.sh"
+. "$here/../common/start-standin.sh"
 export KRONOS_PORT=${KRONOS_PORT:-8095}
-standin kronos "$KRONOS_PORT" "Kronos XML API stand-in" "$here/bin/Debug/net48/KronosStandIn.exe" mono "$here/bin/Debug/net48/KronosStandIn.exe" "$root/.run/kronos"
+start_standin Kronos kronos "$KRONOS_PORT" "$here/Kronos.csproj" "$here/bin/Debug/net48/KronosStandIn.exe"

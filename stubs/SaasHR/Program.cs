@@ -33,22 +33,11 @@ namespace SaasHRStandIn
             stateDir = args[0];
             user = HttpStandIn.Setting("SAASHR_USER", "gateway");
             password = HttpStandIn.Setting("SAASHR_PASSWORD", "gateway-secret");
-            HttpStandIn.Serve("SaaSHR", HttpStandIn.Setting("SAASHR_PORT", "8091"), stateDir, Handle);
+            HttpStandIn.Run("SaaSHR", HttpStandIn.Setting("SAASHR_PORT", "8091"), Handle);
         }
 
-        private static void Handle(HttpListenerContext context)
+        private static void Handle(HttpListenerContext context, string text)
         {
-            if (context.Request.HttpMethod != "POST")
-            {
-                HttpStandIn.Send(context, 200, "text/plain", "SaaSHR stand-in: POST SOAP 1.1 requests here.\n");
-                return;
-            }
-
-            string text;
-            using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-            {
-                text = reader.ReadToEnd();
-            }
             XDocument envelope;
             try
             {
@@ -414,7 +403,7 @@ namespace SaasHRStandIn
 
         private static void Log(string operation, string tokenUser, string outcome)
         {
-            Console.WriteLine(DateTime.Now.ToString("s", CultureInfo.InvariantCulture) + " " + operation + " user=" + tokenUser + " " + outcome);
+            HttpStandIn.Log(operation + " user=" + tokenUser + " " + outcome);
         }
     }
 }

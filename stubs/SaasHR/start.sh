@@ -3,10 +3,6 @@
 # .run/saashr/ (employees.csv, companies.csv, punches.csv, server.log); returns once it answers, does nothing if it already does.
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
-. "$here/../standin.sh"
+. "$here/../common/start-standin.sh"
 export SAASHR_PORT=${SAASHR_PORT:-8091}
-state="$root/.run/saashr"
-mkdir -p "$state"
-[ -f "$state/employees.csv" ] || cp "$here/employees.csv" "$state/"
-[ -f "$state/companies.csv" ] || cp "$here/companies.csv" "$state/"
-standin saashr "$SAASHR_PORT" "SaaSHR stand-in" "$here/bin/Debug/net48/SaasHRStandIn.exe" mono "$here/bin/Debug/net48/SaasHRStandIn.exe" "$state"
+start_standin SaaSHR saashr "$SAASHR_PORT" "$here/SaasHR.csproj" "$here/bin/Debug/net48/SaasHRStandIn.exe" "$here/employees.csv" "$here/companies.csv"

@@ -1,6 +1,6 @@
 // Stands in for the mail server the programs send their e-mail through (PDC_GLOB SMTP_HOST; the port is the
-// programs' system.net/mailSettings): an SMTP sink on loopback over NuGet SmtpServer that keeps each message it is sent,
-// as sent, in a file <time>-<n>.eml in its state folder, and logs its sender and recipients.
+// programs' system.net/mailSettings, default 25): an SMTP sink on loopback over NuGet SmtpServer that keeps each
+// message it is sent, as sent, in a file <time>-<n>.eml in its state folder, and logs its sender and recipients.
 using System.Buffers;
 using System.Net;
 using SmtpServer;
@@ -16,9 +16,10 @@ namespace SmtpStandIn
         private static async Task Main(string[] args)
         {
             string port = Environment.GetEnvironmentVariable("SMTP_PORT");
+            port = string.IsNullOrEmpty(port) ? "25" : port;
             ISmtpServerOptions options = new SmtpServerOptionsBuilder()
                 .ServerName("SMTP stand-in")
-                .Endpoint(builder => builder.Endpoint(new IPEndPoint(IPAddress.Loopback, string.IsNullOrEmpty(port) ? 2525 : int.Parse(port))))
+                .Endpoint(builder => builder.Endpoint(new IPEndPoint(IPAddress.Loopback, int.Parse(port))))
                 .Build();
             ServiceProvider services = new ServiceProvider();
             services.Add(new FileStore(args[0]));
