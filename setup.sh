@@ -29,9 +29,32 @@ GLOB="INFOR_URL_BASE=http://127.0.0.1:${INFOR_PORT:-8093}/services
 INFOR_USER=gateway
 INFOR_PASSWORD=infor-secret
 PEOPLESOFT_DESTINATIONNODE=PSFT_HR
-PSFT_HR=http://127.0.0.1:${PEOPLESOFT_PORT:-8094}/ib" DB_SERVER="$server" csharp -r:System.Data -e 'var cn = new System.Data.SqlClient.SqlConnection("Data Source=" + Environment.GetEnvironmentVariable("DB_SERVER") + ";Initial Catalog=PDCGateway;User ID=obnolix;Password=obnolix"); cn.Open();
+PSFT_HR=http://127.0.0.1:${PEOPLESOFT_PORT:-8094}/ib
+ACUITY_URL_BASE=http://127.0.0.1:${ACUITY_PORT:-8092}/
+ACUITY_USER=gateway@mail.example
+ACUITY_PASSWORD=acuity-secret
+SMTP_HOST=127.0.0.1
+SMTP_USER=none
+SMTP_PWD=
+EMAIL_FROM=pdc.gateway@mail.example" DB_SERVER="$server" csharp -r:System.Data -e 'var cn = new System.Data.SqlClient.SqlConnection("Data Source=" + Environment.GetEnvironmentVariable("DB_SERVER") + ";Initial Catalog=PDCGateway;User ID=obnolix;Password=obnolix"); cn.Open();
   foreach (var line in Environment.GetEnvironmentVariable("GLOB").Split("\n".ToCharArray())) { var kv = line.Split("=".ToCharArray(), 2);
     var del = new System.Data.SqlClient.SqlCommand("DELETE FROM PDC_GLOB WHERE FNAM = @FNAM", cn); del.Parameters.AddWithValue("@FNAM", kv[0]); del.ExecuteNonQuery();
     var ins = new System.Data.SqlClient.SqlCommand("INSERT INTO PDC_GLOB (FNAM, FVAL, CLNT, ENCRYPT) VALUES (@FNAM, @FVAL, @CLNT, @ENCRYPT)", cn);
     ins.Parameters.AddWithValue("@FNAM", kv[0]); ins.Parameters.AddWithValue("@FVAL", kv[1]); ins.Parameters.AddWithValue("@CLNT", "0");
     ins.Parameters.AddWithValue("@ENCRYPT", false); ins.ExecuteNonQuery(); }'
+
+# The mail server's port is no PDC_GLOB setting: SmtpClient takes it from the program's configuration file
+# (system.net/mailSettings/smtp/network; default 25, the SMTP stand-in's default). Only for another SMTP_PORT is it
+# written there, into the built programs' files (for a program built later, run this again).
+if [ -n "${SMTP_PORT:-}" ] && [ "$SMTP_PORT" != "25" ]; then
+CONFIGS=$(ls */bin/*/net48/GatewayController1.exe.config */bin/*/net48/TelsaTor.exe.config 2>/dev/null || true) csharp -r:System.Xml.Linq -e 'foreach (var f in Environment.GetEnvironmentVariable("CONFIGS").Split(new[] { (char)10 }, StringSplitOptions.RemoveEmptyEntries)) {
+    var doc = System.Xml.Linq.XDocument.Load(f);
+    var e = doc.Root;
+    foreach (var n in new[] { "system.net", "mailSettings", "smtp", "network" }) {
+      if (e.Element(n) == null) e.Add(new System.Xml.Linq.XElement(n));
+      e = e.Element(n);
+    }
+    e.SetAttributeValue("port", Environment.GetEnvironmentVariable("SMTP_PORT"));
+    doc.Save(f);
+  }'
+fi

@@ -1,5 +1,5 @@
-// Shared by the HTTP stand-ins in stubs/ (SaasHR, Infor, PeopleSoft): the loopback listener loop, the request body, the
-// reply, a setting from the environment and the log line. Compiled into each stand-in's program.
+// Shared by the HTTP stand-ins in stubs/ (SaasHR, Infor, PeopleSoft, Acuity, Kronos): the loopback listener loop, the
+// request body, the reply, a setting from the environment and the log line. Compiled into each stand-in's program.
 using System;
 using System.Globalization;
 using System.IO;
@@ -10,9 +10,9 @@ internal static class HttpStandIn
 {
     /// <summary>
     /// Serves http://127.0.0.1:port/ one request at a time: a GET is answered "name stand-in" (start.sh waits for it),
-    /// anything else goes to handle with its body as text.
+    /// anything else goes to handle with its body as text; with handleGets only a GET of / is answered so.
     /// </summary>
-    public static void Run(string name, string port, Action<HttpListenerContext, string> handle)
+    public static void Run(string name, string port, Action<HttpListenerContext, string> handle, bool handleGets = false)
     {
         HttpListener listener = new HttpListener();
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -23,7 +23,7 @@ internal static class HttpStandIn
             HttpListenerContext context = listener.GetContext();
             try
             {
-                if (context.Request.HttpMethod == "GET")
+                if (context.Request.HttpMethod == "GET" && (!handleGets || context.Request.Url.AbsolutePath == "/"))
                 {
                     Send(context, 200, "text/plain", name + " stand-in: POST requests here.\n");
                     continue;
