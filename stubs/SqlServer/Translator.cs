@@ -10,6 +10,7 @@
 //   INSERT ... OUTPUT INSERTED.c VALUES as RETURNING c; table hints WITH (NOLOCK ...) dropped
 // - GETDATE(), CURRENT_TIMESTAMP, GETUTCDATE(), SYSDATETIME(), SCOPE_IDENTITY(), @@IDENTITY, @@ROWCOUNT,
 //   @@VERSION, NEWID(), DATEADD/DATEDIFF(part, ...), ISNULL, LEN, object_id('[dbo].[x]')
+// - a bare LocalTime / LocalTimeStamp (a column name in T-SQL, a time function in MariaDB) as a quoted name
 // - sysobjects (name, id, xtype, type) and INFORMATION_SCHEMA.COLUMNS/TABLES/VIEWS of the current database
 // - CREATE/ALTER TABLE, CREATE INDEX, CREATE VIEW: types, IDENTITY, CLUSTERED, ON [PRIMARY], index options,
 //   COLLATE, named defaults, ALTER COLUMN; ALTER TABLE t ADD CONSTRAINT n DEFAULT (x) FOR c
