@@ -887,6 +887,9 @@ namespace TelsaTor {
             // 
             // dataGridViewExtensionOut
             // 
+            // No new-row line in this list of SAP's answer: Mono sizes AllCells columns over the new row too, which
+            // lacks the cells of the columns bound after it, and binding the table threw there.
+            this.dataGridViewExtensionOut.AllowUserToAddRows = false;
             this.dataGridViewExtensionOut.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             gl.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             gl.BackColor = System.Drawing.SystemColors.Control;
