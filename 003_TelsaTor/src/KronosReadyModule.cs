@@ -153,7 +153,12 @@ namespace TelsaTor {
             InsertSoapEnvelopeIntoWebRequest(soapEnvelopeXml, webRequest);
 
             // The wait blocks the calling thread until the response arrives.
+            // Mono completes the request on the synchronization context it was begun on, here the UI thread the wait
+            // blocks, so it is begun without one.
+            System.Threading.SynchronizationContext uiContext = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             IAsyncResult asyncResult = webRequest.BeginGetResponse(null, null);
+            System.Threading.SynchronizationContext.SetSynchronizationContext(uiContext);
             asyncResult.AsyncWaitHandle.WaitOne();
 
             try {
