@@ -197,7 +197,10 @@ public class WindowModuleTests
     {
         // The module's fixed sample punch, sent anew.
         string imported = Path.Combine(Engine.RunDir, "saashr", "punches.csv");
-        File.WriteAllLines(imported, File.ReadAllLines(imported).Where(l => !l.StartsWith("654321,")));
+        if (File.Exists(imported))
+        {
+            File.WriteAllLines(imported, File.ReadAllLines(imported).Where(l => !l.StartsWith("654321,")));
+        }
         string status = Engine.Unique("K");
         Engine.Scalar("INSERT INTO WORKFORCEREADYPUNCH (GWSTAT, BadgeId, EIN, [LocalTime]) VALUES (@p0, '000101', 'E1001', GETDATE())", status);
         string[] said = null;
