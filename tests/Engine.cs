@@ -5,6 +5,9 @@ using System.Linq;
 using GatewayController1;
 using Xunit;
 
+// Tests run one at a time: Mono's WinForms is not safe for two windows built at once on two threads.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // Builds processes in the gateway database the way the admin window stores them (CPNT, STRU, TRNS, GMAP, CCSI,
 // PRCS) and runs them through the engine's Main, over the settings setup.sh writes and the stand-in hosts.
 [CollectionDefinition("Engine", DisableParallelization = true)]
