@@ -541,7 +541,12 @@ namespace TelsaTor
                 adapter.SelectCommand.Parameters.AddWithValue("@MESTYPE", toolStripCPNToutIDOCdscr.Text);
                 adapter.Fill(dataTable);
             }
+            // Mono sizes an AllCells column as it is bound, before the new-row line has a cell for it, and throws;
+            // the columns are sized once they are all there.
+            DataGridViewAutoSizeColumnsMode sizing = grid.AutoSizeColumnsMode;
+            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             grid.DataSource = new BindingSource(dataTable, null);
+            grid.AutoSizeColumnsMode = sizing;
         }
 
         private void toolStripCPNToutIDOCdscr_SelectedIndexChanged(object sender, EventArgs e)
