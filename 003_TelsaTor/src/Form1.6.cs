@@ -447,7 +447,9 @@ namespace TelsaTor
                         // The language and type boxes must be set first, because the list query
                         // filters by them.
                         loadScriptSelect();
-                        this.toolStripComboBoxScriptSelect.ComboBox.SelectedValue = SCID;
+                        // The list's values are the int IDs of CCSI: Mono's ComboBox matches the
+                        // value by Equals, so the text SCID would select nothing.
+                        this.toolStripComboBoxScriptSelect.ComboBox.SelectedValue = Convert.ToInt32(SCID);
                     }
                 }
             }

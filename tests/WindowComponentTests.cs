@@ -1,0 +1,353 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using TelsaTor;
+using Xunit;
+
+// The Projects tab's components, structures, maps, scripts and error handlers, built through the handlers the window's
+// controls are wired to (Form1 on an STA thread, behind its licence check), and the processes so built run by the
+// engine as its users start it.
+[Collection("Engine")]
+public class WindowComponentTests
+{
+    // Form1 connected as the Connection menu connects it. Each modal dialog it opens goes to answer with its text (a
+    // message box's message, else its caption); one answer leaves open is answered Yes. Returns the texts shown.
+    private static List<string> OnWindow(Action<Form1> body, Action<Form, string> answer = null)
+    {
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\SERVERS\ComponentTests"))
+        {
+            key.SetValue("CSTRING", Engine.CString);
+            key.SetValue("FOLDER", GatewayController1.Program.LogFilePath);
+            key.SetValue("CLIENT", "100");
+            key.SetValue("AUTOSTART", "0");
+        }
+        var shown = new List<string>();
+        Exception error = null;
+        var sta = new Thread(() =>
+        {
+            try
+            {
+                var answered = new HashSet<Form>();
+                using (var form = new Form1())
+                using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && answered.Add(f)).ToList())
+                        {
+                            string text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog) as string ?? dialog.Text;
+                            shown.Add(text);
+                            answer?.Invoke(dialog, text);
+                            if (dialog.DialogResult == DialogResult.None)
+                            {
+                                dialog.DialogResult = DialogResult.Yes;
+                            }
+                        }
+                    };
+                    timer.Start();
+                    Call(form, "connectServer", "ComponentTests");
+                    body(form);
+                }
+            }
+            catch (Exception e)
+            {
+                error = e;
+            }
+        });
+        sta.SetApartmentState(ApartmentState.STA);
+        sta.Start();
+        sta.Join();
+        if (error != null)
+        {
+            throw new Exception("on the window: " + error.Message, error);
+        }
+        return shown;
+    }
+
+    private static object Call(object target, string method, params object[] args)
+    {
+        try
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+        catch (TargetInvocationException e)
+        {
+            throw e.InnerException;
+        }
+    }
+
+    private static T Get<T>(object target, string field)
+    {
+        return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(target);
+    }
+
+    private static string Text(Form1 form, string item)
+    {
+        return Get<ToolStripItem>(form, item).Text;
+    }
+
+    private static void Set(Form1 form, params string[] itemValue)
+    {
+        for (int i = 0; i < itemValue.Length; i += 2)
+        {
+            Get<ToolStripItem>(form, itemValue[i]).Text = itemValue[i + 1];
+        }
+    }
+
+    // A click on a tool strip button: the strip's ItemClicked handler with that item.
+    private static void Click(Form1 form, string handler, string item)
+    {
+        Call(form, handler, null, new ToolStripItemClickedEventArgs(Get<ToolStripItem>(form, item)));
+    }
+
+    private static void Menu(Form1 form, string handler)
+    {
+        Call(form, handler, null, EventArgs.Empty);
+    }
+
+    private static string Status(Form1 form)
+    {
+        return Text(form, "toolStripStatusLabel1");
+    }
+
+    private static TreeView Tree(Form1 form, string name = "treeView1")
+    {
+        return Get<TreeView>(form, name);
+    }
+
+    private static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
+    {
+        foreach (TreeNode node in nodes)
+        {
+            yield return node;
+            foreach (TreeNode child in All(node.Nodes))
+            {
+                yield return child;
+            }
+        }
+    }
+
+    private static TreeNode Node(TreeView tree, string text)
+    {
+        return All(tree.Nodes).First(n => n.Text.Replace(" *** KEY FIELD ***", "") == text);
+    }
+
+    // A click on a node of the Projects tree (the handler its AfterSelect is wired to).
+    private static void Select(Form1 form, string tag)
+    {
+        TreeNode node = All(Tree(form).Nodes).First(n => n.Tag.ToString() == tag);
+        Tree(form).SelectedNode = node;
+        Call(form, "treeView1_AfterSelect", Tree(form), new TreeViewEventArgs(node));
+    }
+
+    // A menu item of the node's context menu; returns the tag of the node it added with that prefix.
+    private static string Add(Form1 form, string on, string handler, string prefix)
+    {
+        var before = All(Tree(form).Nodes).Select(n => n.Tag.ToString()).ToList();
+        Tree(form).SelectedNode = All(Tree(form).Nodes).First(n => n.Tag.ToString() == on);
+        Menu(form, handler);
+        return All(Tree(form).Nodes).Select(n => n.Tag.ToString()).Single(t => t.StartsWith(prefix) && !before.Contains(t));
+    }
+
+    private static MouseEventArgs At(TreeNode node, MouseButtons button)
+    {
+        return new MouseEventArgs(button, 1, node.Bounds.X + 5, node.Bounds.Y + 5, 0);
+    }
+
+    // "+" on the Projects tab, then the new project picked from the list; returns its first interface's id.
+    private static string NewInterface(Form1 form)
+    {
+        Menu(form, "button13_Click_1");
+        var projects = Get<ListBox>(form, "listboxProjects");
+        projects.SelectedItem = projects.Items.Cast<object>().OrderBy(p => int.Parse(p.ToString().Split(':')[1])).Last();
+        return All(Tree(form).Nodes).First(n => n.Tag.ToString().StartsWith("IBF")).Tag.ToString().Substring(3);
+    }
+
+    // Database Table under Inbound or Outbound, its fields read from its query (Enter), key fields marked, saved.
+    private static string DbComponent(Form1 form, string folder, string query, params string[] keys)
+    {
+        string io = folder.StartsWith("IBF") ? "in" : "out";
+        string node = Add(form, folder, "toolStripMenuItemCPNT_DB_Click", io == "in" ? "IBL" : "OBL");
+        Select(form, node);
+        Set(form, "toolStripCPNT" + io + "DBcnam", "Employees " + io, "toolStripCPNT" + io + "DBcloc", "[gateway CS]", "toolStripCPNT" + io + "DBdscr", query);
+        if (io == "in")
+        {
+            Set(form, "toolStripCPNTinDBfext", "PSID");
+        }
+        Call(form, "toolStripCPNT" + io + "DBdscr_KeyPress", null, new KeyPressEventArgs((char)13));
+        foreach (string key in keys)
+        {
+            Tree(form, "treeViewOB").SelectedNode = Node(Tree(form, "treeViewOB"), key);
+            Menu(form, "yesToolStripMenuItem_Click");
+        }
+        Click(form, "toolStripCPNT" + io + "DB_ItemClicked", "toolStripCPNT" + io + "DBsave");
+        return node.Substring(3);
+    }
+
+    // The record of a file structure (the tree's second node) renamed and its fields added with Add Node and named as
+    // the tree's label edit names them; "NAME:3" gets the length 3 in the node menu's length box.
+    private static void FileStructure(Form1 form, TreeView tree, string addNode, string record, params string[] fields)
+    {
+        TreeNode segment = tree.Nodes[0].Nodes[0];
+        segment.Text = record;
+        foreach (string field in fields)
+        {
+            tree.SelectedNode = segment;
+            Menu(form, addNode);
+            TreeNode added = segment.LastNode;
+            added.Text = field.Split(':')[0];
+            if (field.Contains(":"))
+            {
+                tree.SelectedNode = added;
+                Set(form, "toolStripTextBoxFieldLength", field.Split(':')[1]);
+            }
+        }
+    }
+
+    // File > Local Path under Inbound, edited on the inbound file strip and saved.
+    private static string FileComponent(Form1 form, string ibf, string type, string folder, string mask, string archive, params string[] fields)
+    {
+        string id = Add(form, ibf, "toLocalPathToolStripMenuItem_Click", "IBL").Substring(3);
+        Select(form, "IBT" + id);
+        Set(form, "toolStripCPNTinFILEcnam", "Employee file", "toolStripCPNTinFILEctyp", type, "toolStripCPNTinFILEcloc", folder, "toolStripCPNTinFILEfext", mask, "toolStripCPNTinFILEfonl", archive);
+        FileStructure(form, Tree(form, "treeViewIB"), "toolStripMenuItem7_Click", "EMP", fields);
+        Menu(form, "toolStripCPNTinFILEsave_Click");
+        return id;
+    }
+
+    // Add Process > Map under the node, its connection points picked and saved (the trees then show their structures).
+    private static string NewMap(Form1 form, string under, string ibid, string obid)
+    {
+        string map = Add(form, under, "mapToolStripMenuItem_Click", "PRC");
+        Select(form, map);
+        foreach (string combo in new[] { "toolStripTRNS_CNIN", "toolStripTRNS_CNOT" })
+        {
+            var box = Get<ToolStripComboBox>(form, combo);
+            box.SelectedItem = box.Items.Cast<object>().First(i => i.ToString().StartsWith((combo.EndsWith("IN") ? ibid : obid) + " |"));
+        }
+        Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+        return map;
+    }
+
+    // An inbound field dragged onto an outbound one (the handler the outbound tree's DragDrop is wired to).
+    private static void Drag(Form1 form, string from, string to)
+    {
+        TreeView ob = Tree(form, "treeViewOB");
+        TreeNode target = Node(ob, to);
+        Point screen = ob.PointToScreen(new Point(target.Bounds.X + 5, target.Bounds.Y + 5));
+        var data = new DataObject(Node(Tree(form, "treeViewIB"), from).Clone());
+        Call(form, "treeViewOB_DragDrop", ob, new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.Link, DragDropEffects.Link));
+    }
+
+    // A right click on an outbound field (its menu acts on it).
+    private static void RightClick(Form1 form, string field)
+    {
+        Call(form, "treeViewOB_MouseUp", Tree(form, "treeViewOB"), At(Node(Tree(form, "treeViewOB"), field), MouseButtons.Right));
+    }
+
+    private static void SaveScript(Form1 form, string text)
+    {
+        Get<Control>(form, "scintilla1").Text += text;
+        Click(form, "toolStripScript_ItemClicked", "saveToolStripButton");
+    }
+
+    // The process strip's Enabled/Disabled button of the process.
+    private static void Enable(Form1 form, string prc)
+    {
+        Select(form, prc);
+        Click(form, "toolStripProcess_ItemClicked", "toolStripProcessToggleButton");
+    }
+
+    private static int Id(string tag)
+    {
+        return int.Parse(tag.Substring(3));
+    }
+
+    // mono GatewayController1.exe <id> in its own folder, as the README starts it; returns what it prints.
+    private static string RunProgram(string prc)
+    {
+        string dir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_GatewayController1/bin/Debug/net48"));
+        var start = new ProcessStartInfo("mono", "GatewayController1.exe " + Id(prc)) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
+        using (Process program = Process.Start(start))
+        {
+            string printed = program.StandardOutput.ReadToEnd();
+            Assert.True(program.WaitForExit(120000));
+            return printed.Trim();
+        }
+    }
+
+    private static string Table(string prefix, string columns, params string[] rows)
+    {
+        string name = Engine.Unique(prefix);
+        Engine.Scalar("CREATE TABLE " + name + " (" + columns + ")");
+        foreach (string row in rows)
+        {
+            Engine.Scalar("INSERT INTO " + name + " VALUES (" + row + ")");
+        }
+        return name;
+    }
+
+    [Fact]
+    public void ATreeBuiltInTheWindowRunsAsTheEngineRunsIt()
+    {
+        string src = Table("SRC", "GWID int IDENTITY(1,1) PRIMARY KEY, GWSTAT nvarchar(60), EMPNO nvarchar(10), NAME nvarchar(50)");
+        Engine.Scalar("INSERT INTO " + src + " (GWSTAT, EMPNO, NAME) VALUES ('INIT', '1', 'ann lee'), ('INIT', '2', 'bob ray'), ('DONE', '3', 'cy')");
+        string dst = Table("DST", "EMPNO nvarchar(10), FULLNAME nvarchar(50), SITE nvarchar(10)", "'2', 'old', NULL");
+        string fileDst = Table("DST", "EMPNO nvarchar(10), FULLNAME nvarchar(50)");
+        string folder = Engine.Folder("in"), archive = Engine.Folder("archive");
+        File.WriteAllText(Path.Combine(folder, "a.csv"), "1,ann\n2,bob\n");
+        string trigger = null, script = null, dbMap = null, fileMap = null;
+
+        OnWindow(form =>
+        {
+            string dfl = NewInterface(form);
+            string ib = DbComponent(form, "IBF" + dfl, "SELECT * FROM " + src);
+            string ob = DbComponent(form, "OBF" + dfl, "SELECT * FROM " + dst, "EMPNO");
+            string file = FileComponent(form, "IBF" + dfl, "Delimited", folder, "*.csv", archive, "EMPNO", "NAME");
+            string fileOb = DbComponent(form, "OBF" + dfl, "SELECT * FROM " + fileDst, "EMPNO");
+
+            trigger = Add(form, "GWF" + dfl, "triggerToolStripMenuItem_Click", "PRC");
+            script = Add(form, trigger, "vBNETToolStripMenuItem_Click", "PRC");
+            Select(form, script);
+            SaveScript(form, "OutCode = \"S - picked after \" & InCode\r\nOutData = \"SELECT * FROM " + src + " WHERE GWSTAT = 'INIT'\"\r\n");
+
+            dbMap = NewMap(form, script, ib, ob);
+            Drag(form, "EMPNO", "EMPNO");
+            Drag(form, "NAME", "FULLNAME");
+            RightClick(form, "SITE");
+            Set(form, "toolStripTextBoxDefault", "HQ");
+            Menu(form, "toolStripMenuItemSaveDefault_Click");
+            RightClick(form, "FULLNAME");
+            Menu(form, "toolStripMenuItemAddScript_Click");
+            SaveScript(form, "outvalue = UCase(invalue) & \"/\" & xmlin.SelectSingleNode(\"//EMPNO\").InnerText\r\n");
+            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            Enable(form, dbMap);
+
+            fileMap = NewMap(form, trigger, file, fileOb);
+            Drag(form, "EMPNO", "EMPNO");
+            Drag(form, "NAME", "FULLNAME");
+            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            Enable(form, fileMap);
+        });
+
+        string result = RunProgram(trigger);
+
+        Assert.StartsWith("S - Trigger", result);
+        Assert.Equal("S - picked after " + result, Engine.Result(Id(script)));
+        Assert.Equal("S - DB_IN_to_DB_OUT Processed 1 inserted records and 1 updated records", Engine.Result(Id(dbMap)));
+        Assert.Equal("1|ANN LEE/1|HQ;2|BOB RAY/2|HQ", Engine.Rows("SELECT EMPNO, FULLNAME, SITE FROM " + dst + " ORDER BY EMPNO"));
+        string psid = Engine.Scalar("SELECT MAX(ID) FROM PSID WHERE PRID = @p0", Id(dbMap)).ToString();
+        Assert.Equal(psid + ";" + psid + ";DONE", Engine.Rows("SELECT GWSTAT FROM " + src + " ORDER BY GWID"));
+        Assert.Equal("S - DELIM_FILE_IN_to_DB_OUT Processed 2 inserted records and 0 updated records", Engine.Result(Id(fileMap)));
+        Assert.Equal("1|ann;2|bob", Engine.Rows("SELECT EMPNO, FULLNAME FROM " + fileDst + " ORDER BY EMPNO"));
+        Assert.Empty(Directory.GetFiles(folder));
+        Assert.Single(Directory.GetFiles(archive));
+    }
+}
