@@ -158,6 +158,7 @@ public class WindowComponentTests
 
     private static MouseEventArgs At(TreeNode node, MouseButtons button)
     {
+        node.EnsureVisible();
         return new MouseEventArgs(button, 1, node.Bounds.X + 5, node.Bounds.Y + 5, 0);
     }
 
@@ -236,11 +237,12 @@ public class WindowComponentTests
         return map;
     }
 
-    // An inbound field dragged onto an outbound one (the handler the outbound tree's DragDrop is wired to).
+    // An inbound field dragged onto an outbound one, shown (the handler the outbound tree's DragDrop is wired to).
     private static void Drag(Form1 form, string from, string to)
     {
         TreeView ob = Tree(form, "treeViewOB");
         TreeNode target = Node(ob, to);
+        target.EnsureVisible();
         Point screen = ob.PointToScreen(new Point(target.Bounds.X + 5, target.Bounds.Y + 5));
         var data = new DataObject(Node(Tree(form, "treeViewIB"), from).Clone());
         Call(form, "treeViewOB_DragDrop", ob, new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.Link, DragDropEffects.Link));
@@ -349,5 +351,125 @@ public class WindowComponentTests
         Assert.Equal("1|ann;2|bob", Engine.Rows("SELECT EMPNO, FULLNAME FROM " + fileDst + " ORDER BY EMPNO"));
         Assert.Empty(Directory.GetFiles(folder));
         Assert.Single(Directory.GetFiles(archive));
+    }
+
+    private static string Port(string name, string standard)
+    {
+        return Environment.GetEnvironmentVariable(name) ?? standard;
+    }
+
+    [Fact]
+    public void FileComponentsOnSftpAndOfFixedLengthRunAsTheirMapsReadThem()
+    {
+        string src = Table("SRC", "GWID int IDENTITY(1,1) PRIMARY KEY, GWSTAT nvarchar(60), EMPNO nvarchar(10), NAME nvarchar(50)");
+        Engine.Scalar("INSERT INTO " + src + " (GWSTAT, EMPNO, NAME) VALUES ('INIT', '1', 'ann'), ('INIT', '2', 'bob')");
+        string dst = Table("DST", "EMPNO nvarchar(10), FULLNAME nvarchar(50)", "'2', 'old'");
+        string remoteIn = Engine.SftpFolder(), remoteOut = Engine.SftpFolder(), folder = Engine.Folder("fixed");
+        File.WriteAllText(Path.Combine(remoteIn, "b.csv"), "2,bobby\n3,cy\n");
+        File.WriteAllText(Path.Combine(folder, "emp.dat"), "004dan   \n");
+        string host = "127.0.0.1:" + Port("SFTP_PORT", "2222"), fingerprint = File.ReadAllText(Path.Combine(Engine.RunDir, "sftp", "fingerprint")).Trim();
+        string fromSftp = null, toSftp = null, fixedLength = null;
+
+        OnWindow(form =>
+        {
+            string dfl = NewInterface(form);
+            string ib = DbComponent(form, "IBF" + dfl, "SELECT * FROM " + src + " WHERE GWSTAT = 'INIT' ORDER BY GWID");
+            string ob = DbComponent(form, "OBF" + dfl, "SELECT * FROM " + dst, "EMPNO");
+            string sftpIn = Add(form, "IBF" + dfl, "toSFTPLocationToolStripMenuItem_Click", "IBL").Substring(3);
+            string sftpOut = Add(form, "OBF" + dfl, "toSFTPLocationToolStripMenuItem_Click", "OBL").Substring(3);
+            string fixedIn = FileComponent(form, "IBF" + dfl, "Fixed Length", folder, "emp.dat", "", "EMPNO:3", "NAME:6");
+
+            // An SFTP location is edited on its strip where a map shows it.
+            fromSftp = NewMap(form, "GWF" + dfl, sftpIn, ob);
+            Set(form, "toolStripCPNTinSFTPcloc", host, "toolStripCPNTinSFTPdscr", fingerprint, "toolStripCPNTinSFTPbag1", "pdcsftp", "toolStripCPNTinSFTPbag2", "pdcsftp",
+                "toolStripCPNTinSFTPbag3", remoteIn, "toolStripCPNTinSFTPctyp", "Delimited");
+            FileStructure(form, Tree(form, "treeViewIB"), "toolStripMenuItem7_Click", "EMP", "EMPNO", "NAME");
+            Menu(form, "toolStripCPNTinSFTPsave_Click");
+            Drag(form, "EMPNO", "EMPNO");
+            Drag(form, "NAME", "FULLNAME");
+            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            Enable(form, fromSftp);
+
+            toSftp = NewMap(form, "GWF" + dfl, ib, sftpOut);
+            Set(form, "toolStripCPNToutSFTPcloc", host, "toolStripCPNToutSFTPdscr", fingerprint, "toolStripCPNToutSFTPbag1", "pdcsftp", "toolStripCPNToutSFTPbag2", "pdcsftp",
+                "toolStripCPNToutSFTPbag3", remoteOut, "toolStripCPNToutSFTPfext", "'emp.csv'", "toolStripCPNToutSFTPctyp", "Delimited");
+            FileStructure(form, Tree(form, "treeViewOB"), "addNodeToolStripMenuItem_Click", "EMP", "EMPNO", "NAME");
+            Menu(form, "toolStripCPNToutSFTPsave_Click");
+            Drag(form, "EMPNO", "EMPNO");
+            Drag(form, "NAME", "NAME");
+            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            Enable(form, toSftp);
+
+            fixedLength = NewMap(form, "GWF" + dfl, fixedIn, ob);
+            Drag(form, "EMPNO", "EMPNO");
+            Drag(form, "NAME", "FULLNAME");
+            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            Enable(form, fixedLength);
+        });
+
+        Assert.Equal("S - DELIM_FILE_IN_to_DB_OUT Processed 1 inserted records and 1 updated records", Engine.Run(Id(fromSftp)));
+        Assert.Equal("S - DB_IN to FILE_OUT Processed 2 records - successful SFTP - Local file deleted", Engine.Run(Id(toSftp)));
+        Assert.Equal("S - FIXEDLENGTH_FILE_IN_to_DB_OUT Processed 1 inserted records and 0 updated records", Engine.Run(Id(fixedLength)));
+        Assert.Equal("004|dan;2|bobby;3|cy", Engine.Rows("SELECT EMPNO, FULLNAME FROM " + dst + " ORDER BY EMPNO"));
+        Assert.Empty(Directory.GetFiles(remoteIn));
+        Assert.Equal("1,ann\n2,bob\n", File.ReadAllText(Path.Combine(remoteOut, "emp.csv")));
+    }
+
+    [Fact]
+    public void KronosAndAcuityComponentsTakeTheirFieldsFromTheSchemaAndTheReconciliation()
+    {
+        string src = Table("SRC", "GWID int IDENTITY(1,1) PRIMARY KEY, GWSTAT nvarchar(60), MESSAGE nvarchar(255), PSID int, PSIDCOUNTER int, EMPNO nvarchar(10), FIRST nvarchar(20), LAST nvarchar(20)");
+        string ann = Engine.Unique("E"), bob = Engine.Unique("E");
+        Engine.Scalar("INSERT INTO " + src + " (GWSTAT, EMPNO, FIRST, LAST) VALUES ('INIT', @p0, 'Ann', 'Lee'), ('INIT', @p1, 'Bob', 'Lee')", ann, bob);
+        // The Kronos XML API schema the component's object list is read from (PDC_GLOB XMLAPISchema).
+        string schema = Path.Combine(Engine.Folder("xsd"), "WFC.xsd");
+        File.WriteAllText(schema, "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"Kronos_WFC\" type=\"Kronos_WFCType\"/>"
+            + "<xs:complexType name=\"Kronos_WFCType\"><xs:sequence><xs:element name=\"Person\" type=\"PersonType\"/></xs:sequence></xs:complexType>"
+            + "<xs:complexType name=\"PersonType\"><xs:sequence><xs:element name=\"PersonNumber\" type=\"xs:string\"/><xs:element name=\"FullName\" type=\"xs:string\"/></xs:sequence></xs:complexType></xs:schema>");
+        Engine.Scalar("DELETE FROM PDC_GLOB WHERE FNAM = 'XMLAPISchema'");
+        Engine.Scalar("INSERT INTO PDC_GLOB (FNAM, FVAL, CLNT, ENCRYPT) VALUES ('XMLAPISchema', @p0, '0', 0)", schema);
+        string kronosMap = null, acuityMap = null;
+
+        OnWindow(form =>
+        {
+            string dfl = NewInterface(form);
+            string ib = DbComponent(form, "IBF" + dfl, "SELECT * FROM " + src + " WHERE GWSTAT = 'INIT' ORDER BY GWID");
+            string kronos = Add(form, "OBF" + dfl, "kronosAPIToolStripMenuItem_Click", "OBL").Substring(3);
+            Select(form, "OBT" + kronos);
+            Set(form, "toolStripCPNToutKRONOScloc", "http://127.0.0.1:" + Port("KRONOS_PORT", "8095") + "/wfc/XmlService;gateway;kronos-secret", "toolStripCPNToutKRONOSdpre", "ADDONLY");
+            Call(form, "toolStripCPNToutKRONOSbag1_Enter", null, EventArgs.Empty);
+            Get<ToolStripComboBox>(form, "toolStripCPNToutKRONOSbag1").SelectedItem = "Person";
+            Menu(form, "toolStripCPNToutKRONOSsave_Click");
+            string acuity = Add(form, "OBF" + dfl, "hTTPAPIToolStripMenuItem_Click", "OBL").Substring(3);
+            Select(form, "OBT" + acuity);
+            Set(form, "toolStripCPNToutJSONcloc", "api/userreconciliations", "toolStripCPNToutJSONdpre", "POST");
+            Call(form, "toolStripCPNToutJSONbag1_Enter", null, EventArgs.Empty);
+            Get<ToolStripComboBox>(form, "toolStripCPNToutJSONbag1").SelectedItem = "CreateUserReconciliation";
+            Menu(form, "toolStripCPNToutJSONsave_Click");
+
+            kronosMap = NewMap(form, "GWF" + dfl, ib, kronos);
+            Drag(form, "EMPNO", "PERSONNUMBER");
+            Drag(form, "FIRST", "FULLNAME");
+            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            Enable(form, kronosMap);
+            acuityMap = NewMap(form, "GWF" + dfl, ib, acuity);
+            Drag(form, "EMPNO", "EMPLOYEENUMBER");
+            Drag(form, "FIRST", "FIRSTNAME");
+            Drag(form, "LAST", "LASTNAME");
+            RightClick(form, "ORGANIZATIONID");
+            Set(form, "toolStripTextBoxDefault", "12");
+            Menu(form, "toolStripMenuItemSaveDefault_Click");
+            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            Enable(form, acuityMap);
+        });
+
+        Assert.EndsWith("| DB_IN to WFA_OUT Processed 2 - 0 refused - 0 skipped", Engine.Run(Id(kronosMap)));
+        Assert.Contains("<Person>\n    <PERSONNUMBER>" + ann + "</PERSONNUMBER>\n    <FULLNAME>Ann</FULLNAME>\n  </Person>",
+            File.ReadAllText(Path.Combine(Engine.RunDir, "kronos", "objects.xml")).Replace("\r", ""));
+        Engine.Scalar("UPDATE " + src + " SET GWSTAT = 'INIT'");
+        Assert.EndsWith("| DB_IN to ACUITY_OUT Processed 2", Engine.Run(Id(acuityMap)));
+        string kept = Directory.GetFiles(Path.Combine(Engine.RunDir, "acuity", "reconciliations")).Select(File.ReadAllText).Single(f => f.Contains(bob));
+        Assert.Contains("\"OrganizationId\":12,", kept);
+        Assert.Contains("{\"EMPLOYEENUMBER\":\"" + bob + "\",\"REFERENCE\":null,\"SITENAME\":null,\"FIRSTNAME\":\"Bob\",\"LASTNAME\":\"Lee\"", kept);
     }
 }
