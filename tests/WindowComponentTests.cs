@@ -472,4 +472,79 @@ public class WindowComponentTests
         Assert.Contains("\"OrganizationId\":12,", kept);
         Assert.Contains("{\"EMPLOYEENUMBER\":\"" + bob + "\",\"REFERENCE\":null,\"SITENAME\":null,\"FIRSTNAME\":\"Bob\",\"LASTNAME\":\"Lee\"", kept);
     }
+
+    private static Control Find(Form form, string name)
+    {
+        return form.Controls.Find(name, true)[0];
+    }
+
+    [Fact]
+    public void TheSqlViewerShowsAComponentsRowsAndGivesBackTheQueryEditedInIt()
+    {
+        string src = Table("SRC", "GWID int IDENTITY(1,1) PRIMARY KEY, GWSTAT nvarchar(60), EMPNO nvarchar(10), NAME nvarchar(50)");
+        Engine.Scalar("INSERT INTO " + src + " (GWSTAT, EMPNO, NAME) VALUES ('INIT', '1', 'ann'), ('INIT', '2', 'bob')");
+        var seen = new List<string>();
+        string query = null, id = null;
+
+        OnWindow(form =>
+        {
+            id = DbComponent(form, "IBF" + NewInterface(form), "SELECT EMPNO, NAME FROM " + src);
+            Call(form, "toolStripCPNTinDBdscr_DoubleClick", null, EventArgs.Empty);
+            query = Text(form, "toolStripCPNTinDBdscr");
+        }, (dialog, text) =>
+        {
+            if (dialog is SQLViewer)
+            {
+                var rows = ((DataGridView)Find(dialog, "dataGridViewResults")).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow);
+                seen.Add(text + ": " + Find(dialog, "labelStatus").Text + " " + string.Join(";", rows.Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value)));
+                Find(dialog, "textBoxSQL").Text = "SELECT * FROM NOSUCHTABLE";
+                Call(dialog, "buttonRun_Click", null, EventArgs.Empty);
+                seen.Add(Find(dialog, "labelStatus").Text);
+                Find(dialog, "textBoxSQL").Text = "SELECT EMPNO, NAME FROM " + src + " WHERE EMPNO = '2'";
+                Call(dialog, "buttonRun_Click", null, EventArgs.Empty);
+                seen.Add(Find(dialog, "labelStatus").Text);
+                dialog.DialogResult = DialogResult.OK;
+            }
+        });
+
+        Assert.Equal("Inbound Database Query Results: 2 rows 1|ann;2|bob", seen[0]);
+        Assert.Contains("NOSUCHTABLE", seen[1].ToUpper());
+        Assert.Equal("1 rows", seen[2]);
+        Assert.Equal("SELECT EMPNO, NAME FROM " + src + " WHERE EMPNO = '2'", query);
+        Assert.Equal("EMPNO;NAME", Engine.Rows("SELECT NNAM FROM STRU WHERE STID = @p0 AND SEQ > 2 ORDER BY SEQ", int.Parse(id)));
+    }
+
+    [Fact]
+    public void AFileStructureComesFromTheFirstRecordAndIsOverwrittenOnlyWhenConfirmed()
+    {
+        string folder = Engine.Folder("in");
+        File.WriteAllText(Path.Combine(folder, "a.txt"), "EMP NO;FIRST/LAST NAME;SITE\n1;ann;HQ\n");
+        string id = null, status = null;
+        int overwrites = 0;
+        var shown = OnWindow(form =>
+        {
+            id = FileComponent(form, "IBF" + NewInterface(form), "Delimited", folder, "*.txt", "");
+            Get<ToolStripComboBox>(form, "toolStripCPNTinFILEdeli").SelectedItem = ";";
+            TreeView ib = Tree(form, "treeViewIB");
+            ib.SelectedNode = ib.Nodes[0].Nodes[0];
+            Menu(form, "createStructureFromFirstRecordToolStripMenuItem_Click");
+            ib.SelectedNode = Node(ib, "SITE");
+            Menu(form, "toolStripMenuItem8_Click");
+            ib.SelectedNode = Node(ib, "EMP_NO");
+            Menu(form, "toolStripMenuItem10_Click");
+            Menu(form, "toolStripCPNTinFILEsave_Click");
+            // Saved again, the structure is kept when its overwrite is refused; a delimiter of two characters saves nothing.
+            ib.SelectedNode = ib.Nodes[0].Nodes[0];
+            Menu(form, "toolStripMenuItem7_Click");
+            Menu(form, "toolStripCPNTinFILEsave_Click");
+            Set(form, "toolStripCPNTinFILEdeli", ";;", "toolStripCPNTinFILEfext", "*.csv");
+            Menu(form, "toolStripCPNTinFILEsave_Click");
+            status = Status(form);
+        }, (dialog, text) => dialog.DialogResult = text == "Overwrite existing ODBC Structure?" && ++overwrites == 2 ? DialogResult.No : DialogResult.Yes);
+
+        Assert.Equal("EMP;SITE;FIRST_LAST_NAME", Engine.Rows("SELECT NNAM FROM STRU WHERE STID = @p0 AND SEQ > 1 ORDER BY SEQ", int.Parse(id)));
+        Assert.Equal("4|59|*.txt", Engine.Rows("SELECT CTYP, DELI, FEXT FROM CPNT WHERE ID = @p0", int.Parse(id)));
+        Assert.Equal(2, shown.Count(t => t == "Overwrite existing ODBC Structure?"));
+        Assert.Contains("one character", status);
+    }
 }
