@@ -24,7 +24,7 @@ public class WindowComponentTests
         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\SERVERS\ComponentTests"))
         {
             key.SetValue("CSTRING", Engine.CString);
-            key.SetValue("FOLDER", GatewayController1.Program.LogFilePath);
+            key.SetValue("FOLDER", GatewayController1.Program.ReadValueFromSubKey("Engine", "LogFilePath"));
             key.SetValue("CLIENT", "100");
             key.SetValue("AUTOSTART", "0");
         }
@@ -546,5 +546,34 @@ public class WindowComponentTests
         Assert.Equal("4|59|*.txt", Engine.Rows("SELECT CTYP, DELI, FEXT FROM CPNT WHERE ID = @p0", int.Parse(id)));
         Assert.Equal(2, shown.Count(t => t == "Overwrite existing ODBC Structure?"));
         Assert.Contains("one character", status);
+    }
+
+    [Fact]
+    public void TheScriptEditorSavesWhatIsConfirmedAndTheEngineReportsItsCompileErrors()
+    {
+        string prc = null, scid = null, log = null, refused = null;
+        var shown = OnWindow(form =>
+        {
+            prc = Add(form, "GWF" + NewInterface(form), "vBNETToolStripMenuItem_Click", "PRC");
+            Select(form, prc);
+            scid = Text(form, "toolStripTextBoxScriptID");
+            SaveScript(form, "OutCode = \"S - kept out\"\r\n");
+            refused = Engine.Rows("SELECT SCPT FROM CCSI WHERE ID = @p0", int.Parse(scid));
+            Set(form, "toolStripComboBoxScriptSelect", "Broken");
+            SaveScript(form, "OutCode = \"S - \" &\r\n");
+
+            Engine.Run(Id(prc));
+            Menu(form, "buttonScriptCompileErrorLog_Click");
+            log = Find(Application.OpenForms.OfType<LogFileViewer>().Single(), "textBoxLog").Text;
+        }, (dialog, text) => dialog.DialogResult = text.StartsWith("The script text has been changed") || text.StartsWith("The script name has been changed") ? DialogResult.No : DialogResult.Yes);
+
+        Assert.Equal(new[] { "The script text has been changed. Do you want to overwrite this script?",
+            "The script name has been changed. Do you want to create a new script with this name and assign it to this process? (No will overwrite the existing scripts name)" },
+            shown.Where(t => t.StartsWith("The script")));
+        string saved = Engine.Rows("SELECT SNAM, SCPT FROM CCSI WHERE ID = @p0", int.Parse(scid));
+        Assert.EndsWith("' End of comment. Start scripting below.", refused);
+        Assert.StartsWith("Broken      :" + scid + "|", saved);
+        Assert.EndsWith("\"S - kept out\"\r\nOutCode = \"S - \" &", saved);
+        Assert.Contains("**** Process Script Compile Errors (script # " + scid + ") ****\nExpression expected. @ Line", log.Replace("\r", ""));
     }
 }
