@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -575,5 +576,111 @@ public class WindowComponentTests
         Assert.StartsWith("Broken      :" + scid + "|", saved);
         Assert.EndsWith("\"S - kept out\"\r\nOutCode = \"S - \" &", saved);
         Assert.Contains("**** Process Script Compile Errors (script # " + scid + ") ****\nExpression expected. @ Line", log.Replace("\r", ""));
+    }
+
+    // The record a value typed into a grid's last, new row makes: .NET's grid adds it to its source, a row with no ID
+    // yet. (Mono's grid, once its new row is edited, shows none of the rows of a source it is bound to again.) The grid
+    // gets the size the window's layout gives it when shown; not shown, its panel is 0 wide.
+    private static void NewRecord(DataGridView grid)
+    {
+        grid.Size = new Size(429, 76);
+        var source = (BindingSource)grid.DataSource;
+        ((DataTable)source.DataSource).Rows.Add();
+        grid.DataSource = null;
+        grid.DataSource = source;
+    }
+
+    // A value put into a cell of the grid, the cell current as when it is typed in.
+    private static void Type(DataGridView grid, int column, int row, string value)
+    {
+        grid.CurrentCell = grid[column, row];
+        grid.CurrentCell.Value = value;
+    }
+
+    [Fact]
+    public void ErrorHandlerRulesEditedInItsGridsMailTheMapsFailure()
+    {
+        string src = Table("SRC", "GWID int IDENTITY(1,1) PRIMARY KEY, GWSTAT nvarchar(60), EMPNO nvarchar(10)");
+        Engine.Scalar("INSERT INTO " + src + " (GWSTAT, EMPNO) VALUES ('INIT', '1')");
+        string dst = Table("DST", "EMPNO nvarchar(10), NAME nvarchar(50)");
+        string to = Engine.Unique("ops") + "@mail.example";
+        var typed = new Queue<string>(new[] { "DB_OUT", to, "Gateway error on [SERVERNAME]", "Failed: [ERROR MESSAGE]" });
+        string map = null, handler = null;
+
+        OnWindow(form =>
+        {
+            string dfl = NewInterface(form);
+            string ib = DbComponent(form, "IBF" + dfl, "SELECT * FROM " + src);
+            string ob = DbComponent(form, "OBF" + dfl, "SELECT * FROM " + dst, "EMPNO");
+            // The target's server is gone.
+            Select(form, "OBL" + ob);
+            Set(form, "toolStripCPNToutDBcloc", "no such server");
+            Click(form, "toolStripCPNToutDB_ItemClicked", "toolStripCPNToutDBsave");
+            map = NewMap(form, "GWF" + dfl, ib, ob);
+            Drag(form, "EMPNO", "EMPNO");
+            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            Enable(form, map);
+
+            handler = Add(form, map, "errorHandlerToolStripMenuItem_Click", "PRC");
+            Select(form, handler);
+            Set(form, "toolStripTextBoxProcessRSLT", "E");
+            Call(form, "toolStripTextBoxProcessRSLT_TextChanged", Get<ToolStripItem>(form, "toolStripTextBoxProcessRSLT"), EventArgs.Empty);
+            var grid = Get<DataGridView>(form, "dataGridViewErrorHandler");
+            // The first value typed makes the rule, keyed to the handler's parent, and is not kept.
+            NewRecord(grid);
+            Type(grid, 1, 0, "CONTAINS");
+            Type(grid, 1, 0, "CONTAINS");
+            Type(grid, 3, 0, "EMAILNOW");
+            foreach (int column in new[] { 2, 4, 5, 6 })
+            {
+                Call(form, "dataGridViewErrorHandler_CellContentClick", grid, new DataGridViewCellEventArgs(column, 0));
+            }
+            var records = Get<DataGridView>(form, "dataGridViewRecordErrorHandler");
+            NewRecord(records);
+            Type(records, 1, 0, "ANY VALUE");
+            Type(records, 3, 0, "IGNORE");
+        }, (dialog, text) =>
+        {
+            if (dialog is MultiLineFieldEdit)
+            {
+                Find(dialog, "textBoxInput").Text = typed.Dequeue();
+                ((Button)Find(dialog, "buttonOK")).PerformClick();
+            }
+        });
+
+        Assert.Equal("CONTAINS|DB_OUT|EMAILNOW|" + to + "|Gateway error on [SERVERNAME]|Failed: [ERROR MESSAGE]",
+            Engine.Rows("SELECT ECONDITION, EVALUE, ACTION, EMAILDISTID, EMAILSUBJECT, EMAILBODY FROM PRCSERRHNDLR WHERE PRID = @p0", Id(map)));
+        Assert.Equal("ANY VALUE||IGNORE|||", Engine.Rows("SELECT ECONDITION, EVALUE, ACTION, EMAILDISTID, EMAILSUBJECT, EMAILBODY FROM RECORDERRHNDLR WHERE PRID = @p0", Id(map)));
+        Assert.StartsWith("ERROR DB_IN to DB_OUT->", RunProgram(map));
+        Assert.Equal("S |" + Engine.Scalar("SELECT MAX(ID) FROM PSID WHERE PRID = @p0", Id(handler)) + "| Processed Errors - EMAIL SENT - Record Error Count: 0", Engine.Result(Id(handler)));
+        string mail = Directory.GetFiles(Path.Combine(Engine.RunDir, "smtp"), "*.eml").Select(File.ReadAllText).Single(m => m.Contains("To: " + to));
+        Assert.Contains("Subject: Gateway error on ", mail);
+        Assert.Contains("Failed: ERROR DB_IN to DB_OUT->", mail);
+    }
+
+    [Fact]
+    public void AMapSavedAgainSetsItsFormerFieldsAsideAndDeleteMapLeavesTheDefault()
+    {
+        string src = Table("SRC", "GWID int IDENTITY(1,1) PRIMARY KEY, GWSTAT nvarchar(60), EMPNO nvarchar(10), NAME nvarchar(50)");
+        string dst = Table("DST", "EMPNO nvarchar(10), FULLNAME nvarchar(50), SITE nvarchar(10)");
+        string map = null;
+
+        OnWindow(form =>
+        {
+            string dfl = NewInterface(form);
+            map = NewMap(form, "GWF" + dfl, DbComponent(form, "IBF" + dfl, "SELECT * FROM " + src), DbComponent(form, "OBF" + dfl, "SELECT * FROM " + dst, "EMPNO"));
+            Drag(form, "EMPNO", "EMPNO");
+            Drag(form, "NAME", "FULLNAME");
+            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            RightClick(form, "FULLNAME");
+            Set(form, "toolStripTextBoxDefault", "nobody");
+            Menu(form, "toolStripMenuItemSaveDefault_Click");
+            Menu(form, "toolStripMenuItemDeleteMap_Click");
+            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+        });
+
+        int trid = Convert.ToInt32(Engine.Scalar("SELECT TRID FROM PRCS WHERE ID = @p0", Id(map)));
+        Assert.Equal("EMPNO|EMPNO|;|FULLNAME|nobody", Engine.Rows("SELECT FLDS, FLDD, DFVD FROM GMAP WHERE TRID = @p0 ORDER BY FLDD", trid));
+        Assert.Equal("EMPNO|EMPNO|;NAME|FULLNAME|", Engine.Rows("SELECT FLDS, FLDD, DFVD FROM GMAP WHERE TRID = @p0 ORDER BY FLDD", 900000 + trid));
     }
 }
