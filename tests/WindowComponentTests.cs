@@ -249,6 +249,25 @@ public class WindowComponentTests
         Call(form, "treeViewOB_DragDrop", ob, new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.Link, DragDropEffects.Link));
     }
 
+    // Inbound fields dragged onto outbound ones ("FROM>TO") and defaults saved on outbound fields (">TO=value"), then
+    // Save on the map's strip.
+    private static void MapFields(Form1 form, params string[] maps)
+    {
+        foreach (string map in maps)
+        {
+            string[] fromTo = map.Split('>');
+            if (fromTo[0] != "")
+            {
+                Drag(form, fromTo[0], fromTo[1]);
+                continue;
+            }
+            RightClick(form, fromTo[1].Split('=')[0]);
+            Set(form, "toolStripTextBoxDefault", fromTo[1].Split('=')[1]);
+            Menu(form, "toolStripMenuItemSaveDefault_Click");
+        }
+        Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+    }
+
     // A right click on an outbound field (its menu acts on it).
     private static void RightClick(Form1 form, string field)
     {
@@ -322,21 +341,14 @@ public class WindowComponentTests
             SaveScript(form, "OutCode = \"S - picked after \" & InCode\r\nOutData = \"SELECT * FROM " + src + " WHERE GWSTAT = 'INIT'\"\r\n");
 
             dbMap = NewMap(form, script, ib, ob);
-            Drag(form, "EMPNO", "EMPNO");
-            Drag(form, "NAME", "FULLNAME");
-            RightClick(form, "SITE");
-            Set(form, "toolStripTextBoxDefault", "HQ");
-            Menu(form, "toolStripMenuItemSaveDefault_Click");
+            MapFields(form, "EMPNO>EMPNO", "NAME>FULLNAME", ">SITE=HQ");
             RightClick(form, "FULLNAME");
             Menu(form, "toolStripMenuItemAddScript_Click");
             SaveScript(form, "outvalue = UCase(invalue) & \"/\" & xmlin.SelectSingleNode(\"//EMPNO\").InnerText\r\n");
-            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
             Enable(form, dbMap);
 
             fileMap = NewMap(form, trigger, file, fileOb);
-            Drag(form, "EMPNO", "EMPNO");
-            Drag(form, "NAME", "FULLNAME");
-            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            MapFields(form, "EMPNO>EMPNO", "NAME>FULLNAME");
             Enable(form, fileMap);
         });
 
@@ -386,9 +398,7 @@ public class WindowComponentTests
                 "toolStripCPNTinSFTPbag3", remoteIn, "toolStripCPNTinSFTPctyp", "Delimited");
             FileStructure(form, Tree(form, "treeViewIB"), "toolStripMenuItem7_Click", "EMP", "EMPNO", "NAME");
             Menu(form, "toolStripCPNTinSFTPsave_Click");
-            Drag(form, "EMPNO", "EMPNO");
-            Drag(form, "NAME", "FULLNAME");
-            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            MapFields(form, "EMPNO>EMPNO", "NAME>FULLNAME");
             Enable(form, fromSftp);
 
             toSftp = NewMap(form, "GWF" + dfl, ib, sftpOut);
@@ -396,15 +406,11 @@ public class WindowComponentTests
                 "toolStripCPNToutSFTPbag3", remoteOut, "toolStripCPNToutSFTPfext", "'emp.csv'", "toolStripCPNToutSFTPctyp", "Delimited");
             FileStructure(form, Tree(form, "treeViewOB"), "addNodeToolStripMenuItem_Click", "EMP", "EMPNO", "NAME");
             Menu(form, "toolStripCPNToutSFTPsave_Click");
-            Drag(form, "EMPNO", "EMPNO");
-            Drag(form, "NAME", "NAME");
-            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            MapFields(form, "EMPNO>EMPNO", "NAME>NAME");
             Enable(form, toSftp);
 
             fixedLength = NewMap(form, "GWF" + dfl, fixedIn, ob);
-            Drag(form, "EMPNO", "EMPNO");
-            Drag(form, "NAME", "FULLNAME");
-            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            MapFields(form, "EMPNO>EMPNO", "NAME>FULLNAME");
             Enable(form, fixedLength);
         });
 
@@ -449,18 +455,10 @@ public class WindowComponentTests
             Menu(form, "toolStripCPNToutJSONsave_Click");
 
             kronosMap = NewMap(form, "GWF" + dfl, ib, kronos);
-            Drag(form, "EMPNO", "PERSONNUMBER");
-            Drag(form, "FIRST", "FULLNAME");
-            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            MapFields(form, "EMPNO>PERSONNUMBER", "FIRST>FULLNAME");
             Enable(form, kronosMap);
             acuityMap = NewMap(form, "GWF" + dfl, ib, acuity);
-            Drag(form, "EMPNO", "EMPLOYEENUMBER");
-            Drag(form, "FIRST", "FIRSTNAME");
-            Drag(form, "LAST", "LASTNAME");
-            RightClick(form, "ORGANIZATIONID");
-            Set(form, "toolStripTextBoxDefault", "12");
-            Menu(form, "toolStripMenuItemSaveDefault_Click");
-            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            MapFields(form, "EMPNO>EMPLOYEENUMBER", "FIRST>FIRSTNAME", "LAST>LASTNAME", ">ORGANIZATIONID=12");
             Enable(form, acuityMap);
         });
 
@@ -617,8 +615,7 @@ public class WindowComponentTests
             Set(form, "toolStripCPNToutDBcloc", "no such server");
             Click(form, "toolStripCPNToutDB_ItemClicked", "toolStripCPNToutDBsave");
             map = NewMap(form, "GWF" + dfl, ib, ob);
-            Drag(form, "EMPNO", "EMPNO");
-            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            MapFields(form, "EMPNO>EMPNO");
             Enable(form, map);
 
             handler = Add(form, map, "errorHandlerToolStripMenuItem_Click", "PRC");
@@ -669,18 +666,14 @@ public class WindowComponentTests
         {
             string dfl = NewInterface(form);
             map = NewMap(form, "GWF" + dfl, DbComponent(form, "IBF" + dfl, "SELECT * FROM " + src), DbComponent(form, "OBF" + dfl, "SELECT * FROM " + dst, "EMPNO"));
-            Drag(form, "EMPNO", "EMPNO");
-            Drag(form, "NAME", "FULLNAME");
-            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+            MapFields(form, "EMPNO>EMPNO", "NAME>FULLNAME", ">FULLNAME=nobody");
             RightClick(form, "FULLNAME");
-            Set(form, "toolStripTextBoxDefault", "nobody");
-            Menu(form, "toolStripMenuItemSaveDefault_Click");
             Menu(form, "toolStripMenuItemDeleteMap_Click");
             Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
         });
 
         int trid = Convert.ToInt32(Engine.Scalar("SELECT TRID FROM PRCS WHERE ID = @p0", Id(map)));
         Assert.Equal("EMPNO|EMPNO|;|FULLNAME|nobody", Engine.Rows("SELECT FLDS, FLDD, DFVD FROM GMAP WHERE TRID = @p0 ORDER BY FLDD", trid));
-        Assert.Equal("EMPNO|EMPNO|;NAME|FULLNAME|", Engine.Rows("SELECT FLDS, FLDD, DFVD FROM GMAP WHERE TRID = @p0 ORDER BY FLDD", 900000 + trid));
+        Assert.Equal("EMPNO|EMPNO|;NAME|FULLNAME|nobody", Engine.Rows("SELECT FLDS, FLDD, DFVD FROM GMAP WHERE TRID = @p0 ORDER BY FLDD", 900000 + trid));
     }
 }
