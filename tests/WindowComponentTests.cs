@@ -19,7 +19,7 @@ using Xunit;
 public class WindowComponentTests
 {
     // Form1 connected as the Connection menu connects it. Each modal dialog it opens goes to answer with its text (a
-    // message box's message, else its caption); one answer leaves open is answered Yes. Returns the texts shown.
+    // message box's message, else its caption); those answer leaves open are answered Yes. Returns the texts shown.
     private static List<string> OnWindow(Action<Form1> body, Action<Form, string> answer = null)
     {
         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\SERVERS\ComponentTests"))
