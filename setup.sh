@@ -13,7 +13,7 @@ DB_SERVER="$server" csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
   var cc = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\ClockCom");
   cc.SetValue("LogFilePath", System.Environment.CurrentDirectory + "/.run/"); cc.SetValue("GenerateLogFile", "True"); cc.Flush();
   var en = hklm.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Engine"); en.SetValue("ServerKey", "");
-  en.SetValue("ControllerKey", "1"); en.SetValue("Frequency", "5"); en.SetValue("GenerateLogFile", "True");
+  en.SetValue("ControllerKey", "1"); en.SetValue("Count", "1"); en.SetValue("Frequency", "5"); en.SetValue("GenerateLogFile", "True");
   en.SetValue("LogFilePath", System.Environment.CurrentDirectory + "/.run/engine/"); en.Flush();'
 
 # TelsaTor's "Create New DB" reads baseTables<N>.sql and baseData<N>.sql from <Program Files>\obnolix\. Mono's
