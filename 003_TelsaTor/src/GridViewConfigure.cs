@@ -456,7 +456,7 @@ namespace TelsaTor
             string Idx;
             foreach (DataGridViewRow row in dataGridViewColumns.SelectedRows)
             {
-                Idx = row.Cells["GWID"].Value.ToString();
+                Idx = row.Cells["ID"].Value.ToString();
                 deleteRecord("GRIDVIEWSETUP", Idx, "");
             }
         }
