@@ -53,8 +53,9 @@ namespace TelsaTor
                 }
             }
             // Reselects the rule that was being edited after the list is rebound. On first load
-            // that is the default from currentGWID.
-            comboBoxArchiveRules.SelectedValue = currentGWID;
+            // that is the default from currentGWID. The key goes as the int GWID: Mono's DataView does not
+            // find an int column's row by its text.
+            comboBoxArchiveRules.SelectedValue = Convert.ToInt32(currentGWID);
         }
 
         public void fillForm()
