@@ -122,7 +122,7 @@ public class ClockTests
 
         Assert.Equal("ERROR Clock ComCheck -> 1 Clocks (0) Licenses - CLOCK LICENSE VIOLATION!", Engine.Run(Engine.Prcs(12, 0)));
 
-        Engine.Scalar("DELETE FROM PDC_GLOB WHERE FNAM = 'UDPTimeout'");
+        Engine.Scalar("UPDATE PDC_GLOB SET FVAL = '15000' WHERE FNAM = 'UDPTimeout'");
         Assert.Equal("Error UDP Listener Timeout|", Engine.Rows("SELECT STATUS FROM CLOCKS ORDER BY DEVICENAME").Replace(";", "|"));
     }
 }

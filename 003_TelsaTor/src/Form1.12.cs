@@ -325,7 +325,7 @@ namespace TelsaTor
                 ConvertTreeViewToXml(treeINITXml);
 
                 //Write XML to the CLOCKINIT Table.
-                string currentdetailSeq = dataGridViewInitSteps["SEQ", dataGridViewInitSteps.SelectedRows[0].Index].Value.ToString();
+                string currentdetailSeq = dataGridViewInitSteps["Seq", dataGridViewInitSteps.SelectedRows[0].Index].Value.ToString();
                updateXMLtoCLOCKINIT(textBoxCLOCKINITID.Text, currentdetailSeq, treexmlDoc.OuterXml);
             }
         }

@@ -376,6 +376,7 @@ namespace TelsaTor {
                     if (node.GetNodeCount(true) == 0)
                     {
                         xmlElement.Value = stuff[2];
+                        xmlElements.Add(xmlElement);
                     }
                     else
                     {

@@ -701,11 +701,20 @@ namespace TelsaTor
             return colIP != "" ? "http://" + colIP + ":" + colPort : "http://" + Clock.LocalIPAddress() + ":8888";
         }
 
-        // Sends <set><Command>command</Command></set> to the 4500 clock at ip and returns its
-        // status code (state1), or the reply as it came when it carries none.
+        // Sends <set><Command>command</Command></set> to the 4500 clock at ip, named in the packet by
+        // its DEVICENAME as the other packets name it, and returns its status code (state1), or the
+        // reply as it came when it carries none.
         private string sendClockCommand(string ip, string command)
         {
-            string reply = Clock.PostXMLTransaction("HTTP://" + ip + "/UE/M8M", clockPacket("", "<set><Command>" + command + "</Command></set>"));
+            string deviceId;
+            using (var con = new SqlConnection(connectionstr.Text))
+            using (var cmd = new SqlCommand("SELECT DEVICENAME FROM CLOCKS WHERE IP = @IP", con))
+            {
+                con.Open();
+                cmd.Parameters.AddWithValue("@IP", ip);
+                deviceId = Convert.ToString(cmd.ExecuteScalar()).Trim();
+            }
+            string reply = Clock.PostXMLTransaction("HTTP://" + ip + "/UE/M8M", clockPacket(deviceId, "<set><Command>" + command + "</Command></set>"));
             try
             {
                 return System.Xml.Linq.XDocument.Parse(reply).Root.Element("presentation").Element("Status").Attribute("state1").Value;
@@ -1030,6 +1039,8 @@ namespace TelsaTor
             TreeNode tn = treeClocks.SelectedNode;
             toolStripStatusLabel1.ForeColor = System.Drawing.Color.Green;
             toolStripStatusLabel1.Text = ClockComCheck(tn.Text, "");
+            // The tree shows the clock's new status; the check's list and reply stay on screen.
+            clockSelectDefeat = true;
             FillClockTreeGroups(tn.Text);
         }
 

@@ -1027,9 +1027,7 @@ namespace TelsaTor
                 FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
                 Stream s = response.GetResponseStream();
 
-                // This creates the parent of localDestnDir, not the folder itself: for
-                // "C:\in\docs" it creates "C:\in".
-                Directory.CreateDirectory(Path.GetDirectoryName(localDestnDir));
+                Directory.CreateDirectory(Path.GetDirectoryName(localDestnDir + "\\" + @file));
 
                 using (FileStream outputStream = new FileStream(localDestnDir + "\\" + @file, FileMode.Create))
                 {
@@ -1089,7 +1087,11 @@ namespace TelsaTor
                 fs.Read(buffer, 0, buffer.Length);
                 fs.Close();
                 fs = null;
-                reqFTP.GetRequestStream().Write(buffer, 0, buffer.Length);
+                // The upload is complete once the request stream is closed.
+                using (Stream requestStream = reqFTP.GetRequestStream())
+                {
+                    requestStream.Write(buffer, 0, buffer.Length);
+                }
                 reqFTP = null;
                   
                 return "Successfully Uploaded file";

@@ -6,9 +6,10 @@ using System.Xml;
 namespace TelsaTor
 {
     /// <summary>
-    /// Acts as the 4500 clock at ClockIP: each In or Out punch of the badge typed is sent to the
-    /// collection address of the clock's group as the clock sends its FIFO, a Record packet with
-    /// the next record id, followed by the packet that marks the end of the FIFO (mode online).
+    /// Acts as the 4500 clock whose CLOCKS.ID is ClockID (its tree node's tag without the prefix):
+    /// each In or Out punch of the badge typed is sent to the collection address of the clock's
+    /// group as the clock sends its FIFO, a Record packet with the next record id, followed by the
+    /// packet that marks the end of the FIFO (mode online).
     /// The record ids go on from the last one the collector says it holds for this clock.
     /// </summary>
     public partial class _4500ClockEmulator : Form
@@ -18,22 +19,24 @@ namespace TelsaTor
         // The last record id the collector holds for this clock; -1 until it has been asked.
         private int lastRecordID = -1;
 
-        public _4500ClockEmulator(string ConnStr, string ClockIP)
+        public _4500ClockEmulator(string ConnStr, string ClockID)
         {
             InitializeComponent();
             string collectionIP = "";
+            string clockIP = "";
             string collectionPort = "";
             using (SqlConnection conn = new SqlConnection(ConnStr))
             {
                 conn.Open();
-                using (SqlCommand cmd = new SqlCommand("SELECT C.DEVICENAME, C.TYPE, G.COLLECTIONIP, G.COLLECTIONPORT FROM CLOCKS C LEFT JOIN CLOCK_GROUPINGS G ON G.DEVICEGROUP = C.DEVICEGROUP WHERE C.IP = @IP", conn))
+                using (SqlCommand cmd = new SqlCommand("SELECT C.DEVICENAME, C.IP, C.TYPE, G.COLLECTIONIP, G.COLLECTIONPORT FROM CLOCKS C LEFT JOIN CLOCK_GROUPINGS G ON G.DEVICEGROUP = C.DEVICEGROUP WHERE C.ID = @ID", conn))
                 {
-                    cmd.Parameters.AddWithValue("@IP", ClockIP);
+                    cmd.Parameters.AddWithValue("@ID", ClockID);
                     using (SqlDataReader rdr = cmd.ExecuteReader())
                     {
                         if (rdr.Read())
                         {
                             deviceID = rdr["DEVICENAME"].ToString().Trim();
+                            clockIP = rdr["IP"].ToString().Trim();
                             if (rdr["TYPE"].ToString().Contains("ADP"))
                             {
                                 appID = "ADP";
@@ -53,7 +56,7 @@ namespace TelsaTor
             {
                 collectionPort = "8888";
             }
-            this.Text = "4500 Clock Emulator - " + deviceID + " (" + ClockIP + ")";
+            this.Text = "4500 Clock Emulator - " + deviceID + " (" + clockIP + ")";
             textBoxCollectionURL.Text = "http://" + collectionIP + ":" + collectionPort;
         }
 

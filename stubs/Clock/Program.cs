@@ -107,11 +107,12 @@ namespace ClockStandIn
                 Keep(command);
                 string[] f = command.Split('#');
                 DateTime local = UtcNow().ToLocalTime();
-                switch (f[0])
+                // The command is a number: "85#" and "085#" ask the same.
+                switch (int.TryParse(f[0], out int number) ? number : -1)
                 {
-                    case "085":
+                    case 85:
                         return "OK " + local.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " " + Punches().Count + " punches";
-                    case "100":
+                    case 100:
                         List<string[]> held = Punches();
                         fileCount = held.Count;
                         var file = new StringBuilder();
@@ -127,14 +128,14 @@ namespace ClockStandIn
                             file.Append("A " + (int)t.TimeOfDay.TotalMinutes + " " + p[1] + " " + p[2] + " 0 " + p[3] + "\r\n");
                         }
                         return file.ToString();
-                    case "110":
+                    case 110:
                         Drop(fileCount);
                         fileCount = 0;
                         return "";
-                    case "083":
+                    case 83:
                         SetTime(Reference.AddDays(int.Parse(f[1])).Add(TimeSpan.Parse(f[2], CultureInfo.InvariantCulture)).AddSeconds(int.Parse(f[3])).ToUniversalTime());
                         return "";
-                    case "86":
+                    case 86:
                         return (local.Date - Reference).Days + " " + (int)local.TimeOfDay.TotalMinutes + " " + local.Second;
                     default:
                         return "";
@@ -274,37 +275,49 @@ namespace ClockStandIn
             while (true)
             {
                 await Task.Delay(250);
-                XElement rules;
-                List<string[]> held;
-                int lastId;
+                try
+                {
+                    await PostFifo();
+                }
+                catch (System.Xml.XmlException)
+                {
+                    // A state file read while a run rewrites it (giving the clock punches or a configuration).
+                }
+            }
+        }
+
+        private async Task PostFifo()
+        {
+            XElement rules;
+            List<string[]> held;
+            int lastId;
+            lock (sync)
+            {
+                rules = Rules();
+                held = Punches();
+                lastId = (int?)Load("Configuration").Attribute("lastId") ?? 0;
+                if (rules == null || !(bool)rules.Attribute("collecting") || held.Count == 0 || DateTime.UtcNow < nextPost)
+                {
+                    return;
+                }
+            }
+            Match interval = Regex.Match((string)rules.Attribute("sendInterval") ?? "", @"P(\d+)(?:,(\d))?S");
+            nextPost = DateTime.UtcNow.AddSeconds(interval.Success ? double.Parse(interval.Groups[1].Value + "." + interval.Groups[2].Value + "0", CultureInfo.InvariantCulture) : 10);
+            string packet = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + new XElement("packet", new XAttribute("id", lastId + 1), new XAttribute("requestId", ""),
+                new XAttribute("type", "request"), new XAttribute("deviceId", (string)rules.Attribute("deviceId")), new XAttribute("time", DateTime.Now.ToString("HH:mm:ss") + ",000"),
+                new XAttribute("appId", Type.EndsWith("ADP") ? "ADP" : "KR"), new XAttribute("version", "1.0"),
+                new XElement("presentation", new XAttribute("compression", "none"), new XAttribute("encryption", "none"),
+                    new XElement("set", new XElement("Data", new XElement("Fifo", Records(held, lastId)))))).ToString(SaveOptions.DisableFormatting);
+            string answer = await Post((string)rules.Attribute("URI"), packet);
+            Console.WriteLine(Ip + " FIFO " + held.Count + " punches to " + (string)rules.Attribute("URI") + ": " + answer);
+            if (answer.IndexOf("40000000") > 0)
+            {
                 lock (sync)
                 {
-                    rules = Rules();
-                    held = Punches();
-                    lastId = (int?)Load("Configuration").Attribute("lastId") ?? 0;
-                    if (rules == null || !(bool)rules.Attribute("collecting") || held.Count == 0 || DateTime.UtcNow < nextPost)
-                    {
-                        continue;
-                    }
-                }
-                Match interval = Regex.Match((string)rules.Attribute("sendInterval") ?? "", @"P(\d+)(?:,(\d))?S");
-                nextPost = DateTime.UtcNow.AddSeconds(interval.Success ? double.Parse(interval.Groups[1].Value + "." + interval.Groups[2].Value + "0", CultureInfo.InvariantCulture) : 10);
-                string packet = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + new XElement("packet", new XAttribute("id", lastId + 1), new XAttribute("requestId", ""),
-                    new XAttribute("type", "request"), new XAttribute("deviceId", (string)rules.Attribute("deviceId")), new XAttribute("time", DateTime.Now.ToString("HH:mm:ss") + ",000"),
-                    new XAttribute("appId", Type.EndsWith("ADP") ? "ADP" : "KR"), new XAttribute("version", "1.0"),
-                    new XElement("presentation", new XAttribute("compression", "none"), new XAttribute("encryption", "none"),
-                        new XElement("set", new XElement("Data", new XElement("Fifo", Records(held, lastId)))))).ToString(SaveOptions.DisableFormatting);
-                string answer = await Post((string)rules.Attribute("URI"), packet);
-                Console.WriteLine(Ip + " FIFO " + held.Count + " punches to " + (string)rules.Attribute("URI") + ": " + answer);
-                if (answer.IndexOf("40000000") > 0)
-                {
-                    lock (sync)
-                    {
-                        Drop(held.Count);
-                        XElement cfg = Load("Configuration");
-                        cfg.SetAttributeValue("lastId", lastId + held.Count);
-                        cfg.Save(StateFile("Configuration"));
-                    }
+                    Drop(held.Count);
+                    XElement cfg = Load("Configuration");
+                    cfg.SetAttributeValue("lastId", lastId + held.Count);
+                    cfg.Save(StateFile("Configuration"));
                 }
             }
         }
