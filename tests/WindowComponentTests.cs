@@ -5,12 +5,10 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using TelsaTor;
 using Xunit;
+using static Window;
 
 // The Projects tab's components, structures, maps, scripts and error handlers, built through the handlers the window's
 // controls are wired to (Form1 on an STA thread, behind its licence check), and the processes so built run by the
@@ -18,75 +16,10 @@ using Xunit;
 [Collection("Engine")]
 public class WindowComponentTests
 {
-    // Form1 connected as the Connection menu connects it. Each modal dialog it opens goes to answer with its text (a
-    // message box's message, else its caption); those answer leaves open are answered Yes. Returns the texts shown.
-    private static List<string> OnWindow(Action<Form1> body, Action<Form, string> answer = null)
+    // The window connected with the engine's log folder as its server's folder (tests/Window.cs).
+    private static List<string> OnWindow(Action<Form1> body, Action<Form> dialog = null, Func<string, DialogResult> answer = null)
     {
-        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\SERVERS\ComponentTests"))
-        {
-            key.SetValue("CSTRING", Engine.CString);
-            key.SetValue("FOLDER", GatewayController1.Program.ReadValueFromSubKey("Engine", "LogFilePath"));
-            key.SetValue("CLIENT", "100");
-            key.SetValue("AUTOSTART", "0");
-        }
-        var shown = new List<string>();
-        Exception error = null;
-        var sta = new Thread(() =>
-        {
-            try
-            {
-                var answered = new HashSet<Form>();
-                using (var form = new Form1())
-                using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
-                {
-                    timer.Tick += (s, e) =>
-                    {
-                        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && answered.Add(f)).ToList())
-                        {
-                            string text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog) as string ?? dialog.Text;
-                            shown.Add(text);
-                            answer?.Invoke(dialog, text);
-                            if (dialog.DialogResult == DialogResult.None)
-                            {
-                                dialog.DialogResult = DialogResult.Yes;
-                            }
-                        }
-                    };
-                    timer.Start();
-                    Call(form, "connectServer", "ComponentTests");
-                    body(form);
-                }
-            }
-            catch (Exception e)
-            {
-                error = e;
-            }
-        });
-        sta.SetApartmentState(ApartmentState.STA);
-        sta.Start();
-        sta.Join();
-        if (error != null)
-        {
-            throw new Exception("on the window: " + error.Message, error);
-        }
-        return shown;
-    }
-
-    private static object Call(object target, string method, params object[] args)
-    {
-        try
-        {
-            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
-        }
-        catch (TargetInvocationException e)
-        {
-            throw e.InnerException;
-        }
-    }
-
-    private static T Get<T>(object target, string field)
-    {
-        return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(target);
+        return Window.OnWindow(body, dialog, answer, GatewayController1.Program.ReadValueFromSubKey("Engine", "LogFilePath"));
     }
 
     private static string Text(Form1 form, string item)
@@ -490,12 +423,12 @@ public class WindowComponentTests
             id = DbComponent(form, "IBF" + NewInterface(form), "SELECT EMPNO, NAME FROM " + src);
             Call(form, "toolStripCPNTinDBdscr_DoubleClick", null, EventArgs.Empty);
             query = Text(form, "toolStripCPNTinDBdscr");
-        }, (dialog, text) =>
+        }, dialog =>
         {
             if (dialog is SQLViewer)
             {
                 var rows = ((DataGridView)Find(dialog, "dataGridViewResults")).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow);
-                seen.Add(text + ": " + Find(dialog, "labelStatus").Text + " " + string.Join(";", rows.Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value)));
+                seen.Add(dialog.Text + ": " + Find(dialog, "labelStatus").Text + " " + string.Join(";", rows.Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value)));
                 Find(dialog, "textBoxSQL").Text = "SELECT * FROM NOSUCHTABLE";
                 Call(dialog, "buttonRun_Click", null, EventArgs.Empty);
                 seen.Add(Find(dialog, "labelStatus").Text);
@@ -539,7 +472,7 @@ public class WindowComponentTests
             Set(form, "toolStripCPNTinFILEdeli", ";;", "toolStripCPNTinFILEfext", "*.csv");
             Menu(form, "toolStripCPNTinFILEsave_Click");
             status = Status(form);
-        }, (dialog, text) => dialog.DialogResult = text == "Overwrite existing ODBC Structure?" && ++overwrites == 2 ? DialogResult.No : DialogResult.Yes);
+        }, answer: text => text == "Overwrite existing ODBC Structure?" && ++overwrites == 2 ? DialogResult.No : DialogResult.Yes);
 
         Assert.Equal("EMP;SITE;FIRST_LAST_NAME", Engine.Rows("SELECT NNAM FROM STRU WHERE STID = @p0 AND SEQ > 1 ORDER BY SEQ", int.Parse(id)));
         Assert.Equal("4|59|*.txt", Engine.Rows("SELECT CTYP, DELI, FEXT FROM CPNT WHERE ID = @p0", int.Parse(id)));
@@ -563,8 +496,8 @@ public class WindowComponentTests
 
             Engine.Run(Id(prc));
             Menu(form, "buttonScriptCompileErrorLog_Click");
-            log = Find(Application.OpenForms.OfType<LogFileViewer>().Single(), "textBoxLog").Text;
-        }, (dialog, text) => dialog.DialogResult = text.StartsWith("The script text has been changed") || text.StartsWith("The script name has been changed") ? DialogResult.No : DialogResult.Yes);
+            log = Find(Application.OpenForms.OfType<LogFileViewer>().Last(), "textBoxLog").Text;
+        }, answer: text => text.StartsWith("The script text has been changed") || text.StartsWith("The script name has been changed") ? DialogResult.No : DialogResult.Yes);
 
         Assert.Equal(new[] { "The script text has been changed. Do you want to overwrite this script?",
             "The script name has been changed. Do you want to create a new script with this name and assign it to this process? (No will overwrite the existing scripts name)" },
@@ -636,7 +569,7 @@ public class WindowComponentTests
             NewRecord(records);
             Type(records, 1, 0, "ANY VALUE");
             Type(records, 3, 0, "IGNORE");
-        }, (dialog, text) =>
+        }, dialog =>
         {
             if (dialog is MultiLineFieldEdit)
             {

@@ -2,89 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using TelsaTor;
 using Xunit;
+using static Window;
 
 // TelsaTor's data grids, the timesheet viewer and the module forms of its Local Server menu, from the window connected
 // to the stand-in database (as WindowTests does, behind the licence check), against the SaaSHR and PeopleSoft stand-ins.
 [Collection("Engine")]
 public class WindowModuleTests
 {
-    private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
     private readonly List<string> shown = new List<string>();
 
-    // Builds Form1 on an STA thread, connects it and runs act. A timer on that thread hands each modal form opened
-    // meanwhile to dialog once, then closes it; a message box is kept in shown and answered with its first button.
+    // Runs act on the window connected (tests/Window.cs); each modal form opened meanwhile goes to dialog once, then
+    // is closed; a message box is kept in shown and answered Yes or OK.
     private void OnWindow(Action<Form1> act, Action<Form> dialog = null)
     {
-        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\SERVERS\Modules"))
-        {
-            key.SetValue("CSTRING", Engine.CString);
-            key.SetValue("FOLDER", Engine.RunDir);
-            key.SetValue("CLIENT", "100");
-        }
-        ExceptionDispatchInfo error = null;
-        var sta = new Thread(() =>
-        {
-            var seen = new HashSet<Form>();
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && seen.Add(f)).ToArray())
-                {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", Any);
-                    if (text != null)
-                    {
-                        shown.Add((string)text.GetValue(f));
-                        ((Button[])f.GetType().GetField("buttons", Any).GetValue(f))[0].PerformClick();
-                        continue;
-                    }
-                    try
-                    {
-                        dialog(f);
-                    }
-                    catch (Exception ex)
-                    {
-                        error = error ?? ExceptionDispatchInfo.Capture(ex);
-                    }
-                    f.Close();
-                }
-            };
-            timer.Start();
-            try
-            {
-                using (var form = new Form1())
-                {
-                    Call(form, "connectServer", "Modules");
-                    act(form);
-                }
-            }
-            catch (Exception ex)
-            {
-                error = error ?? ExceptionDispatchInfo.Capture(ex is TargetInvocationException ? ex.InnerException : ex);
-            }
-            timer.Stop();
-        });
-        sta.SetApartmentState(ApartmentState.STA);
-        sta.Start();
-        sta.Join();
-        error?.Throw();
-    }
-
-    // Calls a form's method (its own or its base class's); a handler (object, EventArgs) gets (null, EventArgs.Empty).
-    private static object Call(object target, string method, params object[] args)
-    {
-        MethodInfo m = null;
-        for (Type t = target.GetType(); m == null; t = t.BaseType)
-        {
-            m = t.GetMethod(method, Any);
-        }
-        return m.Invoke(target, m.GetParameters().Length == 2 && args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+        shown.AddRange(Window.OnWindow(act, dialog));
     }
 
     private static T Get<T>(Control form, string name) where T : Control
@@ -168,7 +102,7 @@ public class WindowModuleTests
             var grid = Get<DataGridView>(form, "dataGridViewEmployees");
             grid.CurrentCell = grid.Rows[0].Cells["PERNO"];
             Call(form, "timesheetToolStripMenuItem_Click");
-            using (Form viewer = Application.OpenForms.OfType<TimeSheetViewer>().Single())
+            using (Form viewer = Application.OpenForms.OfType<TimeSheetViewer>().Last())
             {
                 totals = string.Join("|", new[] { "Total", "Regular", "OT" }.Select(t => Get<TextBox>(viewer, "textBox" + t + "HoursDisplayed").Text));
                 rows = Rows(Get<DataGridView>(viewer, "dataGridViewWeekTimesheet"), "STARTTIME", "ENDTIME", "TOTALHOURS", "REGULARHOURS", "OT_HOURS");

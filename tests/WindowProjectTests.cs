@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using TelsaTor;
 using Xunit;
 
@@ -201,7 +200,7 @@ public class WindowProjectTests
             Assert.Matches("^[0-9]+\\|S - Trigger New Process Trigger$", run);
 
             w.Click("latestResultsToolStripMenuItem_Click");
-            using (PRIDLog log = Application.OpenForms.OfType<PRIDLog>().Single())
+            using (PRIDLog log = Application.OpenForms.OfType<PRIDLog>().Last())
             {
                 Assert.Equal("Process Results for New Process Trigger PRID:" + prid, log.Text);
                 DataGridViewRow row = ((DataGridView)log.Controls[0]).Rows.Cast<DataGridViewRow>().Single();
@@ -230,12 +229,12 @@ public class WindowProjectTests
 
         public T Get<T>(string name)
         {
-            return (T)typeof(Form1).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            return global::Window.Get<T>(Form, name);
         }
 
         public object Call(string name, params object[] args)
         {
-            return typeof(Form1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, args);
+            return global::Window.Call(Form, name, args);
         }
 
         public void Click(string handler)
@@ -286,25 +285,19 @@ public class WindowProjectTests
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
         }
 
-        // Answers the message box or file dialog open on the window's thread.
-        public void Answerer(object sender, EventArgs e)
+        // Fills the file dialog open on the window's thread with FileName and confirms it.
+        public void Answerer(Form open)
         {
-            foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
-            {
-                if (open.GetType().Name == "MessageBoxForm" && open.Visible)
-                {
-                    Messages.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
-                    var buttons = (Button[])open.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
-                    Button[] shown = buttons.Where(b => b != null).ToArray();
-                    shown.First(b => shown.Length == 1 || b.Text.Replace("&", "") == Answer.ToString()).PerformClick();
-                }
-            }
             foreach (string name in new[] { "openFileDialog1", "saveFileDialog1" })
             {
                 var dialog = Get<FileDialog>(name);
-                var form = (Form)typeof(FileDialog).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-                if (form != null && form.Visible)
+                if (typeof(FileDialog).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog) == open)
                 {
+                    // Into FileName's folder first: Mono's dialog opens in the last folder any program's dialog was left in
+                    // (~/.mono/mwf_config), which may be gone.
+                    object view = typeof(FileDialog).GetField("mwfFileView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string), typeof(string) })
+                        .Invoke(view, new object[] { null, Path.GetDirectoryName(FileName), null });
                     ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = FileName;
                     ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
                 }
@@ -313,49 +306,21 @@ public class WindowProjectTests
     }
 
     // Form1 built on an STA thread as Program.Main builds it, connected to the test database as the Connection menu
-    // connects it, on its Projects tab.
+    // connects it (tests/Window.cs), on its Projects tab; message boxes are answered w.Answer and noted in w.Messages.
     static void InWindow(Action<Window> steps)
     {
-        // A server entry of its own: Mono keeps HKCU in the user's home, shared by every checkout on the machine.
-        string server = Engine.Unique("projects");
-        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\SERVERS\" + server))
+        var w = new Window();
+        global::Window.OnWindow(form =>
         {
-            key.SetValue("CSTRING", Engine.CString);
-            key.SetValue("FOLDER", Engine.RunDir);
-            key.SetValue("STATUSCHECK", "0");
-            key.SetValue("CLIENT", "100");
-            key.SetValue("AUTOSTART", "0");
-        }
-        Exception error = null;
-        var sta = new Thread(() =>
+            w.Form = form;
+            w.Call("Projects_Enter", null, EventArgs.Empty);
+            // The tree on screen: a tree view raises its selection events once it has its window.
+            w.Tree.Handle.ToString();
+            steps(w);
+        }, w.Answerer, text =>
         {
-            try
-            {
-                using (var form = new Form1())
-                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
-                {
-                    var w = new Window { Form = form };
-                    timer.Tick += w.Answerer;
-                    timer.Start();
-                    w.Call("connectServer", server);
-                    w.Call("Projects_Enter", null, EventArgs.Empty);
-                    // The tree on screen: a tree view raises its selection events once it has its window.
-                    w.Tree.Handle.ToString();
-                    steps(w);
-                }
-            }
-            catch (Exception e)
-            {
-                error = e;
-            }
+            w.Messages.Add(text);
+            return w.Answer;
         });
-        sta.SetApartmentState(ApartmentState.STA);
-        sta.Start();
-        sta.Join();
-        Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\obnolix\PDCGateway\Monitor\SERVERS\" + server);
-        if (error != null)
-        {
-            throw new Exception("in the window", error);
-        }
     }
 }

@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using TelsaTor;
 using Xunit;
+using static Window;
 
 // TelsaTor's SAP tabs, globals, test mail, About and licence key entry, run from the window as WindowTests builds it
 // (behind the licence check, on an STA thread, connected to the stand-in database): each test calls the handlers
@@ -15,7 +14,6 @@ using Xunit;
 // stubs/SapNco/system.txt for each test).
 public class WindowSapTests
 {
-    private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
     private readonly string sapFile;
 
     public WindowSapTests()
@@ -25,82 +23,30 @@ public class WindowSapTests
         Environment.SetEnvironmentVariable("SAP_SYSTEM_FILE", sapFile);
     }
 
-    // Runs the job on a new Form1 connected to the database; a timer on the window's thread answers the dialogs it
-    // opens: a message box is read and closed, an input box or the registration form gets the next answer and its
-    // OK or Save, any other dialog is read (its title) and closed. Returns what the dialogs said.
+    // Runs the job on a new Form1 connected to the database (tests/Window.cs); the dialogs it opens are answered: a
+    // message box is read and closed, an input box or the registration form gets the next answer and its OK or Save,
+    // any other dialog is read (its title) and closed. Returns what the dialogs said.
     private static List<string> OnWindow(Action<Form1> job, params string[] answers)
     {
         var said = new List<string>();
         var queue = new Queue<string>(answers);
-        Exception error = null;
-        var sta = new Thread(() =>
+        Window.OnWindow(job, dialog =>
         {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\SERVERS\SapTests"))
+            if (dialog is InputBoxDialog || dialog is RegistrationForm)
             {
-                key.SetValue("CSTRING", Engine.CString);
-                key.SetValue("FOLDER", Engine.RunDir);
-                key.SetValue("CLIENT", "100");
+                Get<TextBox>(dialog, dialog is InputBoxDialog ? "textBoxInput" : "textBoxKey").Text = queue.Dequeue();
+                Get<Button>(dialog, dialog is InputBoxDialog ? "buttonOK" : "buttonSave").PerformClick();
             }
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            else
             {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    FieldInfo text = dialog.GetType().GetField("msgbox_text", Private);
-                    if (text != null)
-                    {
-                        said.Add((string)text.GetValue(dialog));
-                        dialog.Close();
-                    }
-                    else if (dialog is InputBoxDialog || dialog is RegistrationForm)
-                    {
-                        Get<TextBox>(dialog, dialog is InputBoxDialog ? "textBoxInput" : "textBoxKey").Text = queue.Dequeue();
-                        Get<Button>(dialog, dialog is InputBoxDialog ? "buttonOK" : "buttonSave").PerformClick();
-                    }
-                    else
-                    {
-                        said.Add(dialog.Text);
-                        dialog.Close();
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                using (var form = new Form1())
-                {
-                    Call(form, "connectServer", "SapTests");
-                    job(form);
-                }
+                said.Add(dialog.Text);
             }
-            catch (Exception e)
-            {
-                error = e;
-            }
-            timer.Dispose();
+        }, text =>
+        {
+            said.Add(text);
+            return DialogResult.Cancel;
         });
-        sta.SetApartmentState(ApartmentState.STA);
-        sta.Start();
-        sta.Join();
-        Assert.Null(error);
         return said;
-    }
-
-    private static T Get<T>(object o, string field)
-    {
-        return (T)o.GetType().GetField(field, Private).GetValue(o);
-    }
-
-    private static void Call(object o, string method, params object[] args)
-    {
-        try
-        {
-            o.GetType().GetMethod(method, Private).Invoke(o, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
-        }
-        catch (TargetInvocationException e)
-        {
-            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-        }
     }
 
     private static void Type(Form1 form, string field, string text)
@@ -244,7 +190,7 @@ public class WindowSapTests
             Call(form, "dataGridViewIDOCsOut_CellContentClick", grid, new DataGridViewCellEventArgs(3, row));
             status = Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text;
             Call(form, "dataGridViewIDOCsOut_CellContentDoubleClick", grid, new DataGridViewCellEventArgs(3, row));
-            Form shown = Application.OpenForms.OfType<LogFileViewer>().Single();
+            Form shown = Application.OpenForms.OfType<LogFileViewer>().Single(v => v.Text.StartsWith("IDOC " + doc + " "));
             viewer = shown.Text + ": " + Get<TextBox>(shown, "textBoxLog").Text;
             shown.Close();
         });

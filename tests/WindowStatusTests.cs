@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using GatewayController1;
 using Microsoft.Win32;
 using TelsaTor;
 using Xunit;
+using static Window;
 
 // TelsaTor's connect, status, statistics, grid layout and timer jobs, and its Connections, ServerSettings,
 // ArchiveManager and GridViewConfigure dialogs: built on an STA thread behind the licence check, as WindowTests
@@ -18,9 +18,6 @@ using Xunit;
 [Collection("Engine")]
 public class WindowStatusTests
 {
-    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-    const string Servers = @"SOFTWARE\obnolix\PDCGateway\Monitor\SERVERS\";
-
     [Fact]
     public void ConnectionsAreAddedEditedAndDeletedAndAServerIsPickedFromTheMenu()
     {
@@ -29,37 +26,44 @@ public class WindowStatusTests
         string[] listed = null, afterDelete = null;
         string status = null;
         int dialogs = 0;
-        Ui(() =>
+        try
         {
-            using (Form1 form = new Form1())
+            Ui(() =>
             {
-                Call(form, "configureConnectionsToolStripMenuItem_Click", null, EventArgs.Empty);
-                cstring = (string)Registry.CurrentUser.OpenSubKey(Servers + name).GetValue("CSTRING");
-                var menu = Get<ToolStripMenuItem>(form, "connectionToolStripMenuItem");
-                listed = menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
-                Call(form, "connectionToolStripMenuItem_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(menu.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == name)));
-                status = Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text;
-                Call(form, "configureConnectionsToolStripMenuItem_Click", null, EventArgs.Empty);
-                afterDelete = menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
-            }
-        }, dialog =>
+                using (Form1 form = new Form1())
+                {
+                    Call(form, "configureConnectionsToolStripMenuItem_Click", null, EventArgs.Empty);
+                    cstring = (string)Registry.CurrentUser.OpenSubKey(Servers + name).GetValue("CSTRING");
+                    var menu = Get<ToolStripMenuItem>(form, "connectionToolStripMenuItem");
+                    listed = menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+                    Call(form, "connectionToolStripMenuItem_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(menu.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == name)));
+                    status = Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text;
+                    Call(form, "configureConnectionsToolStripMenuItem_Click", null, EventArgs.Empty);
+                    afterDelete = menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+                }
+            }, dialog =>
+            {
+                DataGridView grid = Get<DataGridView>(dialog, "dataGridView4");
+                if (dialogs++ == 0)
+                {
+                    grid.Rows.Add(name, "0", Engine.CString, Engine.RunDir, "100", "0");
+                    Call(dialog, "button4_Click", null, EventArgs.Empty);
+                    Select(grid, name);
+                    Call(dialog, "encryptPasswordToolStripMenuItem_Click", null, EventArgs.Empty);
+                    Call(dialog, "button4_Click", null, EventArgs.Empty);
+                }
+                else
+                {
+                    Select(grid, name);
+                    Call(dialog, "deleteToolStripMenuItem1_Click", null, EventArgs.Empty);
+                }
+                dialog.Close();
+            });
+        }
+        finally
         {
-            DataGridView grid = Get<DataGridView>(dialog, "dataGridView4");
-            if (dialogs++ == 0)
-            {
-                grid.Rows.Add(name, "0", Engine.CString, Engine.RunDir, "100", "0");
-                Call(dialog, "button4_Click", null, EventArgs.Empty);
-                Select(grid, name);
-                Call(dialog, "encryptPasswordToolStripMenuItem_Click", null, EventArgs.Empty);
-                Call(dialog, "button4_Click", null, EventArgs.Empty);
-            }
-            else
-            {
-                Select(grid, name);
-                Call(dialog, "deleteToolStripMenuItem1_Click", null, EventArgs.Empty);
-            }
-            dialog.Close();
-        });
+            Forget(name);
+        }
 
         Assert.Matches(@";Password=\|[0-9A-F]+\|;", cstring);
         Assert.DoesNotContain(";Password=obnolix;", cstring);
@@ -74,16 +78,22 @@ public class WindowStatusTests
     {
         string name = Server(Engine.CString, "true");
         string picked = null, time = null;
-        Ui(() =>
+        try
         {
-            using (Form1 form = new Form1())
+            Ui(() =>
             {
-                // Form1_Load past its licence check.
-                picked = (string)Call(form, "LoadConnectionStrings");
-                time = (string)Call(form, "GetServerTime");
-            }
-        });
-        Registry.CurrentUser.DeleteSubKeyTree(Servers + name);
+                using (Form1 form = new Form1())
+                {
+                    // Form1_Load past its licence check.
+                    picked = (string)Call(form, "LoadConnectionStrings");
+                    time = (string)Call(form, "GetServerTime");
+                }
+            });
+        }
+        finally
+        {
+            Forget(name);
+        }
 
         Assert.Equal(name, picked);
         Assert.Equal("OK", time);
@@ -95,18 +105,24 @@ public class WindowStatusTests
         string name = Server("Data Source=127.0.0.1,1;Initial Catalog=PDCGateway;User ID=obnolix;Password=obnolix;Connect Timeout=3", "0");
         string shown = null;
         System.Drawing.Color color = default;
-        Ui(() =>
+        try
         {
-            using (Form1 form = new Form1())
+            Ui(() =>
             {
-                Call(form, "connectServer", name);
-                color = Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1").ForeColor;
-                Form connecting = Application.OpenForms.OfType<ConnectingWindow>().Last();
-                shown = connecting.Controls[0].Text;
-                connecting.Close();
-            }
-        });
-        Registry.CurrentUser.DeleteSubKeyTree(Servers + name);
+                using (Form1 form = new Form1())
+                {
+                    Call(form, "connectServer", name);
+                    color = Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1").ForeColor;
+                    Form connecting = Application.OpenForms.OfType<ConnectingWindow>().Last();
+                    shown = connecting.Controls[0].Text;
+                    connecting.Close();
+                }
+            });
+        }
+        finally
+        {
+            Forget(name);
+        }
 
         Assert.Equal("Unable to connect.", shown);
         Assert.Equal(System.Drawing.Color.Red, color);
@@ -407,31 +423,6 @@ public class WindowStatusTests
         Assert.Equal("", Engine.Rows("SELECT ID FROM PEND WHERE THRD = @p0", thrd));
     }
 
-    // A server entry as the Connections dialog writes it; returns its name (Mono's registry keeps key names lower case).
-    static string Server(string cstring, string autostart, string folder = null)
-    {
-        string name = Engine.Unique("status").ToLower();
-        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Servers + name))
-        {
-            key.SetValue("CSTRING", cstring);
-            key.SetValue("FOLDER", folder ?? Engine.RunDir);
-            key.SetValue("STATUSCHECK", "0");
-            key.SetValue("CLIENT", "100");
-            key.SetValue("AUTOSTART", autostart);
-        }
-        return name;
-    }
-
-    // The window connected to the gateway database, as picking a server from the Connection menu does.
-    static Form1 Connected(string folder = null)
-    {
-        string name = Server(Engine.CString, "0", folder);
-        Form1 form = new Form1();
-        Call(form, "connectServer", name);
-        Registry.CurrentUser.DeleteSubKeyTree(Servers + name);
-        return form;
-    }
-
     // The engine's queue mode as the README starts it (mono GatewayController1.exe in its folder), until the processes
     // have run and left the queue.
     static void RunQueue(int prid)
@@ -458,74 +449,5 @@ public class WindowStatusTests
     {
         grid.ClearSelection();
         grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == first).Selected = true;
-    }
-
-    // Runs act on an STA thread with two timers there (a timer does not tick again while its handler runs): one
-    // answers each message box Yes (else OK), keeping its text, the other hands every other modal dialog to onDialog
-    // once. Returns the message boxes' texts.
-    static List<string> Ui(Action act, Action<Form> onDialog = null)
-    {
-        var shown = new List<string>();
-        var handled = new HashSet<Form>();
-        Exception error = null;
-        var sta = new Thread(() =>
-        {
-            try
-            {
-                using (var boxes = new System.Windows.Forms.Timer { Interval = 100 })
-                using (var dialogs = new System.Windows.Forms.Timer { Interval = 100 })
-                {
-                    boxes.Tick += (s, e) =>
-                    {
-                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name == "MessageBoxForm").ToArray())
-                        {
-                            shown.Add(Get<string>(f, "msgbox_text"));
-                            bool yesNo = Get<MessageBoxButtons>(f, "msgbox_buttons") == MessageBoxButtons.YesNo;
-                            f.DialogResult = yesNo ? DialogResult.Yes : DialogResult.OK;
-                        }
-                    };
-                    dialogs.Tick += (s, e) =>
-                    {
-                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && f.GetType().Name != "MessageBoxForm").ToArray())
-                        {
-                            if (handled.Add(f))
-                            {
-                                onDialog(f);
-                            }
-                        }
-                    };
-                    boxes.Start();
-                    dialogs.Start();
-                    act();
-                }
-            }
-            catch (Exception e)
-            {
-                error = e;
-            }
-        });
-        sta.SetApartmentState(ApartmentState.STA);
-        sta.Start();
-        sta.Join();
-        if (error != null)
-        {
-            throw new Exception("on the window's thread", error);
-        }
-        return shown;
-    }
-
-    static T Get<T>(object o, string field)
-    {
-        return (T)o.GetType().GetField(field, Any).GetValue(o);
-    }
-
-    static void Set(object o, string field, object value)
-    {
-        o.GetType().GetField(field, Any).SetValue(o, value);
-    }
-
-    static object Call(object o, string method, params object[] args)
-    {
-        return o.GetType().GetMethod(method, Any).Invoke(o, args);
     }
 }
