@@ -21,6 +21,7 @@ public sealed class ClockWindow : IDisposable
     public string Pick;
     private Form1 form;
     private Control ui;
+    private System.Windows.Forms.Timer timer;
 
     public ClockWindow()
     {
@@ -38,7 +39,7 @@ public sealed class ClockWindow : IDisposable
             form = new Form1();
             ui = new Control();
             ui.CreateControl();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) => Answer();
             timer.Start();
             ready.Set();
@@ -108,6 +109,8 @@ public sealed class ClockWindow : IDisposable
     {
         Call<object>(f =>
         {
+            // Its timer answers every modal dialog of the process: stopped first, so it leaves the next tests' alone.
+            timer.Dispose();
             f.Dispose();
             Application.ExitThread();
             return null;
