@@ -2,7 +2,7 @@
 # Stand-in for the Windows domain behind "Integrated Security": Debian's MIT Kerberos KDC (krb5-kdc) for a realm of
 # this machine, on 127.0.0.1:${KDC_PORT:-88} only, with its config, database, log and pid under .run/krb/ (.ci/env
 # points KRB5_CONFIG, KRB5_KDC_PROFILE and KRB5CCNAME there). It holds the SQL Server stand-in's service principal
-# MSSQLSvc/<host>:${SQL_PORT:-1433}, as SqlClient names it, and the user who runs the programs, who gets a ticket.
+# MSSQLSvc/<host>[:${SQL_PORT:-1433}], as SqlClient names it, and the user who runs the programs, who gets a ticket.
 # Idempotent; returns once the KDC answers and the ticket is there.
 set -euo pipefail
 cd "$(dirname "$0")/../.."
@@ -48,11 +48,12 @@ if ! [ -f "$dir/kdc.pid" ] || ! kill -0 "$(cat "$dir/kdc.pid")" 2>/dev/null; the
     krb5kdc -r "$realm" -P "$dir/kdc.pid"
 fi
 
-# SqlClient asks for MSSQLSvc/<the name Dns.GetHostEntry gives for the Data Source host>:<port>; for 127.0.0.1
-# that is the first name of 127.0.0.1 in the hosts file (localhost).
+# SqlClient asks for MSSQLSvc/<the name Dns.GetHostEntry gives for the Data Source host>:<port>, without ":<port>"
+# when the Data Source names none (1433); for 127.0.0.1 that is the first name of 127.0.0.1 in the hosts file (localhost).
 for host in $(getent hosts 127.0.0.1 | awk '{print $2}') localhost; do
-    spn="MSSQLSvc/$host:$sql_port"
-    kadmin.local -q "getprinc $spn" 2>/dev/null | grep -q "^Principal:" || kadmin.local -q "addprinc -randkey $spn" >/dev/null 2>&1
+    for spn in "MSSQLSvc/$host:$sql_port" "MSSQLSvc/$host"; do
+        kadmin.local -q "getprinc $spn" 2>/dev/null | grep -q "^Principal:" || kadmin.local -q "addprinc -randkey $spn" >/dev/null 2>&1
+    done
 done
 if ! kadmin.local -q "getprinc $me" 2>/dev/null | grep -q "^Principal:"; then
     kadmin.local -q "addprinc -randkey $me" >/dev/null 2>&1
