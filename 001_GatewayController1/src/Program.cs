@@ -492,52 +492,8 @@ namespace GatewayController1
 
 
                             CodeDomProvider codeProvider = new Microsoft.VisualBasic.VBCodeProvider();
-                            CompilerParameters parameters = new CompilerParameters();
-                            parameters.GenerateExecutable = false;
-                            parameters.IncludeDebugInformation = false;
-                            parameters.GenerateInMemory = true;
-                            parameters.TempFiles = new TempFileCollection(System.IO.Path.GetTempPath(), false);
-                            parameters.ReferencedAssemblies.Add("System.dll");
-                            parameters.ReferencedAssemblies.Add("Microsoft.VisualBasic.dll");
-                            parameters.ReferencedAssemblies.Add("System.Xml.dll");
-                            Assembly _thisassembly = Assembly.GetExecutingAssembly();
-                            // Referencing this executing assembly lets the script use the types in
-                            // GatewayController1 that the Imports line exposes.
-                            parameters.ReferencedAssemblies.Add(_thisassembly.Location);
-                            parameters.ReferencedAssemblies.Add("System.Data.dll");
-                            parameters.ReferencedAssemblies.Add("System.Net.dll");
-                            parameters.ReferencedAssemblies.Add("PDCScriptAPI.dll");
-                            if (Supporting)
-                            {
-                                parameters.ReferencedAssemblies.Add("IBM.Data.DB2.iSeries.dll");
-                            }
-                            parameters.ReferencedAssemblies.Add("WinSCPnet.dll");
-                            parameters.ReferencedAssemblies.Add("System.IO.dll");
-                            parameters.ReferencedAssemblies.Add("System.Core.dll");
-
-                            StringBuilder buffer = new StringBuilder();
-                            buffer.Append(" Imports System \r\n");
-                            buffer.Append(" Imports System.Text \r\n");
-                            buffer.Append(" Imports Microsoft.VisualBasic \r\n");
-                            buffer.Append(" Imports System.Data \r\n");
-                            buffer.Append(" Imports System.Net \r\n");
-                            buffer.Append(" Imports System.Data.SqlClient \r\n");
-                            buffer.Append(" Imports System.Collections.Specialized \r\n");
-                            buffer.Append(" Imports System.Xml \r\n");
-                            buffer.Append(" Imports System.Diagnostics \r\n");
-                            buffer.Append(" Imports GatewayController1 \r\n");
-                            buffer.Append(" Imports PDCScriptAPI \r\n");
-                            if (Supporting)
-                            {
-                                buffer.Append(" Imports IBM.Data.DB2.iSeries \r\n");
-                            }
-                            buffer.Append(" Imports WinSCP \r\n");
-                            buffer.Append(" Imports System.IO \r\n");
-                            buffer.Append(" Imports System.Linq \r\n");
-
-                            buffer.Append(" Namespace GatewayController1  \r\n");
-                            buffer.Append(" Class ScriptingHost \r\n");
-                            buffer.Append(" public function  EvalCode() as Object \r\n");
+                            CompilerParameters parameters = ScriptHost.Parameters(Supporting);
+                            StringBuilder buffer = ScriptHost.Source(Supporting);
                             
 
                             buffer.Append(" Dim InData as Object \r\n");
