@@ -67,6 +67,32 @@ public class AcuityKronosMailTests
     }
 
     [Fact]
+    public void AcuityPunchesOfTodayAreAskedForUpToNow()
+    {
+        string file = Path.Combine(Engine.RunDir, "acuity", "punches.csv"), given = File.ReadAllText(file);
+        Func<int, int, string> punch = (id, minutes) =>
+        {
+            DateTime utc = DateTime.UtcNow.AddMinutes(-minutes);
+            return "\n" + id + ",501,000101,E1001,Ann,Adams," + utc.ToLocalTime().ToString("s") + "," + utc.ToString("s") + ".000Z,IN";
+        };
+        try
+        {
+            Engine.Scalar("DELETE FROM ACUITYPUNCH");
+            string second = punch(8002, 20);
+            File.WriteAllText(file, given.Split('\n')[0] + punch(8001, 30) + second + second);
+            int prid = Engine.Prcs(18, 0);
+            Assert.Equal("S-Acuity Punch Capture - 2 new punches. Duplicates found:1", Engine.Run(prid));
+            File.AppendAllText(file, punch(8003, 1));
+            Assert.Equal("S-Acuity Punch Capture - 1 new punches. Duplicates found:2", Engine.Run(prid));
+            Assert.Equal("8001;8002;8003", Engine.Rows("SELECT Id FROM ACUITYPUNCH ORDER BY Id"));
+        }
+        finally
+        {
+            File.WriteAllText(file, given);
+        }
+    }
+
+    [Fact]
     public void DbRowsArePostedToAcuityAsOneUserReconciliation()
     {
         string src = Source();

@@ -174,6 +174,23 @@ public class EngineTests
     }
 
     [Fact]
+    public void AFixedLengthFileIsFetchedBySftpIntoTheDatabase()
+    {
+        string dst = Table("DST", "EMPNO nvarchar(10), FULLNAME nvarchar(50)"), remote = Engine.SftpFolder();
+        File.WriteAllText(Path.Combine(remote, "emp.dat"), "001ann   \n002bob   \n");
+        int ib = Engine.SftpCpnt("I", 3, "'" + Engine.Unique("emp") + ".dat'", "", "", remote, "EMP", "EMPNO:3", "NAME:6");
+        int prid = Engine.Map(ib, Engine.Cpnt("O", 8, 4, "[gateway CS]", "", "", "", "", dst, "EMPNO*", "FULLNAME"), "EMPNO>EMPNO", "NAME>FULLNAME");
+
+        Assert.Equal("S - FIXEDLENGTH_FILE_IN_to_DB_OUT Processed 2 inserted records and 0 updated records", Engine.Run(prid));
+        Assert.Equal("001|ann;002|bob", Engine.Rows("SELECT EMPNO, FULLNAME FROM " + dst + " ORDER BY EMPNO"));
+        Assert.Empty(Directory.GetFiles(remote));
+
+        File.WriteAllText(Path.Combine(remote, "emp.dat"), "003cy    \n");
+        Engine.Scalar("UPDATE CPNT SET BAG2 = @p0 WHERE ID = @p1", "wrong", ib);
+        Assert.Equal("N- No files to process", Engine.Run(prid));
+    }
+
+    [Fact]
     public void TheErrorHandlerChildActsOnItsParentsFailure()
     {
         int ib = Engine.Cpnt("I", 8, 4, "[gateway CS]", "SELECT * FROM PRCS", "", "", "", "PRCS");

@@ -81,9 +81,8 @@ namespace GatewayController1
 
                     var client = new RestClient(strURL);
                     client.Authenticator = new HttpBasicAuthenticator(strUser, strPassword);
-                    // The end of the window is a fixed value. Only the start moves forward, taken
-                    // from the stored punches.
-                    var request = new RestRequest(strResource, Method.GET).AddQueryParameter("StartDateTimeUtc", strStartingDate).AddQueryParameter("EndDateTimeUtc", "2017-01-01 00:01:00.000");
+                    // The window runs from the newest stored punch up to now (UTC).
+                    var request = new RestRequest(strResource, Method.GET).AddQueryParameter("StartDateTimeUtc", strStartingDate).AddQueryParameter("EndDateTimeUtc", DateTime.UtcNow.ToString("yyyy'-'MM'-'dd' 'HH':'mm':'ss'.'fff'Z'"));
                     var response = client.Execute<ResultHeader<PunchListQueryModel>>(request);  //Needs to be T, where T is a class type which defines the structure of the response string
                     UtilClass.PutCLOCKCOMLOG("", (int)1, "INDT", "Executed Acuity Punch Query...");
 

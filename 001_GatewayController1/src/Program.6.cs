@@ -114,6 +114,9 @@ namespace GatewayController1
                                     FLAGS = pdcReader1["CTYP"].ToString().Trim();
                                     DELE = pdcReader1["DELI"].ToString().Trim();
                                     DB_IN_PATH = (LogFilePath + DateTime.Now.ToString(PFIX));
+                                    List<string> files = GetSFTPDirectoryList(DB_IN_PATH_VECTOR[0], DB_IN_PATH_VECTOR[1], DB_IN_BAG1, DB_IN_BAG2, DB_IN_DSCR, DB_IN_BAG3);
+                                    if (files.Count == 0) { return "N- No files to process"; }
+                                    if (GetSFTP(DB_IN_PATH, DB_IN_PATH_VECTOR[0], DB_IN_PATH_VECTOR[1], DB_IN_BAG1, DB_IN_BAG2, DB_IN_DSCR, DB_IN_BAG3 + "/" + files[0]).StartsWith("E")) { return "E- Error in SFTP process"; }
                                 }
 
                             }
