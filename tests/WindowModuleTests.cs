@@ -68,18 +68,24 @@ public class WindowModuleTests
         string count = null, rows = null;
         OnWindow(form =>
         {
+            form.Handle.ToString();
             Get<TextBox>(form, "textBoxGWSTATEmployees").Text = status;
             Call(form, "buttonRefreshEmployees_Click");
             count = Get<TextBox>(form, "textBox6").Text;
             var grid = Get<DataGridView>(form, "dataGridViewEmployees");
             rows = Rows(grid, "PERNO", "EDIT_NAME");
-            // A value typed into the grid's last line: the grid adds the row, then the cell changes.
-            grid.CurrentCell = grid.Rows[grid.Rows.Add()].Cells["PERNO"];
-            grid.CurrentCell.Value = perno;
+            // A value typed into the grid's new row, the cell then left for another (the window's handle made, as when
+            // shown, for the reload it defers until the edit has ended).
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["PERNO"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = perno;
+            grid.CurrentCell = grid.Rows[0].Cells["PERNO"];
+            Application.DoEvents();
+            rows += ";" + grid.IsCurrentCellInEditMode;
         });
 
         Assert.Empty(shown);
-        Assert.Equal("1|W7001|Grid Gail", count + "|" + rows);
+        Assert.Equal("1|W7001|Grid Gail;False", count + "|" + rows);
         Assert.Equal("1", Engine.Rows("SELECT COUNT(*) FROM HRCC1DNPERSO WHERE PERNO = @p0", perno));
     }
 

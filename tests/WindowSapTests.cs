@@ -228,23 +228,37 @@ public class WindowSapTests
             "UNION ALL SELECT GWSTAT FROM PPCC2PRETTICKET WHERE PLANT = @p0 UNION ALL SELECT GWSTAT FROM PM_CONFIRMATIONS WHERE PLANT = @p0", plant));
     }
 
+    // The Globals grid as a user edits it: a value typed over, a name typed into the new row, a click on Encrypt, each
+    // cell then left for another (the window's handle made, as when shown, for what it defers until the edit has ended).
     [Fact]
-    public void GlobalMarkedEncryptIsStoredEncryptedAndReadBackByTheEngineAndTheWindow()
+    public void GlobalsTypedInTheGridAreStoredOnceShownAsStoredAndAnEncryptedOneIsReadBackInClear()
     {
-        string name = Engine.Unique("GLOB_SECRET_");
-        Engine.Scalar("INSERT INTO PDC_GLOB (FNAM, FVAL, CLNT, ENCRYPT) VALUES (@p0, 'glob-secret', '100', 0)", name);
-        string window = null;
+        string name = Engine.Unique("GLOB_SECRET_"), added = Engine.Unique("GLOB_NEW_");
+        Engine.Scalar("INSERT INTO PDC_GLOB (FNAM, FVAL, CLNT, ENCRYPT) VALUES (@p0, 'old', '100', 0)", name);
+        string shown = null, window = null;
         OnWindow(form =>
         {
+            form.Handle.ToString();
             Call(form, "tabPageGlobals_Enter");
             var grid = Get<DataGridView>(form, "dataGridViewGLOB");
-            int row = Array.IndexOf(Cells(grid, "FNAM"), name);
-            grid.CurrentCell = grid[4, row];
-            grid[4, row].Value = true;
+            Func<int> row = () => Array.IndexOf(Cells(grid, "FNAM"), name);
+            Action<int, int, Action> edit = (column, at, act) =>
+            {
+                grid.CurrentCell = grid[column, at];
+                act();
+                grid.CurrentCell = grid[1, 0];
+                Application.DoEvents();
+            };
+            edit(2, row(), () => { grid.BeginEdit(true); grid.EditingControl.Text = "glob-secret"; });
+            edit(1, grid.NewRowIndex, () => { grid.BeginEdit(true); grid.EditingControl.Text = added; });
+            edit(4, row(), () => Call(grid, "OnCellContentClick", new DataGridViewCellEventArgs(4, row())));
+            shown = Cells(grid, "FVAL")[row()] + "|" + grid.IsCurrentCellInEditMode;
             window = (string)typeof(Form1).Assembly.GetType("TelsaTor.UtilClass").GetMethod("GetFromGlob").Invoke(null, new object[] { name, "" });
         });
 
-        Assert.NotEqual("glob-secret", Engine.Rows("SELECT FVAL FROM PDC_GLOB WHERE FNAM = @p0", name));
+        Assert.Equal(Engine.Rows("SELECT FVAL, 'False' FROM PDC_GLOB WHERE FNAM = @p0", name), shown);
+        Assert.DoesNotContain("glob-secret", shown);
+        Assert.Equal("||False", Engine.Rows("SELECT FVAL, CLNT, ENCRYPT FROM PDC_GLOB WHERE FNAM = @p0", added));
         Assert.Equal("glob-secret", window);
         PDCScriptAPI.API.CString = Engine.CString;
         Assert.Equal("glob-secret", PDCScriptAPI.API.GetFromGlob(name));

@@ -189,6 +189,8 @@ namespace TelsaTor
             // Edits to column 0 are ignored because that column holds the row ID, which is the key
             // for the UPDATE below. A negative row index means there is no current cell.
             if (y == 0) return;
+            // Mono's grid reads a row typed into its new row as empty until the row is committed to the table it shows.
+            if (x == dgv.NewRowIndex) ((BindingSource)dgv.DataSource).EndEdit();
             // An empty ID marks a grid row that is not yet in PDC_GLOB, so it is inserted. Any
             // other ID updates the existing row.
             var PID = dgv[0, x].Value.ToString();
@@ -225,8 +227,9 @@ namespace TelsaTor
                 }
                 // The grid is reloaded so the newly inserted row shows the ID the database
                 // assigned. Without this, a further edit on that row would see an empty ID and
-                // insert it a second time.
-                fillGLOBGrid();
+                // insert it a second time. It is reloaded once the grid has ended the edit: a new
+                // DataSource meanwhile commits the edit again, which raises this handler again.
+                BeginInvoke(new MethodInvoker(fillGLOBGrid));
             }
             else
             {
@@ -256,8 +259,8 @@ namespace TelsaTor
                     command.ExecuteNonQuery();
                 }
 
-                // The grid is reloaded so encrypted values show as stored, not as typed.
-                fillGLOBGrid();
+                // The grid is reloaded, once the edit has ended, so encrypted values show as stored, not as typed.
+                BeginInvoke(new MethodInvoker(fillGLOBGrid));
             }
         }
 

@@ -891,14 +891,15 @@ namespace TelsaTor
             if (Row < 0) return;
 
             // A row without a GWID has not been stored yet, so the first edited cell creates the
-            // database record. The grid is then reloaded so the new row shows the GWID the
-            // database assigned.
+            // database record. The grid is then reloaded, once the grid has ended the edit, so the
+            // new row shows the GWID the database assigned. The value is read as edited: while the
+            // edit of the new row is committed, Mono's grid reads that row's cells as empty.
             if (d.Rows[Row].Cells["GWID"].Value == null)
             {
                 // Only the edited column is written on insert, so any other columns must allow
                 // null or have defaults in HRCC1DNPERSO.
-                insertRecordWithGWID("HRCC1DNPERSO", d.CurrentCell.OwningColumn.Name, d.CurrentCell.Value.ToString());
-                fillEmployeeGrid();
+                insertRecordWithGWID("HRCC1DNPERSO", d.CurrentCell.OwningColumn.Name, d.CurrentCell.EditedFormattedValue.ToString());
+                BeginInvoke(new MethodInvoker(fillEmployeeGrid));
             }
             else
             {
