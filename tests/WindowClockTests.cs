@@ -420,15 +420,23 @@ public class WindowClockTests : IClassFixture<ClockWindow>
 
         Assert.Equal("1|Bell|<set><Configuration><Bell id=\"1\" NewAttribute=\"NewAttribute = value\" /><Tone>2</Tone></Configuration></set>", Steps(clock[0]));
 
-        // An attribute's label is its value: the edit is saved once the tree has taken the new label.
+        // An attribute's label is its value, an element's its name (also of one added by Add Node): each edit is saved
+        // once the tree has taken the new label.
         window.Call(f =>
         {
             TreeView tree = Get<TreeView>(f, "treeINITXml");
-            TreeNode id = tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
-            ClockWindow.Invoke(f, "treeINITXml_AfterLabelEdit", tree, new NodeLabelEditEventArgs(id, "5"));
-            return id.Text = "5";
+            TreeNode bell = tree.Nodes[0].Nodes[0].Nodes[0];
+            tree.SelectedNode = bell;
+            ClockWindow.Invoke(f, "addNodeToolStripMenuItem1_Click", null, EventArgs.Empty);
+            foreach (var edit in new[] { Tuple.Create(bell.Nodes[0], "5"), Tuple.Create(bell.LastNode, "Volume"), Tuple.Create(bell, "Chime") })
+            {
+                ClockWindow.Invoke(f, "treeINITXml_AfterLabelEdit", tree, new NodeLabelEditEventArgs(edit.Item1, edit.Item2));
+                edit.Item1.Text = edit.Item2;
+            }
+            return 0;
         });
-        Assert.StartsWith("1|Bell|<set><Configuration><Bell id=\"5\"", window.Call(f => Steps(clock[0])));
+        Assert.Equal("1|Bell|<set><Configuration><Chime id=\"5\" NewAttribute=\"NewAttribute = value\"><Volume></Volume></Chime><Tone>2</Tone></Configuration></set>",
+            window.Call(f => Steps(clock[0])));
     }
 
     // ---- employee and biometric XML

@@ -350,6 +350,9 @@ namespace TelsaTor {
 
         private void afterAfterEdit(TreeNode node) {
             string newLabel = node.Text;
+            // An element's name is its label (before " = " where it shows its text); an attribute's value is its label.
+            string[] tag = node.Tag.ToString().Split(new[] { ',' }, 3);
+            if (tag[0] == "ELEMENT") node.Tag = "ELEMENT," + newLabel.Split(new[] { " = " }, 2, StringSplitOptions.None)[0] + "," + tag[2];
             saveTreeINITXml();
             treeINITXml.ExpandAll();
         }

@@ -119,9 +119,9 @@ namespace TelsaTor
             var selectedNode = treeINITXml.SelectedNode;
             var oMyNewNode = new TreeNode();
             oMyNewNode.Text = "NewNode";
-            // The Tag holds three comma-separated parts: kind, name and value. A new element has
-            // an empty name and an empty value.
-            oMyNewNode.Tag = "ELEMENT,,";
+            // The Tag holds three comma-separated parts: kind, name and value. A new element is
+            // named after its label and has an empty value.
+            oMyNewNode.Tag = "ELEMENT,NewNode,";
             selectedNode.Nodes.Add(oMyNewNode);
             // Each structural change is saved at once, so the stored XML follows the tree after
             // every add, delete or paste.
