@@ -509,6 +509,28 @@ public class WindowComponentTests
         Assert.Contains("**** Process Script Compile Errors (script # " + scid + ") ****\nExpression expected. @ Line", log.Replace("\r", ""));
     }
 
+    // Another script picked from the script list on a window where no map field was clicked: loaded, then saved as shown.
+    [Fact]
+    public void AScriptPickedFromTheListIsLoadedAndSavedUnderItsId()
+    {
+        int other = Engine.Script("3", "OutCode = \"S - other\"\r\n");
+        string picked = null, shown = null;
+        OnWindow(form =>
+        {
+            string prc = Add(form, "GWF" + NewInterface(form), "vBNETToolStripMenuItem_Click", "PRC");
+            Select(form, prc);
+            var list = Get<ToolStripComboBox>(form, "toolStripComboBoxScriptSelect").ComboBox;
+            list.SelectedIndex = list.Items.Cast<DataRowView>().ToList().FindIndex(r => (int)r["ID"] == other);
+            picked = Text(form, "toolStripTextBoxScriptID") + "|" + Get<ToolStripItem>(form, "toolStripTextBoxScriptID").BackColor.Name;
+            shown = Get<Control>(form, "scintilla1").Text;
+            SaveScript(form, "' edited");
+        }, answer: text => text.StartsWith("The script number") ? DialogResult.No : DialogResult.Yes);
+
+        Assert.Equal(other + "|Red", picked);
+        Assert.Equal("OutCode = \"S - other\"\r\n", shown);
+        Assert.Equal(shown + "' edited", Engine.Rows("SELECT SCPT FROM CCSI WHERE ID = @p0", other));
+    }
+
     // The record a value typed into a grid's last, new row makes: .NET's grid adds it to its source, a row with no ID
     // yet. (Mono's grid, once its new row is edited, shows none of the rows of a source it is bound to again.) The grid
     // gets the size the window's layout gives it when shown; not shown, its panel is 0 wide.

@@ -320,7 +320,7 @@ namespace TelsaTor
                                 if (toolStripScript.Items["toolStripTextBoxScriptID"].Text != reader["ID"].ToString())
                                 {
                                     toolStripScript.Items["toolStripTextBoxScriptID"].Text = reader["ID"].ToString();
-                                    if (OB_SelectedNode != null){
+                                    if (OB_SelectedNode != null && OB_SelectedNode.Tag != null){
                                         // The node tag is a comma list whose second field is "S"
                                         // followed by the script ID, for example "x,S12,y".
                                         string[] tagValues = OB_SelectedNode.Tag.ToString().Split(',');

@@ -25,8 +25,8 @@ namespace TelsaTor
         int                 currentTick = 0;
         /// <summary>
         /// Starts as an empty, detached TreeNode rather than null, so reading it before any node is
-        /// chosen does not throw. It belongs to no TreeView, so comparing it with a real node gives
-        /// false until it is replaced.
+        /// chosen does not throw; its Tag, though, is null until a map field is clicked. It belongs to
+        /// no TreeView, so comparing it with a real node gives false until it is replaced.
         /// </summary>
         TreeNode            OB_SelectedNode = new TreeNode();
         /// <summary>
