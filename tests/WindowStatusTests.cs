@@ -438,6 +438,27 @@ public class WindowStatusTests
         }
     }
 
+    // The timer bar's toggle while the script pane shows a script number that is also another process's ID.
+    [Fact]
+    public void TheTimerToggleSwitchesItsOwnProcessOnly()
+    {
+        int other = Engine.Prcs(5, 0, enbl: "F"), prid = Engine.Prcs(5, 0, enbl: "F");
+        string before = Engine.Rows("SELECT ID, ENBL FROM PRCS WHERE ID <> @p0 ORDER BY ID", prid);
+        Ui(() =>
+        {
+            using (Form1 form = Connected())
+            {
+                Call(form, "treeView1_AfterSelect", null, new TreeViewEventArgs(new TreeNode { Tag = "PRC" + prid }));
+                Get<ToolStrip>(form, "toolStripScript").Items["toolStripTextBoxScriptID"].Text = other.ToString();
+                Timer(form, "toolStripTimerToggleButton");
+                Timer(form, "toolStripTimerToggleButton");
+            }
+        });
+
+        Assert.Equal("T", Engine.Rows("SELECT ENBL FROM PRCS WHERE ID = @p0", prid));
+        Assert.Equal(before, Engine.Rows("SELECT ID, ENBL FROM PRCS WHERE ID <> @p0 ORDER BY ID", prid));
+    }
+
     // A click on a button of the timer bar.
     static void Timer(Form1 form, string item)
     {

@@ -189,7 +189,7 @@ namespace TelsaTor
                             result = MessageBox.Show(message, caption, buttons);
                             if (result == System.Windows.Forms.DialogResult.Yes)
                             {
-                                updatePRCS_ENBL(toolStripScript.Items["toolStripTextBoxScriptID"].Text, "F");
+                                updatePRCS_ENBL(toolStripProcess.Items["toolStripProcessID"].Text, "F");
                                 tsi.Text = "Disabled";
                                 tsi.ToolTipText = "Click to Enable Timer";
                             }
@@ -199,7 +199,7 @@ namespace TelsaTor
                             result = MessageBox.Show(message, caption, buttons);
                             if (result == System.Windows.Forms.DialogResult.Yes)
                             {
-                                updatePRCS_ENBL(toolStripScript.Items["toolStripTextBoxScriptID"].Text, "T");
+                                updatePRCS_ENBL(toolStripProcess.Items["toolStripProcessID"].Text, "T");
                                 tsi.Text = "Enabled";
                                 tsi.ToolTipText = "Click to Disabled Timer";
                             }
