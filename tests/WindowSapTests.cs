@@ -252,11 +252,11 @@ public class WindowSapTests
             edit(2, row(), () => { grid.BeginEdit(true); grid.EditingControl.Text = "glob-secret"; });
             edit(1, grid.NewRowIndex, () => { grid.BeginEdit(true); grid.EditingControl.Text = added; });
             edit(4, row(), () => Call(grid, "OnCellContentClick", new DataGridViewCellEventArgs(4, row())));
-            shown = Cells(grid, "FVAL")[row()] + "|" + grid.IsCurrentCellInEditMode;
+            shown = Cells(grid, "FVAL")[row()] + "|" + grid.IsCurrentCellInEditMode + "|" + Cells(grid, "FNAM").Contains(added);
             window = (string)typeof(Form1).Assembly.GetType("TelsaTor.UtilClass").GetMethod("GetFromGlob").Invoke(null, new object[] { name, "" });
         });
 
-        Assert.Equal(Engine.Rows("SELECT FVAL, 'False' FROM PDC_GLOB WHERE FNAM = @p0", name), shown);
+        Assert.Equal(Engine.Rows("SELECT FVAL, 'False', 'True' FROM PDC_GLOB WHERE FNAM = @p0", name), shown);
         Assert.DoesNotContain("glob-secret", shown);
         Assert.Equal("||False", Engine.Rows("SELECT FVAL, CLNT, ENCRYPT FROM PDC_GLOB WHERE FNAM = @p0", added));
         Assert.Equal("glob-secret", window);

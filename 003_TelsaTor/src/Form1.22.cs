@@ -228,8 +228,10 @@ namespace TelsaTor
                 // The grid is reloaded so the newly inserted row shows the ID the database
                 // assigned. Without this, a further edit on that row would see an empty ID and
                 // insert it a second time. It is reloaded once the grid has ended the edit: a new
-                // DataSource meanwhile commits the edit again, which raises this handler again.
-                BeginInvoke(new MethodInvoker(fillGLOBGrid));
+                // DataSource meanwhile commits the edit again, which raises this handler again. Mono's
+                // grid, left with its new row pending, first has it cancelled, else the reload shows
+                // the last row blank as its new row.
+                BeginInvoke(new MethodInvoker(() => { dgv.CurrentCell = dgv[1, dgv.NewRowIndex]; dgv.CancelEdit(); fillGLOBGrid(); }));
             }
             else
             {
