@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -457,8 +458,10 @@ public class WindowClockTests : IClassFixture<ClockWindow>
         Select(0, 1);
         Click("createEmployeeXMLToolStripMenuItem_Click");
 
+        // Employees listed for every clock ("ALL"), as other tests' imports leave them, are in the XML too: only this one's record is compared.
+        string own = Regex.Replace(Steps(clock[0]), "<Record id=\"(?!" + id + "\")[^\"]*\".*?</Record>", "");
         Assert.Equal("101|Employees1.xml|<?xml version=\"1.0\"?><set><List><HomeEmployee><Record id=\"" + id + "\" isManager=\"1\"><Demographics gID=\"0\" rID=\"20\" name=\"Clock Carl\"/></Record></HomeEmployee></List></set>;"
-            + "201|Biometric1.xml|<?xml version=\"1.0\"?><set><Data><Biometric><Record id=\"" + id + "\" last=\"false\"><PrimaryTemplate fingerId=\"3\" templateModel=\"T0\"/></Record></Biometric></Data></set>", Steps(clock[0]));
+            + "201|Biometric1.xml|<?xml version=\"1.0\"?><set><Data><Biometric><Record id=\"" + id + "\" last=\"false\"><PrimaryTemplate fingerId=\"3\" templateModel=\"T0\"/></Record></Biometric></Data></set>", own);
         Assert.Equal("101|///11#" + id + "#Clock Carl#00#0#//|", Steps(clock[1]));
 
         // A folder of biometric files replaces the templates of the employees in them.

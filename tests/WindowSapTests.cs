@@ -228,37 +228,43 @@ public class WindowSapTests
             "UNION ALL SELECT GWSTAT FROM PPCC2PRETTICKET WHERE PLANT = @p0 UNION ALL SELECT GWSTAT FROM PM_CONFIRMATIONS WHERE PLANT = @p0", plant));
     }
 
-    // The Globals grid as a user edits it: a value typed over, a name typed into the new row, a click on Encrypt, each
-    // cell then left for another (the window's handle made, as when shown, for what it defers until the edit has ended).
+    // The Globals grid as a user edits it: a value typed over in the last stored row, a new global's name then its
+    // value typed into the new row, each ended with Enter; a click on Encrypt, its cell then left for another (the
+    // window's handle made, as when shown, for what it defers until the edit has ended).
     [Fact]
     public void GlobalsTypedInTheGridAreStoredOnceShownAsStoredAndAnEncryptedOneIsReadBackInClear()
     {
         string name = Engine.Unique("GLOB_SECRET_"), added = Engine.Unique("GLOB_NEW_");
         Engine.Scalar("INSERT INTO PDC_GLOB (FNAM, FVAL, CLNT, ENCRYPT) VALUES (@p0, 'old', '100', 0)", name);
-        string shown = null, window = null;
+        string shown = null, listed = null, window = null;
         OnWindow(form =>
         {
             form.Handle.ToString();
             Call(form, "tabPageGlobals_Enter");
             var grid = Get<DataGridView>(form, "dataGridViewGLOB");
-            Func<int> row = () => Array.IndexOf(Cells(grid, "FNAM"), name);
-            Action<int, int, Action> edit = (column, at, act) =>
+            Func<string, int> row = global => Array.IndexOf(Cells(grid, "FNAM"), global);
+            Action<string> type = text => { grid.BeginEdit(true); grid.EditingControl.Text = text; };
+            Action enter = () => Call(grid, "ProcessDialogKey", Keys.Enter);
+            Action<int, int, Action, Action> edit = (column, at, act, end) =>
             {
                 grid.CurrentCell = grid[column, at];
                 act();
-                grid.CurrentCell = grid[1, 0];
+                end();
                 Application.DoEvents();
             };
-            edit(2, row(), () => { grid.BeginEdit(true); grid.EditingControl.Text = "glob-secret"; });
-            edit(1, grid.NewRowIndex, () => { grid.BeginEdit(true); grid.EditingControl.Text = added; });
-            edit(4, row(), () => Call(grid, "OnCellContentClick", new DataGridViewCellEventArgs(4, row())));
-            shown = Cells(grid, "FVAL")[row()] + "|" + grid.IsCurrentCellInEditMode + "|" + Cells(grid, "FNAM").Contains(added);
+            edit(2, row(name), () => type("glob-secret"), enter);
+            edit(1, grid.NewRowIndex, () => type(added), enter);
+            edit(2, row(added), () => type("new-value"), enter);
+            edit(4, row(name), () => Call(grid, "OnCellContentClick", new DataGridViewCellEventArgs(4, row(name))), () => grid.CurrentCell = grid[1, 0]);
+            shown = Cells(grid, "FVAL")[row(name)] + "|" + grid.IsCurrentCellInEditMode + "|" + Cells(grid, "FNAM").Contains(added);
+            listed = string.Join(";", Cells(grid, "FNAM").Zip(Cells(grid, "FVAL"), (n, v) => n + "|" + v)) + ";" + grid.Rows[grid.Rows.Count - 1].IsNewRow;
             window = (string)typeof(Form1).Assembly.GetType("TelsaTor.UtilClass").GetMethod("GetFromGlob").Invoke(null, new object[] { name, "" });
         });
 
         Assert.Equal(Engine.Rows("SELECT FVAL, 'False', 'True' FROM PDC_GLOB WHERE FNAM = @p0", name), shown);
         Assert.DoesNotContain("glob-secret", shown);
-        Assert.Equal("||False", Engine.Rows("SELECT FVAL, CLNT, ENCRYPT FROM PDC_GLOB WHERE FNAM = @p0", added));
+        Assert.Equal("new-value||False", Engine.Rows("SELECT FVAL, CLNT, ENCRYPT FROM PDC_GLOB WHERE FNAM = @p0", added));
+        Assert.Equal(Engine.Rows("SELECT FNAM, FVAL FROM PDC_GLOB ORDER BY ID") + ";True", listed);
         Assert.Equal("glob-secret", window);
         PDCScriptAPI.API.CString = Engine.CString;
         Assert.Equal("glob-secret", PDCScriptAPI.API.GetFromGlob(name));

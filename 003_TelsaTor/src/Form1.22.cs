@@ -261,8 +261,10 @@ namespace TelsaTor
                     command.ExecuteNonQuery();
                 }
 
-                // The grid is reloaded, once the edit has ended, so encrypted values show as stored, not as typed.
-                BeginInvoke(new MethodInvoker(fillGLOBGrid));
+                // The grid is reloaded, once the edit has ended, so encrypted values show as stored, not as typed. A new
+                // row that Enter left pending as the current row is cancelled first, as above. With none pending the
+                // current cell stays put: moving onto the new row would start one.
+                BeginInvoke(new MethodInvoker(() => { if (dgv.CurrentRow?.DataBoundItem is DataRowView { IsNew: true }) { dgv.CurrentCell = dgv[1, dgv.NewRowIndex]; dgv.CancelEdit(); } fillGLOBGrid(); }));
             }
         }
 
