@@ -50,16 +50,19 @@ public class ClockTests
     {
         string[] clock = Clocks("4500@" + Ip4500, "480@" + Ip480);
         string id = new Random().Next(100000, 999999).ToString();
-        Engine.Scalar("INSERT INTO HRCC1DNPERSO (GWSTAT, PERNO, EDIT_NAME, TIMEID_NO, ISMANAGER, CLOCKINITLIST) VALUES ('INIT', @p0, 'Clock Carl', @p0, '0', @p1)", id, clock[0] + clock[1]);
+        Engine.Scalar("INSERT INTO HRCC1DNPERSO (GWSTAT, PERNO, EDIT_NAME, TIMEID_NO, ISMANAGER, CLOCKINITLIST) VALUES ('INIT', @p0, 'Clock & Carl', @p0, '0', @p1)", id, clock[0] + "," + clock[1]);
+        // Listed only for a clock whose name starts with the 4500's: not sent to the 4500.
+        Engine.Scalar("INSERT INTO HRCC1DNPERSO (GWSTAT, PERNO, EDIT_NAME, TIMEID_NO, ISMANAGER, CLOCKINITLIST) VALUES ('INIT', @p0, 'Other Olga', @p0, '0', @p1)", id + "0", clock[0] + "0");
         Engine.Scalar("INSERT INTO CLOCKINIT (ClockInitID, SEQ, DESCRIPTION, InitXML) VALUES (@p0, 1, 'Bell', '<set><Configuration><Bell id=\"" + id + "\"/></Configuration></set>')", clock[0]);
         Engine.Scalar("INSERT INTO CLOCKINIT (ClockInitID, SEQ, DESCRIPTION, InitXML) VALUES (@p0, 1, '///90#52#6#" + id + "#//', '')", clock[1]);
 
         Assert.Equal("S - Initialized 2 Clocks", RunLicensed(Engine.Prcs(10, 0), 2));
 
         Assert.Contains("<Bell id=\"" + id + "\" />", File.ReadAllText(State(Ip4500, "flash0/config/devCfg.xml")));
-        Assert.Contains("<Record id=\"" + id + "\" isManager=\"0\"><Demographics gID=\"0\" rID=\"99\" name=\"Clock Carl\" /></Record>",
+        Assert.Contains("<Record id=\"" + id + "\" isManager=\"0\"><Demographics gID=\"0\" rID=\"99\" name=\"Clock &amp; Carl\" /></Record>",
             Regex.Replace(File.ReadAllText(State(Ip4500, "flash0/db/totaldb.udb")), ">\\s+<", "><"));
-        Assert.EndsWith("90#52#6#" + id + "#\n11#" + id + "#Clock Carl#00#0#\n", File.ReadAllText(State(Ip480, "commands.txt")));
+        Assert.DoesNotContain("<Record id=\"" + id + "0\"", File.ReadAllText(State(Ip4500, "flash0/db/totaldb.udb")));
+        Assert.EndsWith("90#52#6#" + id + "#\n11#" + id + "#Clock & Carl#00#0#\n", File.ReadAllText(State(Ip480, "commands.txt")));
     }
 
     [Fact]

@@ -10,6 +10,7 @@ using System.Net.Sockets;
 using System.Globalization;
 using System.Diagnostics;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Net.NetworkInformation;
 using System.ComponentModel;
@@ -950,6 +951,7 @@ namespace GatewayController1
                                     if (strResults.IndexOf("nable to connect to the remote server") > 0 || strResults.IndexOf("he operation has timed out") > 0)
                                     {
                                         strRslt = "Clock Communication Failure";
+                                        strTime = "";
 
                                         Clock.PutCLOCKCOMLOG(Clock.CString, "", (short)1, "INDT", (rec_count + 1).ToString() + ") ComCheck 4500 Clock:" +DEVICENAME  +" - Result:" + strRslt);
                                         intErrors = intErrors + 1;
@@ -1295,6 +1297,11 @@ namespace GatewayController1
             return Email;
         }
 
+        private static bool InitListHasId(string list, string id)
+        {
+            return Regex.IsMatch(list, @"(^|[^0-9A-Za-z])" + Regex.Escape(id.Trim()) + @"($|[^0-9A-Za-z])");
+        }
+
         /// <summary>
         /// Collects punches from every enabled 480 clock with COLLECTTYPE "BATCH". Command "100#"
         /// reads the punch file, and "110#" is sent only after the file has been parsed and stored.
@@ -1466,9 +1473,9 @@ namespace GatewayController1
 
                                     // deviceId and time are fixed in this packet, unlike the other
                                     // packets, which use the device name and the current time.
-                                    // appId is whatever value the previous clock left, since it is
-                                    // set later, inside the 4500 branch.
-                                    string XMLGlobalMessage = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"123456\" time=\"22:00:00,000\" appId=\"" + appId + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">";
+                                    // appId is taken from this clock's type, the same way the 4500
+                                    // branch sets it.
+                                    string XMLGlobalMessage = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"123456\" time=\"22:00:00,000\" appId=\"" + (rdrDb["TYPE"].ToString().Contains("ADP") ? "ADP" : "KR") + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">";
                                     XMLGlobalMessage = XMLGlobalMessage + "<set><List><GlobalMessage><Record id=\"1\" text=\"" + GlobalMessage1 + "\" displayDuration=\"P" + GlobalMessageTime1 + "S\"/>";
                                     XMLGlobalMessage = XMLGlobalMessage + "<Record id=\"2\" text=\"" + GlobalMessage2 + "\" displayDuration=\"P" + GlobalMessageTime2 + "S\"/></GlobalMessage></List></set>";
                                     XMLGlobalMessage = XMLGlobalMessage + "</presentation></packet>";
@@ -1749,9 +1756,9 @@ namespace GatewayController1
                     {
                         while (rdrDb.Read())
                         {
-                            // This is a substring match. An id of "1" also matches lists that
-                            // contain "10" or "21".
-                            if (rdrDb["CLOCKINITLIST"].ToString().Contains(CLOCKINITID))
+                            // The id must appear as a whole entry in the list, so "1" does not
+                            // match "10" or "21".
+                            if (InitListHasId(rdrDb["CLOCKINITLIST"].ToString(), CLOCKINITID))
                             {
                                 strXMLRecord = "///11#" + rdrDb["TIMEID_NO"].ToString().Trim() + "#" + rdrDb["EDIT_NAME"].ToString().Trim() + "#00#0#//";
                                 empCnt = empCnt + 1;
@@ -1814,8 +1821,8 @@ namespace GatewayController1
                         while (rdrDb.Read())
                         {
                             // Every employee is read here whatever GWSTAT is, and CLOCKINITLIST is
-                            // matched as a substring.
-                            if (rdrDb["CLOCKINITLIST"].ToString().Contains(CLOCKINITID))
+                            // matched by whole entry.
+                            if (InitListHasId(rdrDb["CLOCKINITLIST"].ToString(), CLOCKINITID))
                             {
                                 cnnStr = "SELECT * FROM BIOFINGERSCAN WHERE TIMEID_NO = @TIMEID_NO ";
 
@@ -1931,9 +1938,9 @@ namespace GatewayController1
                         {
                             if (rdrDb["TIMEID_NO"].ToString().Trim() != "")
                             {
-                                if (rdrDb["CLOCKINITLIST"].ToString().Contains(CLOCKINITID) || rdrDb["CLOCKINITLIST"].ToString().ToUpper().Contains("ALL") )
+                                if (InitListHasId(rdrDb["CLOCKINITLIST"].ToString(), CLOCKINITID) || rdrDb["CLOCKINITLIST"].ToString().ToUpper().Contains("ALL") )
                                 {
-                                    strXMLRecord = strXMLRecord + "<Record id=\"" + rdrDb["TIMEID_NO"].ToString().Trim() + "\" isManager=\"" + rdrDb["ISMANAGER"].ToString().Trim() + "\"><Demographics gID=\"0\" rID=\"99\" name=\"" + rdrDb["EDIT_NAME"].ToString().Trim() + "\"/></Record>";
+                                    strXMLRecord = strXMLRecord + "<Record id=\"" + rdrDb["TIMEID_NO"].ToString().Trim() + "\" isManager=\"" + rdrDb["ISMANAGER"].ToString().Trim() + "\"><Demographics gID=\"0\" rID=\"99\" name=\"" + System.Security.SecurityElement.Escape(rdrDb["EDIT_NAME"].ToString().Trim()) + "\"/></Record>";
                                     // The record is added before the count is checked. The count
                                     // stops at 50, and the next record triggers the write, so each
                                     // full document holds 51 records.
