@@ -263,6 +263,14 @@ public class EngineTests
         int refused = punch();
         Assert.Matches("^E-PushKronosWorkforceReadyPunches Error: .*wrong user name or password\\. during [0-9]+ execution\\.$", run());
         Assert.Matches("^ERROR @ [0-9-]+\\|.*wrong user name or password\\.$", Engine.Rows("SELECT GWSTAT, MESSAGE FROM WORKFORCEREADYPUNCH WHERE GWID = @p0", refused));
+
+        // Every waiting punch goes out in one run's batch.
+        WorkforceReady("gateway-secret");
+        time = time.AddMinutes(1);
+        punch();
+        time = time.AddMinutes(1);
+        punch();
+        Assert.Equal("S-PushKronosWorkforceReadyPunches - 2 punches. 0 of 2 rows not processed.", run());
     }
 
     [Fact]

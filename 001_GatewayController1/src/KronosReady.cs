@@ -64,7 +64,7 @@ namespace GatewayController1
 
                     // Mark Status at Record
 
-                    string commandString = "UPDATE top(1) WORKFORCEREADYPUNCH SET GWSTAT = @GWSTATNEW WHERE GWSTAT = @GWSTAT ";
+                    string commandString = "UPDATE WORKFORCEREADYPUNCH SET GWSTAT = @GWSTATNEW WHERE GWSTAT = @GWSTAT ";
                     // This stamps INIT rows with a status unique to this run, so that the SELECT
                     // below and the error handlers act only on this batch. If nothing is still in
                     // INIT, result is 0 and nothing is sent.
