@@ -71,5 +71,21 @@ public class InforPeopleSoftTests
         Assert.Equal("success|0", row[1] + "|" + row[2]);
         string sent = File.ReadAllText(Path.Combine(Engine.RunDir, "peoplesoft", "requests", row[3] + ".xml"));
         Assert.Contains("<BADGE_ID>2001</BADGE_ID><EMPL_RCD>0</EMPL_RCD><PUNCH_DTTM>" + time.ToString("yyyy-MM-ddTHH:mm:ss.000000zz00"), sent);
+
+        // A post answered with no XML (nothing listens) sends the punch back to INIT for the next run.
+        string url = Engine.Rows("SELECT FVAL FROM PDC_GLOB WHERE FNAM = 'PSFT_HR'");
+        int waiting = Convert.ToInt32(Engine.Scalar("INSERT INTO PEOPLESOFTPUNCH (GWSTAT, BADGEID, DEVICEID, TYPE, JOBCODE, PUNCHTIME) OUTPUT INSERTED.GWID VALUES ('INIT', '2001', 'TCD7', 'IN', '0', @p0)", time));
+        Engine.Scalar("UPDATE PDC_GLOB SET FVAL = 'http://127.0.0.1:1/ib' WHERE FNAM = 'PSFT_HR'");
+        // A run tags its batch with the time to the second.
+        System.Threading.Thread.Sleep(1000);
+        try
+        {
+            Engine.Run(Engine.Prcs(32, 0));
+        }
+        finally
+        {
+            Engine.Scalar("UPDATE PDC_GLOB SET FVAL = @p0 WHERE FNAM = 'PSFT_HR'", url);
+        }
+        Assert.Equal("INIT", Engine.Rows("SELECT GWSTAT FROM PEOPLESOFTPUNCH WHERE GWID = @p0", waiting));
     }
 }

@@ -150,9 +150,10 @@ namespace GatewayController1
 
                                         // These two exact texts are WebException messages returned
                                         // by PostXMLtoPeopleSoft. The row goes back to INIT so
-                                        // that a later run sends it again. Any other result is
+                                        // that a later run sends it again. A result that is not
+                                        // XML is requeued the same way. Any other result is
                                         // treated as an XML response.
-                                        if (strResult == "Unable to connect to the remote server" || strResult == "The operation has timed out")
+                                        if (strResult == "Unable to connect to the remote server" || strResult == "The operation has timed out" || !IsXml(strResult))
                                         {
                                             Program.Logfileout(logFileName, strResult);
                                             strSelect = "UPDATE  PEOPLESOFTPUNCH SET GWSTAT = @GWSTATNEW, MESSAGE = @MESSAGE WHERE GWID = @GWID ";
@@ -166,10 +167,7 @@ namespace GatewayController1
                                         }
                                         else
                                         {
-                                            // A result that is not XML throws here and ends the
-                                            // whole run with "E". Rows of this batch that were not
-                                            // handled yet keep the SENDING stamp, so the INIT
-                                            // claim does not pick them up again.
+                                            // The result is known to parse as XML here.
                                             XDocument xmlresult = XDocument.Parse(strResult);
 
                                             var thisNode = xmlresult.Root;
@@ -285,8 +283,8 @@ namespace GatewayController1
                 objRequestStream.Close();
 
                 objResponse = (HttpWebResponse)objPostRequest.GetResponse();
-                // A successful status other than OK leaves strResult empty. The caller's
-                // XDocument.Parse then fails on the empty string.
+                // A successful status other than OK leaves strResult empty. The caller then
+                // requeues the row because the empty string is not XML.
                 if (objResponse.StatusCode == HttpStatusCode.OK)
                 {
                     objResponseStream = objResponse.GetResponseStream();
@@ -362,6 +360,12 @@ namespace GatewayController1
             if (bVerbose) { UtilClass.PutCLOCKCOMLOG("", 1, "INDT", "Received from PeopleSoft ==> " + strResult); }
 
             return strResult;
+        }
+
+        private static bool IsXml(string s)
+        {
+            try { XDocument.Parse(s); return true; }
+            catch (XmlException) { return false; }
         }
 
 
