@@ -16,7 +16,7 @@ namespace GatewayController1
             int intRecErrCnt = 0;
             // The raw result is logged before any database access, so it is recorded even if a
             // lookup below throws.
-            Logfileout("Process_Error_Email_Log.txt @ " + DateTime.Now, strRslt);
+            Logfileout("Process_Error_Email_Log.txt", strRslt + " @ " + DateTime.Now);
 
             bool blnEmailed = false;
             // Field 0 is the status and field 1 the step id. Only the record branches below use
