@@ -128,6 +128,16 @@ public class EngineTests
         Assert.Empty(Directory.GetFiles(remote));
         Assert.Equal(2, Directory.GetFiles(archive).Length);
         Assert.StartsWith("N", Engine.Run(local));
+
+        // A line with a field more than the layout, and one with no key after a keyed one.
+        File.WriteAllText(Path.Combine(folder, "c.csv"), "4,dee,x\n,eve\n");
+        Assert.Equal("S - DELIM_FILE_IN_to_DB_OUT Processed 2 inserted records and 0 updated records", Engine.Run(local));
+        Assert.Equal("|eve;1|ann;2|bobby;3|cy;4|dee", Engine.Rows("SELECT EMPNO, FULLNAME FROM " + dst + " ORDER BY EMPNO"));
+        // A mySQL target gets a new row once.
+        Engine.Scalar("UPDATE CPNT SET ABNM = 'mySQL' WHERE ID = @p0", ob);
+        File.WriteAllText(Path.Combine(folder, "d.csv"), "5,fay\n");
+        Engine.Run(local);
+        Assert.Equal("1", Engine.Rows("SELECT COUNT(*) FROM " + dst + " WHERE EMPNO = '5'"));
     }
 
     [Fact]

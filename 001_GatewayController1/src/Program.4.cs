@@ -230,6 +230,7 @@ namespace GatewayController1
                             strSQLVals = "";
                             strSQLFlt = "";
                             strBlobFilter = string.Empty;
+                            KeyFound = false;
 
                             #region  XMl work
 
@@ -256,7 +257,7 @@ namespace GatewayController1
                                         XDocument element = new XDocument(
                                           new XElement(NodeName)
                                           );
-                                        for (int ms = 0; ms < InData.Count(); ms++)
+                                        for (int ms = 0; ms < InData.Count() && ms < MapSource.Count; ms++)
                                         {
                                             element.Element(NodeName).Add(new XElement(MapSource[ms].Trim().Replace(" ", "").Replace("/", "").Replace("%", ""), InData[ms])
                                             );
@@ -276,7 +277,7 @@ namespace GatewayController1
                                                 {
                                                     if (MapSource[ms].Trim().ToUpper() == getBag["FLDS"].ToString().Trim().ToUpper().Replace(" ", "").Replace("/", "").Replace("%", ""))
                                                     {
-                                                        strDefault = InData[ms].Trim();
+                                                        if (ms < InData.Length) { strDefault = InData[ms].Trim(); }
                                                         break;
                                                     }
                                                 }
@@ -375,7 +376,7 @@ namespace GatewayController1
                                     using (SqlCommand insertA = new SqlCommand(strSQLA, SQLOutConnection))
                                         stAffected = insertA.ExecuteNonQuery();
                                 }
-                                if (DirectoryOutPath != "DB2")
+                                else if (DirectoryOutPath != "DB2")
                                 {
                                     if (strSQLNames != "")
                                     {
