@@ -181,6 +181,10 @@ public class EngineTests
         Assert.StartsWith("S - FIXEDLENGTH_FILE_IN_to_File_OUT Processed 2 records", Engine.Run(toFile));
         Assert.Equal("ann;001\nbob;002\n", File.ReadAllText(Path.Combine(outFolder, "emp.csv")));
         Assert.Single(Directory.GetFiles(archive));
+
+        // A line with no key after a keyed one is inserted.
+        File.WriteAllText(Path.Combine(folder, "emp.dat"), "003cy    \n   dee   \n");
+        Assert.Equal("S - FIXEDLENGTH_FILE_IN_to_DB_OUT Processed 2 inserted records and 0 updated records", Engine.Run(toDb));
     }
 
     [Fact]

@@ -256,6 +256,7 @@ namespace GatewayController1
 
 
                                 dupMatchCount = 0;
+                                boolUpdate = false;
                                 SQLUpdate = "";
                                 SQLInsert = "";
                                 SQLInsert_VALUES = "";
@@ -377,7 +378,6 @@ namespace GatewayController1
                                         pdcConn.Close();
                                     }
                                 }
-                                clockfile = "";
                                 if (DB_OUT_POST == "DB2")
                                 {
                                     Logfileout("TranslationSQL.txt", "Set clockfile : " + clockfile);
@@ -425,7 +425,7 @@ namespace GatewayController1
                                             dupMatchCount = pdcCommandX.ExecuteNonQuery();
                                         }
                                     }
-                                    if (DB_OUT_POST == "DB2")
+                                    else if (DB_OUT_POST == "DB2")
                                     {
                                         if ((SQLUpdate != ""))
                                         {
@@ -916,6 +916,8 @@ namespace GatewayController1
             string strScriptReturn;
 
             SqlConnection pdcConn = new SqlConnection(CString);
+            try
+            {
             pdcConn.Open();
 
             strAllNodes = allnode.InnerXml.ToString();
@@ -968,6 +970,11 @@ namespace GatewayController1
             }
 
             return strScriptReturn;
+            }
+            finally
+            {
+                pdcConn.Close();
+            }
         }
     }
 }
