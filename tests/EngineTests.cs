@@ -240,6 +240,13 @@ public class EngineTests
 
         Assert.Equal("900001;900002", Engine.Rows("SELECT EMID FROM CLOCKPUNCH WHERE DEVICEID = @p0 ORDER BY EMID", device));
         Assert.Equal("0", Engine.Rows("SELECT COUNT(*) FROM CLOCKSIMPUNCH WHERE GWSTAT = 'INIT' OR GWSTAT LIKE 'SEND %'"));
+
+        // A punch the service did not take goes back to INIT for the next run.
+        Engine.Scalar("UPDATE CLOCKSIMCONFIG SET CollectionURL = 'http://127.0.0.1:1/'");
+        Engine.Scalar("INSERT INTO CLOCKSIMPUNCH (GWSTAT, LOCL, TRXI, RTYP, RKEY, DSTF, PTYP, EMID, TOLA, FKEY, SUID, GATE) "
+            + "VALUES ('INIT', '2026-12-14T08:03:00', '10', 'B', 'B', '0', '0', '900003', '||||IN||', '1', '98', '0')");
+        Engine.Run(Engine.Prcs(13, 0));
+        Assert.Equal("900003", Engine.Rows("SELECT EMID FROM CLOCKSIMPUNCH WHERE GWSTAT = 'INIT'"));
     }
 
     // The Workforce Ready settings the jobs read from PDC_GLOB, pointing at the stand-in (stubs/SaasHR).

@@ -141,8 +141,8 @@ namespace GatewayController1
                                 Logfileout("ClockSimLog.txt", "***********************************************************************");
 
                                 // Rows are re-tagged SENT only when both replies contain the code.
-                                // Otherwise they keep their SEND tag. The select above only picks
-                                // up INIT rows, so a later run does not pick them up again.
+                                // Otherwise they are set back to INIT below, so a later run picks
+                                // them up again.
                                 if (strXmlReturned.IndexOf("40000000") > 0)
                                 {
                                         Clock.PutCLOCKCOMLOG(CString, "", 1, "INDT", "Successfully Sent " + Z + " Punches.");
@@ -159,6 +159,12 @@ namespace GatewayController1
                                 }
                             }
                            
+                            // Rows still carrying this run's SEND tag were not accepted and go back to INIT.
+                            using (SqlCommand fnd4 = new SqlCommand("UPDATE CLOCKSIMPUNCH SET GWSTAT = 'INIT' WHERE GWSTAT = @GWSTAT", Cnt2))
+                            {
+                                fnd4.Parameters.AddWithValue("@GWSTAT", COLLECT);
+                                fnd4.ExecuteNonQuery();
+                            }
                             // This runs whenever rows were claimed, whether or not the server
                             // accepted them. It has no WHERE clause, so every config row gets the
                             // last GWID read. If the select returned nothing, the value read from
