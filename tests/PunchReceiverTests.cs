@@ -108,7 +108,12 @@ public class PunchReceiverTests
         Assert.Equal("900002", Scalar("SELECT EMID FROM CLOCKPUNCH WHERE DEVICEID = @VALUE AND RECORDID = '2'", device));
         Assert.Contains("Punches Inserted: 3  | Punches Updated:  0", Scalar("SELECT Message FROM CLOCKCOMLOG WHERE Message LIKE @VALUE", "%Device : " + device + " |%"));
 
-        string again = Post(device, "P2", 3);
+        // A connection that sends nothing holds the listener only until its read times out.
+        string again;
+        using (new TcpClient("127.0.0.1", 8888))
+        {
+            again = Post(device, "P2", 3);
+        }
 
         Assert.Contains("<Status id=\"40000000\" msg=\"3\"/>", again);
         Assert.Equal("3", Scalar("SELECT COUNT(*) FROM CLOCKPUNCH WHERE DEVICEID = @VALUE", device));

@@ -305,6 +305,7 @@ namespace GatewayPunchReceiver
                             Byte[] rbytes = new Byte[BUFFER_SIZE];
                             StringBuilder sb = new StringBuilder();
                             client.NoDelay = true;
+                            client.ReceiveTimeout = 30000;
 
                             using (NetworkStream stream = client.GetStream())
                             {
