@@ -19,6 +19,7 @@ namespace TelsaTor
         private static UdpClient udp;
         private static IPEndPoint udp_ep;
         private static string response480;
+        private static readonly object sendLock = new object();
         private int clockLicenses;
 
         /// <summary>
@@ -433,8 +434,8 @@ namespace TelsaTor
             if (gets != "")
                 UDPTimeoutMS = Convert.ToInt32(gets);
             string x = "";
-            // The lock object is created fresh on each call.
-            object raceHandle = new object();
+            // The lock object is shared by all calls.
+            object raceHandle = sendLock;
             lock (raceHandle)
             {
                 // Both the sender and the async listener use this one socket, bound to localPort
