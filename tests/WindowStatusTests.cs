@@ -47,7 +47,10 @@ public class WindowStatusTests
                 if (dialogs++ == 0)
                 {
                     grid.Rows.Add(name, "0", Engine.CString, Engine.RunDir, "100", "0");
+                    // A server saved with only its host and folder is listed again on a refresh.
+                    grid.Rows.Add(name + "h", null, null, Engine.RunDir);
                     Call(dialog, "button4_Click", null, EventArgs.Empty);
+                    Call(dialog, "button3_Click", null, EventArgs.Empty);
                     Select(grid, name);
                     Call(dialog, "encryptPasswordToolStripMenuItem_Click", null, EventArgs.Empty);
                     Call(dialog, "button4_Click", null, EventArgs.Empty);
@@ -63,6 +66,7 @@ public class WindowStatusTests
         finally
         {
             Forget(name);
+            Forget(name + "h");
         }
 
         Assert.Matches(@";Password=\|[0-9A-F]+\|;", cstring);

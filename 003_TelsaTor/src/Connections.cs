@@ -62,13 +62,13 @@ namespace TelsaTor
             }
             foreach (var name in localMachine1.GetSubKeyNames())
             {
-                // Every server subkey must hold all five values. A missing value makes GetValue
-                // return null, and ToString then throws.
-                string connectionString = localMachine1.OpenSubKey(name).GetValue("CSTRING").ToString();
-                string folder = localMachine1.OpenSubKey(name).GetValue("FOLDER").ToString();
-                string client = localMachine1.OpenSubKey(name).GetValue("CLIENT").ToString();
-                string statusCheck = localMachine1.OpenSubKey(name).GetValue("STATUSCHECK").ToString();
-                string autostart = localMachine1.OpenSubKey(name).GetValue("AUTOSTART").ToString();
+                // A server subkey may lack some of the five values. A missing value is read as
+                // an empty string.
+                string connectionString = localMachine1.OpenSubKey(name).GetValue("CSTRING", "").ToString();
+                string folder = localMachine1.OpenSubKey(name).GetValue("FOLDER", "").ToString();
+                string client = localMachine1.OpenSubKey(name).GetValue("CLIENT", "").ToString();
+                string statusCheck = localMachine1.OpenSubKey(name).GetValue("STATUSCHECK", "").ToString();
+                string autostart = localMachine1.OpenSubKey(name).GetValue("AUTOSTART", "").ToString();
                 // The array order must match the grid columns: Host, StatusCheck,
                 // ConnectionString, Folder, Client, Autostart.
                 this.dataGridView4.Rows.Add(new object[] { name, statusCheck, connectionString, folder, client, autostart });
