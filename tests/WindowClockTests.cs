@@ -721,7 +721,7 @@ public class WindowClockTests : IClassFixture<ClockWindow>
     public void PunchCountsAndGraphsComeFromTheCollectedPunches()
     {
         string[] clock = Clocks(5, "480@" + Ip480);
-        foreach (double hoursAgo in new[] { 0.5, 30 })
+        foreach (double hoursAgo in new[] { 0.5, 30, 1440 })
         {
             Engine.Scalar("INSERT INTO CLOCKPUNCH (DEVICEID, EMID, COLLECTDTM, GWSTAT) VALUES (@p0, '900001', @p1, 'NEW')", clock[0], DateTime.Now.AddHours(-hoursAgo));
         }
@@ -735,7 +735,7 @@ public class WindowClockTests : IClassFixture<ClockWindow>
         Assert.Equal(new[] { " 0 # 1", " 1 # 1", " 2  0" }, Listed().Skip(1).Take(3));
         Select(0);
         Click("allPunchesToolStripMenuItem_Click");
-        Assert.Equal(new[] { "All punches per clock of G", clock[0] + "  2" }, Listed());
+        Assert.Equal(new[] { "All punches per clock of G", clock[0] + "  3" }, Listed());
     }
 
     [Fact]

@@ -399,7 +399,7 @@ namespace TelsaTor {
 										subnode.ImageIndex = 23;
 										myNode.Nodes.Add(subnode);
 										subnode.HideCheckBox();
-										subnode = new TreeNode("Month:" + UtilClass.QueryClockPunchCount(rdrSQL["DEVICENAME"].ToString().Trim(), 5040));
+										subnode = new TreeNode("Month:" + UtilClass.QueryClockPunchCount(rdrSQL["DEVICENAME"].ToString().Trim(), 730));
 										subnode.ImageIndex = 23;
 										myNode.Nodes.Add(subnode);
 										subnode.HideCheckBox();
@@ -431,7 +431,7 @@ namespace TelsaTor {
 										subnode.ImageIndex = 23;
 										myNode.Nodes.Add(subnode);
 										subnode.HideCheckBox();
-										subnode = new TreeNode("Month:" + UtilClass.QueryClockPunchCount(rdrSQL["DEVICENAME"].ToString().Trim(), 5040));
+										subnode = new TreeNode("Month:" + UtilClass.QueryClockPunchCount(rdrSQL["DEVICENAME"].ToString().Trim(), 730));
 										subnode.ImageIndex = 23;
 										myNode.Nodes.Add(subnode);
 										subnode.HideCheckBox();
