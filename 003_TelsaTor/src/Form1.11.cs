@@ -538,9 +538,8 @@ namespace TelsaTor
                     SQLconn.Open();
 
                     // Only tags that start with "CLK" are saved, so clocks tagged "MClock-" are
-                    // never enabled or disabled from the tree. An empty or short tag makes
-                    // Substring throw.
-                    if (e.Node.Tag.ToString().Substring(0, 3) == "CLK")
+                    // never enabled or disabled from the tree.
+                    if (e.Node.Tag.ToString().StartsWith("CLK", StringComparison.Ordinal))
                     {
                         string ClockOutputType = e.Node.Tag.ToString().Substring(0, 7);
                         string id = e.Node.Tag.ToString().Remove(0, 7);
@@ -587,8 +586,7 @@ namespace TelsaTor
 
                 foreach (TreeNode node in treeNode.Nodes)
                 {
-                    // A node with a null tag throws here, and an empty tag fails Substring.
-                    if (node.Tag.ToString().Substring(0, 3) == "CLK")
+                    if (Convert.ToString(node.Tag).StartsWith("CLK", StringComparison.Ordinal))
                     {
                         string ClockOutputType = node.Tag.ToString().Substring(0, 7);
                         string id = node.Tag.ToString().Remove(0, 7);
