@@ -305,6 +305,7 @@ public class WindowClockTests : IClassFixture<ClockWindow>
         string[] clock = Clocks(5, "480@" + Ip480, "4500@" + Ip4500);
         Engine.Scalar("INSERT INTO CLOCK_GROUPINGS (DEVICEGROUP) VALUES ('H')");
         Click("KronosClocks_Enter");
+        var groups = new List<string>();
         window.Call(f =>
         {
             TreeView tree = Get<TreeView>(f, "treeClocks");
@@ -313,13 +314,14 @@ public class WindowClockTests : IClassFixture<ClockWindow>
             {
                 System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
                 ClockWindow.Invoke(f, "treeClocks_DragDrop", tree, new DragEventArgs(new DataObject(dragged), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+                groups.Add(Engine.Rows("SELECT DEVICEGROUP FROM CLOCKS WHERE DEVICENAME = @p0", clock[1]));
             }
             return 0;
         });
 
-        // Onto a clock it is refused (and the code stores the clock's name as its group all the same); onto H it moves.
+        // Onto a clock it is refused and its group stays G; onto H it moves.
         Assert.Equal(new[] { "Drag to Device Group to change" }, window.Said);
-        Assert.Equal("H", Engine.Rows("SELECT DEVICEGROUP FROM CLOCKS WHERE DEVICENAME = @p0", clock[1]));
+        Assert.Equal(new[] { "G", "H" }, groups);
     }
 
     [Fact]
@@ -393,6 +395,17 @@ public class WindowClockTests : IClassFixture<ClockWindow>
 
         Assert.Equal(new[] { "Are you sure you want to delete this initialization step?" }, window.Said);
         Assert.Equal("1|B|;2|A|;3|D|", Steps(clock[0]));
+
+        // A step added at the first row goes before step 1; one added to an empty sequence is step 1.
+        Row(0);
+        Click("addNewToolStripMenuItem_Click");
+        Assert.Equal("1|New|;2|B|;3|A|;4|D|", Steps(clock[0]));
+        Engine.Scalar("DELETE FROM CLOCKINIT WHERE ClockInitID = @p0", clock[0]);
+        Select(0);
+        Select(0, 0);
+        Row(0);
+        Click("addNewToolStripMenuItem_Click");
+        Assert.Equal("1|New|", Steps(clock[0]));
     }
 
     [Fact]

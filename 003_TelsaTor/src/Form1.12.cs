@@ -179,14 +179,14 @@ namespace TelsaTor
 
             // Confirm that the node at the drop location is not 
             // the dragged node or a descendant of the dragged node.
-            if (!draggedNode.Equals(targetNode) && !ContainsNode(draggedNode, targetNode))
+            if (targetNode != null && !draggedNode.Equals(targetNode) && !ContainsNode(draggedNode, targetNode))
             {
                 if (e.Effect == DragDropEffects.Move)
                 {
 
                     // Tags are expected to start with a 7-character prefix, "GROUP--" for groups.
-                    // A Tag shorter than 7 characters makes Substring throw.
-                    if (targetNode.Tag.ToString().Substring(0, 7) == "GROUP--")
+                    // A Tag shorter than 7 characters is not a group.
+                    if (targetNode.Tag.ToString().StartsWith("GROUP--", StringComparison.Ordinal))
                     {
                         // Remove the node from its current 
                         // location and add it to the node at the drop location.
@@ -195,9 +195,10 @@ namespace TelsaTor
                     }
                     else
                     {
-                        // This branch does not return, so the expand and the database update below
-                        // still run with a non-group target.
+                        // This branch returns, so the expand and the database update below do not
+                        // run with a non-group target.
                         MessageBox.Show("Drag to Device Group to change");
+                        return;
                     }
                     
                 } 
@@ -465,9 +466,9 @@ namespace TelsaTor
             {
                 myConnection.Open();
 
-                // Grid row 0 always gets a new step with SEQ 1 and no shifting. Any existing step
-                // 1 is left in place, so two rows end up with SEQ 1.
-                if (index == 0)
+                // The grid's new row at index 0 means no steps yet: the first step gets SEQ 1.
+                // Any other selected row goes through the shifting path below.
+                if (index == 0 && dataGridViewInitSteps.Rows[0].IsNewRow)
                 {
                     SqlCommand sqlCommand = myConnection.CreateCommand();
                     sqlCommand.CommandText = "INSERT INTO CLOCKINIT (SEQ, CLOCKINITID, DESCRIPTION ) VALUES (@SEQ, @CLOCKINITID, @DESCRIPTION)";
@@ -531,8 +532,12 @@ namespace TelsaTor
         {
 
 
-            // GetFirstRow returns -1 when no row is selected, and then the Rows indexer throws.
+            // GetFirstRow returns -1 when no row is selected, and then there is no step to import into.
             int index = dataGridViewInitSteps.Rows.GetFirstRow(DataGridViewElementStates.Selected);
+            if (index < 0)
+            {
+                return;
+            }
             string celldata = dataGridViewInitSteps.Rows[index].Cells[0].Value.ToString();
 
             string connectionString = connectionstr.Text;
@@ -721,7 +726,7 @@ namespace TelsaTor
         private void saveClockStatusToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //Save all top nodes
-            SaveAllChildNodes(treeClocks.TopNode);
+            SaveAllChildNodes(treeClocks.Nodes[0]);
         }
 
         private void initializeAllCheckedClocksToolStripMenuItem_Click(object sender, EventArgs e)
@@ -731,9 +736,7 @@ namespace TelsaTor
             listBox2.Items.Clear();
             listBox2.Items.Add("Begin Global Initalization of all enabled clocks...");
 
-            // Work starts from TopNode, which is the first node visible in the tree's scroll view
-            // and not necessarily the first root.
-            InitializeAllChildNodesFromFiles(treeClocks.TopNode);
+            InitializeAllChildNodesFromFiles(treeClocks.Nodes[0]);
 
             listBox2.Items.Add("Completed Global Initalization of all enabled clocks...");
         }
