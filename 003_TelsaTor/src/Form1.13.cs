@@ -550,9 +550,7 @@ namespace TelsaTor
             textBoxResults.Clear();
             listBox2.Items.Clear();
             listBox2.Items.Add("Begin Global Initalization of all enabled clocks...");
-            // Global initialization starts at the tree's TopNode, the first visible node, and
-            // walks its children.
-            InitializeAllChildNodesFromFiles(treeClocks.TopNode);
+            InitializeAllChildNodesFromFiles(treeClocks.Nodes[0]);
             listBox2.Items.Add("Completed Global Initalization of all enabled clocks...");
         }
 
@@ -561,7 +559,7 @@ namespace TelsaTor
             textBoxResults.Clear();
             listBox2.Items.Clear();
             listBox2.Items.Add("Begin Global Initalization of all enabled clocks...");
-            InitializeAllChildNodesFromDB(treeClocks.TopNode);
+            InitializeAllChildNodesFromDB(treeClocks.Nodes[0]);
             listBox2.Items.Add("Completed Global Initalization of all enabled clocks...");
         }
 
@@ -598,8 +596,9 @@ namespace TelsaTor
 
         private void contextMenuStripPROJ_Click(object sender, EventArgs e)
         {
-            // Tag.Remove(0, 3) strips the three-letter type prefix and keeps the numeric id. This
-            // requires a selected node, which treeView1_MouseDown sets on every click.
+            // Tag.Remove(0, 3) strips the three-letter type prefix and keeps the numeric id.
+            // Nothing happens when no node is selected, as after a click on empty space.
+            if (treeView1.SelectedNode == null) return;
             string selectednodid = treeView1.SelectedNode.Tag.ToString().Remove(0, 3);
             createDTFL(selectednodid);
             fillProjectTreeView(selectednodid);
@@ -635,6 +634,7 @@ namespace TelsaTor
 
         private void toolStripMenuItemCPNT_DB_Click(object sender, EventArgs e)
         {
+            if (treeView1.SelectedNode == null) return;
             string selectednodid = treeView1.SelectedNode.Tag.ToString().Remove(0, 3);
             // An "IBF" node creates an inbound ("I") connection point, and any other node creates
             // an outbound ("O") one. The remaining two arguments choose the connection type:
@@ -647,6 +647,7 @@ namespace TelsaTor
 
         private void toolStripMenuItem2CPNT_File_Click(object sender, EventArgs e)
         {
+            if (treeView1.SelectedNode == null) return;
             string selectednodid = treeView1.SelectedNode.Tag.ToString().Remove(0, 3);
             if (treeView1.SelectedNode.Tag.ToString().Substring(0, 3) == "IBF")
             { createCPNT(selectednodid, "I", "1", "4"); }
@@ -656,6 +657,7 @@ namespace TelsaTor
 
         private void toolStripMenuItem2CPNT_SAP_Click(object sender, EventArgs e)
         {
+            if (treeView1.SelectedNode == null) return;
             string selectednodid = treeView1.SelectedNode.Tag.ToString().Remove(0, 3);
             if (treeView1.SelectedNode.Tag.ToString().Substring(0, 3) == "IBF")
             { createCPNT(selectednodid, "I", "2", "2"); }
@@ -706,10 +708,11 @@ namespace TelsaTor
             Point targetPoint = treeView1.PointToClient(new Point(e.X, e.Y));
             TreeNode targetNode = treeView1.GetNodeAt(targetPoint);
             TreeNode draggedNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
+            if (targetNode == null) return;
 
             // A node can never be dropped onto itself or into its own subtree, since either would
-            // detach the node from the tree. targetNode is null when the drop lands on empty
-            // space, and the code below reads it without a check.
+            // detach the node from the tree. A drop on empty space, where targetNode is null,
+            // does nothing.
             if (!draggedNode.Equals(targetNode) && !ContainsNode(draggedNode, targetNode))
             {
                 if (e.Effect == DragDropEffects.Move)
