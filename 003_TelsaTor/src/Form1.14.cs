@@ -230,6 +230,7 @@ namespace TelsaTor
                         // reader is closed before the delete runs on the same connection.
                         if (rdrRecord.Read())
                         {
+                            rdrRecord.Close();
                             message = "Overwrite existing ODBC Structure?";
                             result = MessageBox.Show(message, caption, buttons);
                             if (result == DialogResult.Yes)
