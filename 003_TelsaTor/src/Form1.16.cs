@@ -711,6 +711,10 @@ namespace TelsaTor
         private void addNodeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TreeNode selectedNode = treeViewOB.SelectedNode;
+            if (selectedNode == null)
+            {
+                return;
+            }
 
             // Level 2 nodes are fields of a one-level file layout, so only delimited and
             // fixed-length file settings block adding children to them.
