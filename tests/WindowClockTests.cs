@@ -523,8 +523,9 @@ public class WindowClockTests : IClassFixture<ClockWindow>
 
         Assert.Equal("Error UDP Listener TimeoutError UDP Listener Timeout", Engine.Rows("SELECT STATUS FROM CLOCKS WHERE DEVICENAME = @p0", clock[0]));
         // Mono words a refused connection "Error: ConnectFailure (Connection refused)", which the check does not
-        // take for a communication failure: it reads the text as the clock's XML and stops there.
-        Assert.Equal("ERROR Clock ComCheck-> Data at the root level is invalid. Line 1, position 1.", Status());
+        // take for a communication failure: it reads the text as the clock's XML, reports the error for that clock and goes on.
+        Assert.Contains("Result: ERROR Data at the root level is invalid. Line 1, position 1.", Listed());
+        Assert.Equal("S - ComCheck 3 Clocks", Status());
         Select(0, 2);
         Click("toolStripMenuItem3_Click");
         Assert.Equal("Memory: Invalid URI: The hostname could not be parsed.", Text("textBoxResults"));

@@ -72,8 +72,8 @@ namespace TelsaTor
             {
                 // The UPDATE inside the loop runs on this same connection while the reader is
                 // still open. That only works when the connection string allows multiple active
-                // result sets; otherwise the first 480 clock throws and ends the whole run in the
-                // catch block.
+                // result sets; otherwise each 480 clock throws and is logged as an error for that
+                // clock.
                 using (SqlConnection conn1 = new SqlConnection(CString))
                 {
                     conn1.Open();
@@ -117,6 +117,8 @@ namespace TelsaTor
                                 // The match on TYPE is exact and case-sensitive, after trimming.
                                 // Any other type is counted in ii but sends nothing and updates no
                                 // status.
+                                try
+                                {
                                 switch (type)
                                 {
                                     case "480":
@@ -164,10 +166,11 @@ namespace TelsaTor
                                         // Because the test is "> 0", the text must not start at
                                         // position 0. Any other reply is parsed as XML below, and
                                         // an error page or a partial reply throws, which ends the
-                                        // whole run.
+                                        // check of this clock only.
                                         if (sresult.IndexOf("nable to connect to the remote server") > 0 || sresult.IndexOf("he operation has timed out") > 0)
                                         {
                                             statres = "Clock Communication Failure";
+                                            timeres = "";
                                             listBox2.Items.Add("Result:" + statres);
                                             listBox2.Refresh();
                                         }
@@ -191,8 +194,8 @@ namespace TelsaTor
 
                                             // The reply is parsed again for each attribute that is
                                             // read. A missing element or attribute throws a
-                                            // NullReferenceException, which aborts every remaining
-                                            // clock.
+                                            // NullReferenceException, which ends the check of this
+                                            // clock only.
                                             string dev = XDocument.Parse(sresult)
                                             .Root.Attribute("deviceId").Value;
 
@@ -359,8 +362,7 @@ namespace TelsaTor
                                         }
 
                                         // This runs for communication failures as well, in which
-                                        // case timeres keeps its value from the previous clock in
-                                        // the loop, or is empty for the first clock.
+                                        // case timeres is empty.
                                         UtilClass.updateClockStatusField(clockid, statres + timeres);
                                         break;
 
@@ -382,6 +384,7 @@ namespace TelsaTor
                                         if (sresult.IndexOf("nable to connect to the remote server") > 0 || sresult.IndexOf("he operation has timed out") > 0)
                                         {
                                             statres = "Clock Communication Failure";
+                                            timeres = "";
                                             listBox2.Items.Add("Result:" + statres);
                                             listBox2.Refresh();
                                         }
@@ -539,6 +542,13 @@ namespace TelsaTor
                                         UtilClass.updateClockStatusField(clockid, statres + timeres);
                                         break;
                                 }
+                                }
+                                catch (Exception ex)
+                                {
+                                    UtilClass.PutCLOCKCOMLOG("", 1, "INDT", "ComCheck Clock:" + clockid + " - Error:" + ex.Message);
+                                    listBox2.Items.Add("Result: ERROR " + ex.Message);
+                                    listBox2.Refresh();
+                                }
 
                                 // ii counts the clocks that were checked, and that count goes into
                                 // the returned summary. i counts every row read and is not used
@@ -678,7 +688,7 @@ namespace TelsaTor
                     // The root node is renamed to match the saved name before the tree is saved.
                     // Because this comes after the update, a failure in saveSTRUfromTree leaves
                     // the CPNT row already changed.
-                    treeViewIB.TopNode.Text = toolStripCPNTinFILEcnam.Text;
+                    treeViewIB.Nodes[0].Text = toolStripCPNTinFILEcnam.Text;
                     saveSTRUfromTree(treeViewIB, toolStripCPNTinFILEid.Text);
 
                 }
@@ -701,6 +711,7 @@ namespace TelsaTor
             TreeNode nd = treeViewIB.GetNodeAt(screenPoint);
             if (nd != null && e.Button == MouseButtons.Right)
             {
+                treeViewIB.SelectedNode = nd;
                 IBNodeMenuStrip.Show(treeViewIB, screenPoint);
             }
         }
