@@ -461,7 +461,9 @@ public class WindowClockTests : IClassFixture<ClockWindow>
         string[] clock = Clocks(5, "4500@" + Ip4500, "480@" + Ip480);
         string id = new Random().Next(100000, 999999).ToString();
         Engine.Scalar("DELETE FROM HRCC1DNPERSO WHERE CLOCKINITLIST LIKE 'C%'");
-        Engine.Scalar("INSERT INTO HRCC1DNPERSO (GWSTAT, PERNO, EDIT_NAME, TIMEID_NO, ISMANAGER, CLOCKINITLIST) VALUES ('INIT', @p0, 'Clock Carl', @p0, '1', @p1)", id, clock[0] + clock[1]);
+        Engine.Scalar("INSERT INTO HRCC1DNPERSO (GWSTAT, PERNO, EDIT_NAME, TIMEID_NO, ISMANAGER, CLOCKINITLIST) VALUES ('INIT', @p0, 'Clock & Carl', @p0, '1', @p1)", id, clock[0] + "," + clock[1]);
+        // Listed only for a clock whose name starts with the 480's: not in the 480's steps.
+        Engine.Scalar("INSERT INTO HRCC1DNPERSO (GWSTAT, PERNO, EDIT_NAME, TIMEID_NO, ISMANAGER, CLOCKINITLIST) VALUES ('INIT', @p0, 'Other Olga', @p0, '0', @p1)", id + "0", clock[1] + "0");
         Engine.Scalar("DELETE FROM BIOFINGERSCAN WHERE TIMEID_NO = @p0", id);
         Engine.Scalar("INSERT INTO BIOFINGERSCAN (TIMEID_NO, PRIORITYNUM, FINGERNUM, TEMPLATETXT) VALUES (@p0, 1, '3', 'T0')", id);
         Select(0, 0);
@@ -473,9 +475,9 @@ public class WindowClockTests : IClassFixture<ClockWindow>
 
         // Employees listed for every clock ("ALL"), as other tests' imports leave them, are in the XML too: only this one's record is compared.
         string own = Regex.Replace(Steps(clock[0]), "<Record id=\"(?!" + id + "\")[^\"]*\".*?</Record>", "");
-        Assert.Equal("101|Employees1.xml|<?xml version=\"1.0\"?><set><List><HomeEmployee><Record id=\"" + id + "\" isManager=\"1\"><Demographics gID=\"0\" rID=\"20\" name=\"Clock Carl\"/></Record></HomeEmployee></List></set>;"
+        Assert.Equal("101|Employees1.xml|<?xml version=\"1.0\"?><set><List><HomeEmployee><Record id=\"" + id + "\" isManager=\"1\"><Demographics gID=\"0\" rID=\"20\" name=\"Clock &amp; Carl\"/></Record></HomeEmployee></List></set>;"
             + "201|Biometric1.xml|<?xml version=\"1.0\"?><set><Data><Biometric><Record id=\"" + id + "\" last=\"false\"><PrimaryTemplate fingerId=\"3\" templateModel=\"T0\"/></Record></Biometric></Data></set>", own);
-        Assert.Equal("101|///11#" + id + "#Clock Carl#00#0#//|", Steps(clock[1]));
+        Assert.Equal("101|///11#" + id + "#Clock & Carl#00#0#//|", Steps(clock[1]));
 
         // A folder of biometric files replaces the templates of the employees in them.
         string folder = Engine.Folder("bio");

@@ -480,6 +480,10 @@ namespace TelsaTor {
             }
         }
 
+        private static bool InitListHasId(string list, string id) {
+            return System.Text.RegularExpressions.Regex.IsMatch(list, @"(^|[^0-9A-Za-z])" + System.Text.RegularExpressions.Regex.Escape(id.Trim()) + @"($|[^0-9A-Za-z])");
+        }
+
         private string CreateEmployeeAFTforCLOCKINITID(string CLOCKINITID) {
             string connectionString = connectionstr.Text;
             string query = "";
@@ -507,9 +511,9 @@ namespace TelsaTor {
                 using (SqlCommand cmd = new SqlCommand(query, connection)) {
                     using (SqlDataReader reader = cmd.ExecuteReader()) {
                         while (reader.Read()) {
-                            // Substring match on the list; unlike the XML builder, ALL is not
-                            // honored here and blank TIMEID_NO rows are not skipped.
-                            if (reader["CLOCKINITLIST"].ToString().Contains(CLOCKINITID)) {
+                            // The id must appear as a whole entry in the list; unlike the XML
+                            // builder, ALL is not honored here and blank TIMEID_NO rows are not skipped.
+                            if (InitListHasId(reader["CLOCKINITLIST"].ToString(), CLOCKINITID)) {
                                 
                                 // AFT records store their payload in Description and leave InitXML
                                 // empty, which is why the delete above filters on the Description
@@ -560,16 +564,15 @@ namespace TelsaTor {
                             if (reader["TIMEID_NO"].ToString().Trim() != "") {
                                 // Besides the explicit ID, any list containing ALL in any casing
                                 // includes the employee on every clock init.
-                                if (reader["CLOCKINITLIST"].ToString().Contains(CLOCKINITID) || reader["CLOCKINITLIST"].ToString().ToUpper().Contains("ALL")) {
+                                if (InitListHasId(reader["CLOCKINITLIST"].ToString(), CLOCKINITID) || reader["CLOCKINITLIST"].ToString().ToUpper().Contains("ALL")) {
                                     string isManager = reader["ISMANAGER"].ToString().Trim();
                                     // An empty ISMANAGER defaults to n so the isManager attribute
                                     // is never blank.
                                     if (isManager == "") { isManager = "n"; }
                                     string fpTemplateId = "20";
-                                    // Names and IDs are concatenated without XML escaping, so
-                                    // characters like ampersand or quote in EDIT_NAME yield a file
-                                    // that will not parse.
-                                    nextXML = nextXML + "<Record id=\"" + reader["TIMEID_NO"].ToString().Trim() + "\" isManager=\"" + isManager + "\"><Demographics gID=\"0\" rID=\"" + fpTemplateId + "\" name=\"" + reader["EDIT_NAME"].ToString().Trim() + "\"/></Record>";
+                                    // EDIT_NAME is XML-escaped, so characters like ampersand or
+                                    // quote in a name still yield a file that parses.
+                                    nextXML = nextXML + "<Record id=\"" + reader["TIMEID_NO"].ToString().Trim() + "\" isManager=\"" + isManager + "\"><Demographics gID=\"0\" rID=\"" + fpTemplateId + "\" name=\"" + System.Security.SecurityElement.Escape(reader["EDIT_NAME"].ToString().Trim()) + "\"/></Record>";
                                     // A record is appended before this check, so a file is flushed
                                     // only when the 51st record arrives: batches hold 51 Record
                                     // elements, and the trailing file holds the remainder
@@ -663,10 +666,10 @@ namespace TelsaTor {
                     {
                         while (reader.Read())
                         {
-                            // Contains is a substring test, so an init ID such as 1 also matches
-                            // lists mentioning 10 or 21; no GWSTAT filter is applied here, unlike
+                            // The id must appear as a whole entry, so an init ID such as 1 does not
+                            // match lists mentioning 10 or 21; no GWSTAT filter is applied here, unlike
                             // the employee builders.
-                            if (reader["CLOCKINITLIST"].ToString().Contains(CLOCKINITID))
+                            if (InitListHasId(reader["CLOCKINITLIST"].ToString(), CLOCKINITID))
                             {
                                 // A second reader is opened on the same connection while the outer
                                 // reader is still open; this only works if the connection string
