@@ -94,12 +94,22 @@ namespace TelsaTor
                 if (selectedNode != null)
                 {
                     // The node under the cursor is selected only while the menu is shown, then the
-                    // earlier selection is put back.
+                    // earlier selection is put back once the chosen action has run.
                     m_OldSelectNodeClock = treeINITXml.SelectedNode;
                     treeINITXml.SelectedNode = selectedNode;
+                    ToolStripDropDownClosedEventHandler onClosed = null;
+                    onClosed = (s, a) =>
+                    {
+                        contextMenutreeINITXml.Closed -= onClosed;
+                        BeginInvoke((Action)(() =>
+                        {
+                            if (m_OldSelectNodeClock == null || m_OldSelectNodeClock.TreeView == treeINITXml)
+                                treeINITXml.SelectedNode = m_OldSelectNodeClock;
+                            m_OldSelectNodeClock = null;
+                        }));
+                    };
+                    contextMenutreeINITXml.Closed += onClosed;
                     contextMenutreeINITXml.Show(treeINITXml, pOINT);
-                    treeINITXml.SelectedNode = m_OldSelectNodeClock;
-                    m_OldSelectNodeClock = null;
                 }
             }
         }
@@ -151,7 +161,8 @@ namespace TelsaTor
         private void pasteNodeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var selectedNode = treeINITXml.SelectedNode;
-            selectedNode.Nodes.Add(copynode);
+            if (copynode == null) return;
+            selectedNode.Nodes.Add((TreeNode)copynode.Clone());
             saveTreeINITXml();
             treeINITXml.ExpandAll();
         }
