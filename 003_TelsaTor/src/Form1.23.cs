@@ -379,8 +379,8 @@ namespace TelsaTor
         }
 
         /// <summary>
-        /// Cancelling keeps the row in the grid. On OK every selected row is deleted from the
-        /// database by GWID before the grid removes its rows.
+        /// Cancelling keeps the row in the grid. On OK the row is deleted from the database by its
+        /// GWID before the grid removes it.
         /// </summary>
         private void dataGridViewPPDownErrors_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
@@ -390,10 +390,11 @@ namespace TelsaTor
                 return;
             }
             string gwid;
-            // The loop covers all selected rows, not only e.Row, so a multi-row delete must not
-            // remove these rows a second time for each row the grid deletes.
+            // The loop covers all selected rows, but the grid raises this event once for each row
+            // it deletes, so only e.Row is removed from the database here.
             foreach (DataGridViewRow r in dataGridViewPPDownErrors.SelectedRows) // deleting the selected rows from DB
             {
+                if (r != e.Row) continue;
                 gwid = r.Cells["GWID"].Value.ToString();
                 UtilClass.deleteRecord("PPCC2RECORDER", "", gwid);
             }
@@ -414,6 +415,7 @@ namespace TelsaTor
             string gwid;
             foreach (DataGridViewRow r in dataGridViewPMDownErrors.SelectedRows) // deleting the selected rows from DB
             {
+                if (r != e.Row) continue;
                 gwid = r.Cells["GWID"].Value.ToString();
                 UtilClass.deleteRecord("OPERA3", "", gwid);
             }
@@ -430,6 +432,7 @@ namespace TelsaTor
             string gwid;
             foreach (DataGridViewRow r in dataGridViewPPUpErrors.SelectedRows) // deleting the selected rows from DB
             {
+                if (r != e.Row) continue;
                 gwid = r.Cells["GWID"].Value.ToString();
                 UtilClass.deleteRecord("PPCC2PRETTICKET", "", gwid);
             }
@@ -446,6 +449,7 @@ namespace TelsaTor
             string gwid;
             foreach (DataGridViewRow r in dataGridViewPMUpErrors.SelectedRows) // deleting the selected rows from DB
             {
+                if (r != e.Row) continue;
                 gwid = r.Cells["GWID"].Value.ToString();
                 UtilClass.deleteRecord("PM_CONFIRMATIONS", "", gwid);
             }
@@ -698,6 +702,7 @@ namespace TelsaTor
             string gwid;
             foreach (DataGridViewRow r in dataGridViewPunches.SelectedRows) // deleting the selected rows from DB
             {
+                if (r != e.Row) continue;
                 gwid = r.Cells["GWID"].Value.ToString();
                 UtilClass.deleteRecord("CLOCKPUNCH", "", gwid);
             }
