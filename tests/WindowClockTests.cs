@@ -406,6 +406,11 @@ public class WindowClockTests : IClassFixture<ClockWindow>
         Row(0);
         Click("addNewToolStripMenuItem_Click");
         Assert.Equal("1|New|", Steps(clock[0]));
+
+        // A sequence imported into itself keeps its steps.
+        SetText("toolStripComboBoxImportFromSeqName", clock[0]);
+        Click("importFromToolStripMenuItem_Click");
+        Assert.Equal("1|New|", Steps(clock[0]));
     }
 
     [Fact]

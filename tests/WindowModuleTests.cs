@@ -87,6 +87,18 @@ public class WindowModuleTests
         Assert.Empty(shown);
         Assert.Equal("1|W7001|Grid Gail;False", count + "|" + rows);
         Assert.Equal("1", Engine.Rows("SELECT COUNT(*) FROM HRCC1DNPERSO WHERE PERNO = @p0", perno));
+
+        // Of two selected rows, OK to the grid's question for one deletes that one only.
+        Engine.Scalar("INSERT INTO HRCC1DNPERSO (GWSTAT, PERNO, EDIT_NAME) VALUES (@p0, 'W7002', 'Grid Glen')", status);
+        OnWindow(form =>
+        {
+            Get<TextBox>(form, "textBoxGWSTATEmployees").Text = status;
+            Call(form, "buttonRefreshEmployees_Click");
+            var grid = Get<DataGridView>(form, "dataGridViewEmployees");
+            grid.Rows[0].Selected = grid.Rows[1].Selected = true;
+            Call(form, "dataGridViewEmployees_UserDeletingRow", grid, new DataGridViewRowCancelEventArgs(grid.Rows[0]));
+        });
+        Assert.Equal("1", Engine.Rows("SELECT COUNT(*) FROM HRCC1DNPERSO WHERE GWSTAT = @p0", status));
     }
 
     [Fact]

@@ -32,12 +32,11 @@ namespace TelsaTor
                 return;
             }
 
-            // Every selected row is deleted from HRCC1DNPERSO by its GWID, not only the row this
-            // event names. The event still fires for each row the grid removes.
-            foreach (DataGridViewRow row in dataGridViewEmployees.SelectedRows)
+            // Only the row this event names is deleted from HRCC1DNPERSO by its GWID. The event
+            // fires for each row the grid removes.
+            foreach (DataGridViewRow row in new[] { e.Row })
             {
-                // A null GWID cell throws here and aborts the loop. Rows already processed stay
-                // deleted.
+                // A null GWID cell throws here.
                 var gwid = row.Cells["GWID"].Value.ToString();
                 UtilClass.deleteRecord("HRCC1DNPERSO", "", gwid);
             }
@@ -46,8 +45,7 @@ namespace TelsaTor
         /// <summary>
         /// This copies every CLOCKINIT row of the sequence named in the combo box into the sequence
         /// in textBoxCLOCKINITID, keeping SEQ and DESCRIPTION. The target's old rows are deleted
-        /// first, so importing a sequence into itself deletes its rows and then finds nothing to
-        /// copy.
+        /// first; importing a sequence into itself changes nothing.
         /// </summary>
         private void importFromToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -62,6 +60,10 @@ namespace TelsaTor
 
             if (answer == DialogResult.Yes)
             {
+                if (string.Equals(sequenceName.TrimEnd(), textBoxCLOCKINITID.Text.TrimEnd(), StringComparison.OrdinalIgnoreCase))
+                {
+                    return;
+                }
                 listBox2.Items.Add("Deleting previous initialization data...");
                 // Deleting before copying keeps the target from holding both old and new rows with
                 // the same SEQ values. The delete and the inserts are not in one transaction, so a
