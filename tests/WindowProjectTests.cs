@@ -120,6 +120,10 @@ public class WindowProjectTests
                 w.Tree.SelectedNode = process;
                 Assert.Equal(Id(process), strip.Items["toolStripProcessID"].Text);
             }
+            // A module process renamed keeps its name without the tree's label.
+            TreeNode check = shown.Single(n => n.Text.StartsWith("Clock Com Check Module: "));
+            w.Call("treeView1_AfterLabelEdit", w.Tree, new NodeLabelEditEventArgs(check, "Clock Com Check Module: Nightly"));
+            Assert.Equal("Nightly", Engine.Rows("SELECT DSCR FROM PRCS WHERE ID = @p0", Id(check)));
         });
     }
 

@@ -174,12 +174,13 @@ namespace TelsaTor
 							treenode.Nodes.Add(TNIBF);
 							break;
 						default:
+                            TNIBF = treenode;
                             break;
                     }
 
                     // The content node attaches to TNIBF, the location node set by the switch
-                    // above. An LTYP that matches no case leaves TNIBF as it was from an earlier
-                    // row, or null on the first row.
+                    // above. An LTYP that matches no case hangs the content node directly under
+                    // the inbound node.
                     switch (rdr["CTYP"].ToString())
                     {
                         case "1":
@@ -290,6 +291,7 @@ namespace TelsaTor
                             break;
 
                         default:
+                            TNOBF = treenode;
                             break;
                     }
 
@@ -506,6 +508,11 @@ namespace TelsaTor
                             treenode.Nodes.Add(TNGW);
                             break;
 
+                        default:
+                            TNGW = new TreeNode(rdr["DSCR"].ToString());
+                            TNGW.Tag = "PRC" + rdr["ID"].ToString();
+                            treenode.Nodes.Add(TNGW);
+                            break;
                     }
 
                     // This recurses into processes whose PCID is this row's ID and hangs them
@@ -673,6 +680,11 @@ namespace TelsaTor
                             treenode.Nodes.Add(TNGW);
                             break;
 
+                        default:
+                            TNGW = new TreeNode(rdr["DSCR"].ToString());
+                            TNGW.Tag = "PRC" + rdr["ID"].ToString();
+                            treenode.Nodes.Add(TNGW);
+                            break;
                     }
 
                     // This recursion is the same as in fillGW, one level deeper. It keeps going as
@@ -817,7 +829,7 @@ namespace TelsaTor
                     {
                         // Tree labels carry a display prefix that is not part of the stored DSCR,
                         // so the known prefixes are removed before saving. A prefix not listed
-                        // here, such as "SAP Module: ", stays in the saved text. Replace also
+                        // here stays in the saved text. Replace also
                         // strips the phrase if it appears in the middle of the label.
                         newlabel = newlabel.Replace("Script: ", "");
                         newlabel = newlabel.Replace("Translation Map: ", "");
@@ -825,6 +837,8 @@ namespace TelsaTor
                         newlabel = newlabel.Replace("PP Module: ", "");
                         newlabel = newlabel.Replace("PM Module: ", "");
                         newlabel = newlabel.Replace("Clock Collect Module: ", "");
+                        foreach (string prefix in new string[] { "Clock Collect Module (400 Series): ", "CATS Insert Module: ", "Clock Initialization Module: ", "Clock Com Check Module: ", "Simulated Clock Module: ", "Process Error Handler: ", "SAP Module: ", "Clock Update Module: ", "Acuity Punch Capture: ", "Kronos Workforce Ready Punch API: ", "Kronos Workforce Ready Employee API: ", "Clock Time Set Module: ", "Timesheet Module: ", "INFOR Punch API: ", "INFOR Employee API: ", "PeopleSoft Punch API: " })
+                            newlabel = newlabel.Replace(prefix, "");
                         string connectionString;
                         connectionString = connectionstr.Text;
                         using (SqlConnection conn = new SqlConnection(connectionString))
