@@ -124,6 +124,12 @@ public class WindowProjectTests
             TreeNode check = shown.Single(n => n.Text.StartsWith("Clock Com Check Module: "));
             w.Call("treeView1_AfterLabelEdit", w.Tree, new NodeLabelEditEventArgs(check, "Clock Com Check Module: Nightly"));
             Assert.Equal("Nightly", Engine.Rows("SELECT DSCR FROM PRCS WHERE ID = @p0", Id(check)));
+            // Added on a node that takes no process, it is refused and nothing is stored.
+            string orphans = Engine.Rows("SELECT COUNT(*) FROM PRCS WHERE GWID = 0");
+            w.Tree.SelectedNode = w.Tree.Nodes[0].Nodes[0];
+            w.Click("pMModuleToolStripMenuItem_Click");
+            Assert.Equal("Can't add a script to this node", w.Messages.Last());
+            Assert.Equal(orphans, Engine.Rows("SELECT COUNT(*) FROM PRCS WHERE GWID = 0"));
         });
     }
 

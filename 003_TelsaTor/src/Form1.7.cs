@@ -63,7 +63,7 @@ namespace TelsaTor
                         break;
                     default:
                         MessageBox.Show("Can't add this process to this node");
-                        break;
+                        return;
                 }
 
                 // The connection string is read from the text box on every call, so edits there
@@ -130,7 +130,7 @@ namespace TelsaTor
                         break;
                     default:
                         MessageBox.Show("Can't add this process to this node");
-                        break;
+                        return;
                 }
 
                 string connectionString = connectionstr.Text;
@@ -201,7 +201,7 @@ namespace TelsaTor
                         break;
                     default:
                         MessageBox.Show("Can't add a script to this node");
-                        break;
+                        return;
                 }
 
                 // The translation row is created first so that its returned id can be stored as
@@ -277,7 +277,7 @@ namespace TelsaTor
                         break;
                     default:
                         MessageBox.Show("Can't add a script to this node");
-                        break;
+                        return;
                 }
 
                 string connectionString = connectionstr.Text;
@@ -370,7 +370,7 @@ namespace TelsaTor
                         break;
                     default:
                         MessageBox.Show("Can't add a script to this node");
-                        break;
+                        return;
                 }
 
                 string connectionString = connectionstr.Text;
@@ -457,7 +457,7 @@ namespace TelsaTor
                         break;
                     default:
                         MessageBox.Show("Can't add this process to this node");
-                        break;
+                        return;
                 }
 
                 string connectionString = connectionstr.Text;
