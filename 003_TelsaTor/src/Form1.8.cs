@@ -254,8 +254,8 @@ namespace TelsaTor
         {
             string sql;
             string connectionString = connectionstr.Text;
-            // This connection is not in a using block and is never closed here. Only the reader is
-            // disposed when the loop ends.
+            // This connection is not in a using block. It is closed when the reader is disposed at
+            // the end of the loop.
             SqlConnection conn = new SqlConnection(connectionString);
             SqlDataReader reader;
             SqlCommand myCommand = new SqlCommand();
@@ -266,8 +266,8 @@ namespace TelsaTor
             sql = "SELECT * FROM CPNT where ID = @ID";
             myCommand.CommandText = sql;
             myCommand.Parameters.AddWithValue("@ID", ID);
-            // Disposing the reader leaves conn open.
-            using (reader = myCommand.ExecuteReader())
+            // Disposing the reader also closes conn.
+            using (reader = myCommand.ExecuteReader(CommandBehavior.CloseConnection))
             {
 
                 while (reader.Read())
@@ -303,7 +303,7 @@ namespace TelsaTor
             sql = "SELECT * FROM CPNT where ID = @ID";
             myCommand.CommandText = sql;
             myCommand.Parameters.AddWithValue("@ID", ID);
-            using (reader = myCommand.ExecuteReader())
+            using (reader = myCommand.ExecuteReader(CommandBehavior.CloseConnection))
             {
 
                 while (reader.Read())
@@ -337,7 +337,7 @@ namespace TelsaTor
             sql = "SELECT * FROM CPNT where ID = @ID";
             myCommand.CommandText = sql;
             myCommand.Parameters.AddWithValue("@ID", ID);
-            using (reader = myCommand.ExecuteReader())
+            using (reader = myCommand.ExecuteReader(CommandBehavior.CloseConnection))
             {
 
                 while (reader.Read())
@@ -753,15 +753,14 @@ namespace TelsaTor
                                     }
                                     break;
                                 case "8":
-                                    // Unlike the other branches, the DB tree is loaded before
-                                    // loadCPNTinDB. So it gets the name left in
-                                    // toolStripCPNTinDBcnam by the previous load, not this
-                                    // component's name. The first time, that name is empty.
-                                    loadTreeInFromDB(CNIN, toolStripCPNTinDBcnam.Text);
+                                    // As in the other branches, the DB tree is loaded after
+                                    // loadCPNTinDB, so it gets this component's name from
+                                    // toolStripCPNTinDBcnam.
                                     splitContainer2.Panel2.Controls.Add(toolStripCPNTinDB);
                                     toolStripCPNTinDB.Visible = true;
                                     toolStripCPNTinDB.Location = new System.Drawing.Point(3, 75);
                                     loadCPNTinDB(CNIN);
+                                    loadTreeInFromDB(CNIN, toolStripCPNTinDBcnam.Text);
                                     break;
 
                             }
