@@ -630,5 +630,19 @@ public class WindowComponentTests
         int trid = Convert.ToInt32(Engine.Scalar("SELECT TRID FROM PRCS WHERE ID = @p0", Id(map)));
         Assert.Equal("EMPNO|EMPNO|;|FULLNAME|nobody", Engine.Rows("SELECT FLDS, FLDD, DFVD FROM GMAP WHERE TRID = @p0 ORDER BY FLDD", trid));
         Assert.Equal("EMPNO|EMPNO|;NAME|FULLNAME|nobody", Engine.Rows("SELECT FLDS, FLDD, DFVD FROM GMAP WHERE TRID = @p0 ORDER BY FLDD", 900000 + trid));
+
+        // A script on the field with no source field is loaded with the map, so saving it again keeps it.
+        OnWindow(form =>
+        {
+            Call(form, "FillProjects");
+            var projects = Get<ListBox>(form, "listboxProjects");
+            projects.SelectedItem = projects.Items.Cast<object>().OrderBy(p => int.Parse(p.ToString().Split(':')[1])).Last();
+            Select(form, map);
+            RightClick(form, "FULLNAME");
+            Menu(form, "toolStripMenuItemAddScript_Click");
+            Select(form, map);
+            Click(form, "toolStripMap_ItemClicked", "ToolStripButtonMAPSave");
+        });
+        Assert.StartsWith("S", Engine.Rows("SELECT [PROC] FROM GMAP WHERE TRID = @p0 AND FLDD = 'FULLNAME'", trid));
     }
 }

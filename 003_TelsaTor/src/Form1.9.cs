@@ -251,15 +251,15 @@ namespace TelsaTor {
                             string FLDS = "";
                             string PROC = "";
                             string DFVD = "";
-                            // A script is only read when a source field is present. A row with a
-                            // script but no source field loads with an empty script part.
+                            // The source field and the script are read independently, so a row
+                            // with a script but no source field keeps its script part.
                             if (!string.IsNullOrEmpty(rdr["FLDS"].ToString()))
                             {
                                 FLDS = rdr["FLDS"].ToString().Trim();
-                                if (rdr["PROC"].ToString().Trim() != "")
-                                {
-                                    PROC = rdr["PROC"].ToString().Trim();
-                                }
+                            }
+                            if (rdr["PROC"].ToString().Trim() != "")
+                            {
+                                PROC = rdr["PROC"].ToString().Trim();
                             }
                             if (!string.IsNullOrEmpty(rdr["DFVD"].ToString()))
                             {
@@ -267,9 +267,10 @@ namespace TelsaTor {
                             }
 
                             // A stored row whose field or segment no longer exists in the tree
-                            // gives null here. The exception then stops loading the remaining rows
-                            // and shows its message in the status bar.
+                            // gives null here. Such a row is skipped and the remaining rows still
+                            // load.
                             TreeNode foundNode = FindNodeByTextandSEG(treeViewOB.Nodes, FLDD, SEGD);
+                            if (foundNode == null) continue;
                             foundNode.Tag = FLDS + "," + PROC + "," + DFVD;
                             foundNode.Parent.Expand();
                         }
@@ -369,9 +370,12 @@ namespace TelsaTor {
             // earlier moved copies are left untouched.
             if (treeViewOB.Nodes.Count > 0)
             {
-                SaveMaps(treeViewOB.Nodes[0], TRID);
                 toolStripStatusLabel1.ForeColor = Color.Green;
-                toolStripStatusLabel1.Text = "Sucessfully saved translation map.";
+                SaveMaps(treeViewOB.Nodes[0], TRID);
+                if (toolStripStatusLabel1.ForeColor != Color.Red)
+                {
+                    toolStripStatusLabel1.Text = "Sucessfully saved translation map.";
+                }
             }
             else
             {
@@ -622,10 +626,13 @@ namespace TelsaTor {
             }
             else
             {
-                // Values above 1 index the fields of the first segment, counting from 2. There is
-                // no upper bound check, unlike the outbound handler, so the extra 10 range steps
-                // can index past the end.
-                treeViewIB.Nodes[0].Nodes[0].Nodes[e.NewValue - 2].EnsureVisible();
+                // Values above 1 index the fields of the first segment, counting from 2, clamped
+                // to the last field as in the outbound handler.
+                int p = Math.Min(e.NewValue - 2, treeViewIB.Nodes[0].Nodes[0].Nodes.Count - 1);
+                if (p >= 0)
+                {
+                    treeViewIB.Nodes[0].Nodes[0].Nodes[p].EnsureVisible();
+                }
             }
 
             mapPanel.Refresh();
@@ -652,7 +659,10 @@ namespace TelsaTor {
                 {
                     p = treeViewOB.Nodes[0].Nodes[0].Nodes.Count - 1;
                 }
-                treeViewOB.Nodes[0].Nodes[0].Nodes[p].EnsureVisible();
+                if (p >= 0)
+                {
+                    treeViewOB.Nodes[0].Nodes[0].Nodes[p].EnsureVisible();
+                }
             }
 
             mapPanel.Refresh();
