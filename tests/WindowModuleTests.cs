@@ -237,13 +237,18 @@ public class WindowModuleTests
             Get<TextBox>(module, "textBoxDESTINATIONNODE").Text = "NOWHERE";
             Call(module, "button1_Click");
             results.Add(Get<TextBox>(module, "textBox2").Text + "|" + Engine.Rows("SELECT GWSTAT, MESSAGE FROM PEOPLESOFTPUNCH WHERE GWID = @p0", gwid));
+            // Nothing listening: Mono's words for it are no XML reply, and the punch goes back to INIT too.
+            Get<TextBox>(module, "textBoxURL").Text = "http://127.0.0.1:1/ib";
+            Call(module, "button1_Click");
+            results.Add(Engine.Rows("SELECT GWSTAT FROM PEOPLESOFTPUNCH WHERE GWID = @p0", gwid));
             Get<TextBox>(module, "textBoxURL").Text = "";
             Call(module, "button1_Click");
             results.Add(Get<TextBox>(module, "textBox2").Text);
         });
 
         Assert.Equal("S-PushKronosWorkforceReadyPunches - 0 punch. |INIT|error", results[0]);
-        Assert.StartsWith("'PushPeopleSoftPunches Error: ", results[1]);
+        Assert.Equal("INIT", results[1]);
+        Assert.StartsWith("'PushPeopleSoftPunches Error: ", results[2]);
         Assert.StartsWith("SENDING @ ", Engine.Rows("SELECT GWSTAT FROM PEOPLESOFTPUNCH WHERE GWID = @p0", gwid));
     }
 

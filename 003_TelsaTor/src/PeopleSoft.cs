@@ -215,8 +215,9 @@ namespace TelsaTor
                                     // PostXMLtoPeopleSoft returns when the connection fails or the
                                     // 30-second timeout expires. Matching is by exact text. The
                                     // UPDATE resets every row carrying the batch tag to INIT, so a
-                                    // later run retries them.
-                                    if (v_resultPostData == "Unable to connect to the remote server" || v_resultPostData == "The operation has timed out")
+                                    // later run retries them. A reply that is not XML is requeued
+                                    // the same way.
+                                    if (v_resultPostData == "Unable to connect to the remote server" || v_resultPostData == "The operation has timed out" || !IsXml(v_resultPostData))
                                     {
                                         listBox1.Items.Add(v_resultPostData);
                                         cm = "UPDATE  PEOPLESOFTPUNCH SET GWSTAT = @GWSTATNEW, MESSAGE = @MESSAGE WHERE GWSTAT = @GWSTAT ";
@@ -232,10 +233,8 @@ namespace TelsaTor
                                         continue;
                                     }
 
-                                    // A reply that is not XML, or whose root has no "type"
-                                    // attribute, throws here. The catch below then returns an
-                                    // error and the row keeps its SENDING tag, so the INIT query
-                                    // no longer picks it up.
+                                    // A root with no "type" attribute throws here. The catch below
+                                    // then returns an error and the row keeps its SENDING tag.
                                     var doc = System.Xml.Linq.XDocument.Parse(v_resultPostData);
                                     var rspMessage = doc.Root.Attribute("type").Value;
 
@@ -440,6 +439,12 @@ namespace TelsaTor
                 UtilClass.PutCLOCKCOMLOG("", 1, "INDT", "Received from PeopleSoft ==> " + v_strResult);
             }
             return v_strResult;
+        }
+
+        private static bool IsXml(string s)
+        {
+            try { System.Xml.Linq.XDocument.Parse(s); return true; }
+            catch (XmlException) { return false; }
         }
 
         protected override void Dispose(bool disposing)
