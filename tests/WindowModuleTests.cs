@@ -130,6 +130,29 @@ public class WindowModuleTests
         Assert.Empty(shown);
         Assert.Equal("9.5|8|1.5", totals);
         Assert.Equal("08:00:00|12:00:00|4|4|0;12:30:00|18:00:00|5.5|4|1.5", rows);
+
+        // With overtime over 8 hours a day saved off, the day's hours are all regular.
+        Engine.Scalar("INSERT INTO PDC_GLOB (FNAM, FVAL, CLNT, ENCRYPT) VALUES ('TS_OT_OVER_8', 'False', '0', 0)");
+        try
+        {
+            OnWindow(form =>
+            {
+                Get<TextBox>(form, "textBoxGWSTATEmployees").Text = perno;
+                Call(form, "buttonRefreshEmployees_Click");
+                var grid = Get<DataGridView>(form, "dataGridViewEmployees");
+                grid.CurrentCell = grid.Rows[0].Cells["PERNO"];
+                Call(form, "timesheetToolStripMenuItem_Click");
+                using (Form viewer = Application.OpenForms.OfType<TimeSheetViewer>().Last())
+                {
+                    totals = string.Join("|", new[] { "Total", "Regular", "OT" }.Select(t => Get<TextBox>(viewer, "textBox" + t + "HoursDisplayed").Text));
+                }
+            });
+        }
+        finally
+        {
+            Engine.Scalar("DELETE FROM PDC_GLOB WHERE FNAM = 'TS_OT_OVER_8'");
+        }
+        Assert.Equal("9.5|9.5|0", totals);
     }
 
     // Local Server > Kronos Ready Module, its settings typed in: the settings tab's text boxes, then act.

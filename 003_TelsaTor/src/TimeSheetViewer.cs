@@ -86,8 +86,8 @@ namespace TelsaTor{
 
         private void loadSettings()
         {
-            if(UtilClass.GetFromGlob("TS_OT_OVER_8", "") == "True") { checkBox1.Checked = true;} else{ checkBox1.Checked = false;}
-            if (UtilClass.GetFromGlob("TS_OT_OVER_40", "") == "True") { checkBox2.Checked = true; }else{ checkBox2.Checked = false;}
+            if(UtilClass.GetFromGlob("TS_OT_OVER_8", "") != "False") { checkBox1.Checked = true;} else{ checkBox1.Checked = false;}
+            if (UtilClass.GetFromGlob("TS_OT_OVER_40", "") != "False") { checkBox2.Checked = true; }else{ checkBox2.Checked = false;}
         }
 
         private void fillEmployeesListBox()
@@ -403,7 +403,7 @@ namespace TelsaTor{
                     contextMenuStripGridConfig.Show(dataGridViewWeekTimesheet, new System.Drawing.Point(e.X, e.Y));
                 }else
                 {
-                    if(dataGridViewWeekTimesheet.CurrentCell.OwningColumn.Name == "ENDTIME")
+                    if(dataGridViewWeekTimesheet.CurrentCell != null && dataGridViewWeekTimesheet.CurrentCell.OwningColumn.Name == "ENDTIME")
                     {
                         contextMenuStripTimeSheet.Items[0].Visible = true;
                     }else
@@ -573,6 +573,8 @@ namespace TelsaTor{
         {
             bool firstrec = false;
             Double currentTotal = 0.0;
+            Double dayLimit = checkBox1.Checked ? 8 : Double.MaxValue;
+            Double weekLimit = checkBox2.Checked ? 40 : Double.MaxValue;
             using (SqlConnection conn = new SqlConnection(CString))
             {
                 conn.Open();
@@ -597,7 +599,7 @@ namespace TelsaTor{
                                 DateTime combined2 = workdatetemp.Add(starttimetemp.TimeOfDay);
 
                                 Double totalHours = (combined2 - combined1).TotalHours;
-                                if (currentTotal + totalHours <= 8 && (totalHoursForPeriod + totalHours) <= 40)
+                                if (currentTotal + totalHours <= dayLimit && (totalHoursForPeriod + totalHours) <= weekLimit)
                                 {
                                     totalHoursForPeriod = totalHoursForPeriod + totalHours;
                                     currentTotal = currentTotal + totalHours;
@@ -618,7 +620,7 @@ namespace TelsaTor{
                                 Double REGULARHOURSVAR = 0;
                                 Double OTHOURSVAR = 0;
 
-                                if (currentTotal > 8 || totalHoursForPeriod > 40)
+                                if (currentTotal > dayLimit || totalHoursForPeriod > weekLimit)
                                 {
                                     REGULARHOURSVAR = 0;
                                     OTHOURSVAR = totalHours;
@@ -626,13 +628,13 @@ namespace TelsaTor{
                                 else
                                 {
                                     //figure out which was more OT hours day vs week
-                                    if(((currentTotal+totalHours)-8) > ((totalHoursForPeriod + totalHours) - 40))
+                                    if(((currentTotal+totalHours)-dayLimit) > ((totalHoursForPeriod + totalHours) - weekLimit))
                                     {
-                                        OTHOURSVAR = (currentTotal + totalHours) - 8;
+                                        OTHOURSVAR = (currentTotal + totalHours) - dayLimit;
                                     }
                                     else
                                     {
-                                        OTHOURSVAR = (totalHoursForPeriod + totalHours) - 40;
+                                        OTHOURSVAR = (totalHoursForPeriod + totalHours) - weekLimit;
                                     }
                                     REGULARHOURSVAR = totalHours - OTHOURSVAR;
                                 }
