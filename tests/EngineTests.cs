@@ -46,6 +46,11 @@ public class EngineTests
         Assert.Equal("1|ANN LEE/1|HQ;2|BOB RAY/2|HQ", Engine.Rows("SELECT EMPNO, FULLNAME, SITE FROM " + dst + " ORDER BY EMPNO"));
         string psid = LastPsid(prid).ToString();
         Assert.Equal(psid + ";" + psid, Engine.Rows("SELECT GWSTAT FROM " + src + " ORDER BY GWID"));
+
+        // A row with no key after a keyed one is inserted.
+        Engine.Scalar("INSERT INTO " + src + " (GWSTAT, EMPNO, NAME) VALUES ('INIT', '3', 'cy')");
+        Engine.Scalar("INSERT INTO " + src + " (GWSTAT, EMPNO, NAME) VALUES ('INIT', '', 'dee')");
+        Assert.Equal("S - DB_IN_to_DB_OUT Processed 2 inserted records and 0 updated records", Engine.Run(prid));
     }
 
     [Fact]

@@ -375,6 +375,7 @@ namespace GatewayController1
                             while (myReader.Read())
                             {
                                 ret = 0;
+                                makeItUpdate = false;
                                 strOBFIELDList = "";
                                 strOBValueList = "";
                                 strOBDeleteValue = "";
