@@ -433,7 +433,8 @@ namespace GatewayController1
             try
             {
 
-                SqlConnection cn = new SqlConnection(CString);
+                using (SqlConnection cn = new SqlConnection(CString))
+                {
                 cn.Open();
                 string thisSQLarg = "";
                 string whatScript = "";
@@ -578,6 +579,7 @@ namespace GatewayController1
                     dr.Close();
                     cn.Close();
                     return "N-No Script or invalid Scipt Type";
+                }
                 }
             }
             catch (Exception ex)
