@@ -684,14 +684,15 @@ namespace TelsaTor {
         }
 
         /// <summary>
-        /// Each selected row is deleted from the table by its GWID. Cancelling leaves both the grid
-        /// and the table unchanged.
+        /// The row is deleted from the table by its GWID. Cancelling leaves both the grid and the
+        /// table unchanged.
         /// </summary>
         private void dataGridViewWFRPunches_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e) {
             if (MessageBox.Show("Do you want really to delete the selected row", "Confirm", MessageBoxButtons.OKCancel) != DialogResult.OK) {
                 e.Cancel = true;
             } else {
                 foreach (DataGridViewRow r in dataGridViewWFRPunches.SelectedRows) {
+                    if (r != e.Row) continue;
                     string sRB = r.Cells["GWID"].Value.ToString();
                     UtilClass.deleteRecord("WORKFORCEREADYPUNCH", "", sRB);
 
