@@ -719,7 +719,7 @@ namespace TelsaTor
                         break;
                     default:
                         MessageBox.Show("Can't add a script to this node");
-                        break;
+                        return;
                 }
 
                 //create the new script document and save the script id of that document to the new process
@@ -792,7 +792,7 @@ namespace TelsaTor
                         break;
                     default:
                         MessageBox.Show("Can't add a trigger to this node");
-                        break;
+                        return;
                 }
 
                 string connectionstr = this.connectionstr.Text;
