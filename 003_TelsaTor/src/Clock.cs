@@ -424,19 +424,18 @@ namespace TelsaTor
             bool verboseLog = false;
             if (UtilClass.GetFromGlob("VERBOSE_LOG", "") == "True")
                 verboseLog = true;
-            string get = UtilClass.GetFromGlob("UDPDelay", "");
+            string dbUDPDelay = UtilClass.GetFromGlob("UDPDelay", "");
             int commandDelay = 10;
-            if (get != "")
-                commandDelay = Convert.ToInt32(get);
-            string gets = UtilClass.GetFromGlob("UDPTimeout", "");
+            if (dbUDPDelay != "")
+                commandDelay = Convert.ToInt32(dbUDPDelay);
+            string dbUDPTimeout = UtilClass.GetFromGlob("UDPTimeout", "");
             // UDPTimeoutMS is static, so each call resets it for every later listener call.
             UDPTimeoutMS = 15000;
-            if (gets != "")
-                UDPTimeoutMS = Convert.ToInt32(gets);
-            string x = "";
+            if (dbUDPTimeout != "")
+                UDPTimeoutMS = Convert.ToInt32(dbUDPTimeout);
+            string OUTSTR = "";
             // The lock object is shared by all calls.
-            object raceHandle = sendLock;
-            lock (raceHandle)
+            lock (sendLock)
             {
                 // Both the sender and the async listener use this one socket, bound to localPort
                 // 4847. A second socket bound to the same port at the same time would fail to
@@ -526,13 +525,13 @@ namespace TelsaTor
                                         // append the trimmed first 7 bytes of data packet to object
                                         sReturn = sReturn.Remove(0, 14);
                                         // form the received packet XML
-                                        x += ConvertHEXtoASCII(sReturn);
+                                        OUTSTR += ConvertHEXtoASCII(sReturn);
                                         // and respond 
                                         // 06 4A + data part of received packet
                                         // followed by
                                         // 04 x1 x2 423300
                                         if (verboseLog)
-                                            UtilClass.PutCLOCKCOMLOG("", 1, "INDT", "SendCommand response = " + x);
+                                            UtilClass.PutCLOCKCOMLOG("", 1, "INDT", "SendCommand response = " + OUTSTR);
                                         AsynchSendToClock(ip, "064A" + numMissingPacket);
                                         AsynchSendToClock(ip, "044A" + seq + "423300");
                                     }
@@ -549,7 +548,7 @@ namespace TelsaTor
                                 numMissingPacket = sReturn.Substring(4, 8);
                                 AsynchSendToClock(ip, "044A" + seq + "4100");
                                 udp.Close();
-                                return x;
+                                return OUTSTR;
                         }
                         sReturn = AsynchListener();
                         if (sReturn.Contains("Error"))
@@ -563,7 +562,7 @@ namespace TelsaTor
                         commandNumber += 1;
                     }
                     udp.Close();
-                    return x;
+                    return OUTSTR;
                 }
                 catch (Exception excp)
                 {
@@ -597,7 +596,7 @@ namespace TelsaTor
 			string[] commandParts = commandString.Split('/');
             // The command is the fourth '/'-separated field. For example, "a/b/c/CMD" sends "CMD".
             // An input with fewer than three slashes throws IndexOutOfRangeException.
-            return AsynchSendCommand(ip, commandParts[3].ToString());
+            return AsynchSendCommand(ip, commandParts[3]);
 		}
 
         #endregion
