@@ -43,14 +43,13 @@ namespace TelsaTor
             // Clearing first keeps a refresh from adding the rows twice.
             this.dataGridView4.Rows.Clear();
             // Servers are kept per user, under HKEY_CURRENT_USER.
-            RegistryKey localMachine = Microsoft.Win32.Registry.CurrentUser;
-            RegistryKey localMachine1 = localMachine.OpenSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\Servers", true);
+            RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
+            RegistryKey serversKey = currentUser.OpenSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\Servers", true);
             // On first run a Local default entry is created, with AUTOSTART 0, STATUSCHECK 0 and
             // CLIENT 100.
-            if (localMachine1 == null)
+            if (serversKey == null)
             {
-                RegistryKey key = Microsoft.Win32.Registry.CurrentUser;
-                RegistryKey newkey = key.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\Servers\Local");
+                RegistryKey newkey = currentUser.CreateSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\Servers\Local");
                 newkey.SetValue("AUTOSTART", "0");
                 newkey.SetValue("CLIENT", "100");
                 newkey.SetValue("CSTRING", "Data Source=(local);Initial Catalog=PDCGateway;User ID=obnolix;Password=PASSWORD_PLACEHOLDER;MultipleActiveResultSets=True");
@@ -58,17 +57,17 @@ namespace TelsaTor
                 newkey.SetValue("STATUSCHECK", "0");
                 // The key was null before the defaults were written, so it is reopened so that the
                 // loop lists the new Local entry.
-                localMachine1 = localMachine.OpenSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\Servers", true);
+                serversKey = currentUser.OpenSubKey(@"SOFTWARE\obnolix\PDCGateway\Monitor\Servers", true);
             }
-            foreach (var name in localMachine1.GetSubKeyNames())
+            foreach (var name in serversKey.GetSubKeyNames())
             {
                 // A server subkey may lack some of the five values. A missing value is read as
                 // an empty string.
-                string connectionString = localMachine1.OpenSubKey(name).GetValue("CSTRING", "").ToString();
-                string folder = localMachine1.OpenSubKey(name).GetValue("FOLDER", "").ToString();
-                string client = localMachine1.OpenSubKey(name).GetValue("CLIENT", "").ToString();
-                string statusCheck = localMachine1.OpenSubKey(name).GetValue("STATUSCHECK", "").ToString();
-                string autostart = localMachine1.OpenSubKey(name).GetValue("AUTOSTART", "").ToString();
+                string connectionString = serversKey.OpenSubKey(name).GetValue("CSTRING", "").ToString();
+                string folder = serversKey.OpenSubKey(name).GetValue("FOLDER", "").ToString();
+                string client = serversKey.OpenSubKey(name).GetValue("CLIENT", "").ToString();
+                string statusCheck = serversKey.OpenSubKey(name).GetValue("STATUSCHECK", "").ToString();
+                string autostart = serversKey.OpenSubKey(name).GetValue("AUTOSTART", "").ToString();
                 // The array order must match the grid columns: Host, StatusCheck,
                 // ConnectionString, Folder, Client, Autostart.
                 this.dataGridView4.Rows.Add(new object[] { name, statusCheck, connectionString, folder, client, autostart });
