@@ -41,8 +41,7 @@ namespace TelsaTor
                     {
                         while (reader.Read())
                         {
-                            DataGridViewRow row = new DataGridViewRow();
-                            string[] computerInfoData = new string[headers.Count];
+                            string[] row = new string[headers.Count];
                             int i = 0;
                             foreach (string header in headers)
                             {
@@ -50,11 +49,11 @@ namespace TelsaTor
                                 // column with an empty name.
                                 if (header != "")
                                 {
-                                    computerInfoData[i] = reader[header].ToString().Trim();
+                                    row[i] = reader[header].ToString().Trim();
                                 }
                                 i++;
                             }
-                            dataGridViewColumns.Rows.Add(computerInfoData);
+                            dataGridViewColumns.Rows.Add(row);
                         }
                     }
                 }
@@ -235,7 +234,7 @@ namespace TelsaTor
 
         /// <summary>
         /// Renumbers this grid's rows 1..n in Seq order. Ascending order matters: rows already
-        /// visited hold numbers below constSEQ, and rows not yet visited hold numbers at or above
+        /// visited hold numbers below seqCount, and rows not yet visited hold numbers at or above
         /// it, so an update never hits a second row. This assumes the existing Seq values are
         /// unique.
         /// </summary>
@@ -248,7 +247,7 @@ namespace TelsaTor
                 SqlCommand command = sqlCon.CreateCommand();
                 command.CommandText = "SELECT SEQ FROM GRIDVIEWSETUP where GRIDNAME = @GRIDNAME ORDER BY SEQ ";
                 command.Parameters.AddWithValue("@GRIDNAME", label1.Text);
-                int constSEQ = 1;
+                int seqCount = 1;
                 using (SqlDataReader reader = command.ExecuteReader())
                 {
                     while (reader.Read())
@@ -258,10 +257,10 @@ namespace TelsaTor
                         SqlCommand command1 = sqlCon.CreateCommand();
                         command1.CommandText = "UPDATE GRIDVIEWSETUP SET SEQ = @NEWSEQ WHERE SEQ=@SEQ and GRIDNAME = @GRIDNAME";
                         command1.Parameters.AddWithValue("@SEQ", reader["SEQ"]);
-                        command1.Parameters.AddWithValue("@NEWSEQ", constSEQ.ToString());
+                        command1.Parameters.AddWithValue("@NEWSEQ", seqCount.ToString());
                         command1.Parameters.AddWithValue("@GRIDNAME", label1.Text);
                         command1.ExecuteNonQuery();
-                        constSEQ = constSEQ + 1;
+                        seqCount = seqCount + 1;
                     }
                 }
             }
@@ -453,11 +452,11 @@ namespace TelsaTor
                 return;
             }
 
-            string Idx;
+            string id;
             foreach (DataGridViewRow row in dataGridViewColumns.SelectedRows)
             {
-                Idx = row.Cells["ID"].Value.ToString();
-                deleteRecord("GRIDVIEWSETUP", Idx, "");
+                id = row.Cells["ID"].Value.ToString();
+                deleteRecord("GRIDVIEWSETUP", id, "");
             }
         }
 
