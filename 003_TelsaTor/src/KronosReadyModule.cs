@@ -246,17 +246,17 @@ namespace TelsaTor {
                 XElement root = XElement.Load(reader);
                 // Only soapenv is a prefixed namespace. "detail", "faultData" and "message" are
                 // matched with no namespace.
-                XElement foo = root.XPathSelectElement("soapenv:Body/soapenv:Fault/detail/faultData/message", man);
+                XElement fault = root.XPathSelectElement("soapenv:Body/soapenv:Fault/detail/faultData/message", man);
 
-                if (foo != null) {
-                    return foo.Value;
+                if (fault != null) {
+                    return fault.Value;
                 }
 
                 
 
-                foo = root.XPathSelectElement("soapenv:Body/soapenv:Fault/faultstring", man);
-                if (foo != null) {
-                    return foo.Value;
+                fault = root.XPathSelectElement("soapenv:Body/soapenv:Fault/faultstring", man);
+                if (fault != null) {
+                    return fault.Value;
                 }
                 return "no fault message";
                 
