@@ -216,18 +216,18 @@ namespace TelsaTor{
             totalTimesheet();
 
 
-            int width1Pos = 0;
-            int width1Wid = 0;
-            int width2Pos = 8+33;
-            double width1Val = 0.0;
+            int totalHoursX = 0;
+            int totalHoursWidth = 0;
+            int columnX = 8+33;
+            double totalHoursSum = 0.0;
 
-            int width3Pos  = 0;
-            int width3Wid = 0;
-            double width3Val = 0.0;
+            int regularHoursX  = 0;
+            int regularHoursWidth = 0;
+            double regularHoursSum = 0.0;
 
-            int width4Pos = 0;
-            int width4Wid = 0;
-            double width4Val = 0.0;
+            int otHoursX = 0;
+            int otHoursWidth = 0;
+            double otHoursSum = 0.0;
 
             string Query = "";
             List<string> dgvColumns = UtilClass.GenerateDGVColumns(dataGridViewWeekTimesheet, "dataGridViewWeekTimesheet", "TIMEPAIRS");
@@ -268,34 +268,34 @@ namespace TelsaTor{
                                 i++;
 
                                if (dgvColumn == "TOTALHOURS") {
-                                    if (dr[dgvColumn].ToString() != "") { width1Val += Convert.ToDouble(dr[dgvColumn].ToString()); }
-                                    if (width1Wid == 0)
+                                    if (dr[dgvColumn].ToString() != "") { totalHoursSum += Convert.ToDouble(dr[dgvColumn].ToString()); }
+                                    if (totalHoursWidth == 0)
                                     {
-                                        width1Pos = width2Pos;
-                                        width1Wid = dataGridViewWeekTimesheet.Columns[dgvColumn].Width;
+                                        totalHoursX = columnX;
+                                        totalHoursWidth = dataGridViewWeekTimesheet.Columns[dgvColumn].Width;
                                     }
                                 }
 
                                 if (dgvColumn == "REGULARHOURS") {
-                                    if(dr[dgvColumn].ToString() != "") { width3Val += Convert.ToDouble(dr[dgvColumn].ToString()); }
-                                    if (width3Wid == 0)
+                                    if(dr[dgvColumn].ToString() != "") { regularHoursSum += Convert.ToDouble(dr[dgvColumn].ToString()); }
+                                    if (regularHoursWidth == 0)
                                     {
-                                        width3Pos = width2Pos;
-                                        width3Wid = dataGridViewWeekTimesheet.Columns[dgvColumn].Width;
+                                        regularHoursX = columnX;
+                                        regularHoursWidth = dataGridViewWeekTimesheet.Columns[dgvColumn].Width;
                                     }
                                 }
 
                                 if (dgvColumn == "OT_HOURS") {
-                                    if (dr[dgvColumn].ToString() != "") { width4Val += Convert.ToDouble(dr[dgvColumn].ToString()); }
-                                    if (width4Wid == 0)
+                                    if (dr[dgvColumn].ToString() != "") { otHoursSum += Convert.ToDouble(dr[dgvColumn].ToString()); }
+                                    if (otHoursWidth == 0)
                                     {
-                                        width4Pos = width2Pos;
-                                        width4Wid = dataGridViewWeekTimesheet.Columns[dgvColumn].Width;
+                                        otHoursX = columnX;
+                                        otHoursWidth = dataGridViewWeekTimesheet.Columns[dgvColumn].Width;
                                     }
                                 }
                                 if (dataGridViewWeekTimesheet.Columns[dgvColumn].Visible)
                                 {
-                                    width2Pos = width2Pos + dataGridViewWeekTimesheet.Columns[dgvColumn].Width;
+                                    columnX = columnX + dataGridViewWeekTimesheet.Columns[dgvColumn].Width;
                                 }
                             }
 
@@ -308,17 +308,17 @@ namespace TelsaTor{
             dataGridViewWeekTimesheet.ClearSelection();
             ToolStripMenuItem tsmenu = (contextMenuStripGridConfig.Items[1] as ToolStripMenuItem);
             UtilClass.showAvailableFields("TIMEPAIRS", dgvColumns, "dataGridViewWeekTimesheet", tsmenu);
-            textBoxTotalHoursDisplayed.Width = width1Wid;
-            textBoxTotalHoursDisplayed.Location = new System.Drawing.Point(width1Pos, 12);
-            textBoxTotalHoursDisplayed.Text = width1Val.ToString();
+            textBoxTotalHoursDisplayed.Width = totalHoursWidth;
+            textBoxTotalHoursDisplayed.Location = new System.Drawing.Point(totalHoursX, 12);
+            textBoxTotalHoursDisplayed.Text = totalHoursSum.ToString();
 
-            textBoxRegularHoursDisplayed.Width = width3Wid;
-            textBoxRegularHoursDisplayed.Location = new System.Drawing.Point(width3Pos, 12);
-            textBoxRegularHoursDisplayed.Text = width3Val.ToString();
+            textBoxRegularHoursDisplayed.Width = regularHoursWidth;
+            textBoxRegularHoursDisplayed.Location = new System.Drawing.Point(regularHoursX, 12);
+            textBoxRegularHoursDisplayed.Text = regularHoursSum.ToString();
 
-            textBoxOTHoursDisplayed.Width = width4Wid;
-            textBoxOTHoursDisplayed.Location = new System.Drawing.Point(width4Pos, 12);
-            textBoxOTHoursDisplayed.Text = width4Val.ToString();
+            textBoxOTHoursDisplayed.Width = otHoursWidth;
+            textBoxOTHoursDisplayed.Location = new System.Drawing.Point(otHoursX, 12);
+            textBoxOTHoursDisplayed.Text = otHoursSum.ToString();
 
         }
 
@@ -495,7 +495,7 @@ namespace TelsaTor{
 
         private void textBoxEMID_KeyDown(object sender, KeyEventArgs e)
         {
-            if(e.KeyValue == 13)
+            if(e.KeyCode == Keys.Enter)
             {
                 listBoxEmployees.SelectedValue = textBoxEMID.Text;
                 e.Handled = true;
@@ -950,7 +950,7 @@ namespace TelsaTor{
 
         private void textBoxBadge_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 using (SqlConnection conn = new SqlConnection(CString))
                 {
@@ -982,7 +982,7 @@ namespace TelsaTor{
 
         private void textBoxEmployeeName_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 textBoxEmployeeName.Text = listBoxEmployees.Text;
                 e.Handled = true;
