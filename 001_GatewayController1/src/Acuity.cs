@@ -84,7 +84,7 @@ namespace GatewayController1
                     // The window runs from the newest stored punch up to now (UTC).
                     var request = new RestRequest(strResource, Method.GET).AddQueryParameter("StartDateTimeUtc", strStartingDate).AddQueryParameter("EndDateTimeUtc", DateTime.UtcNow.ToString("yyyy'-'MM'-'dd' 'HH':'mm':'ss'.'fff'Z'"));
                     var response = client.Execute<ResultHeader<PunchListQueryModel>>(request);  //Needs to be T, where T is a class type which defines the structure of the response string
-                    UtilClass.PutCLOCKCOMLOG("", (int)1, "INDT", "Executed Acuity Punch Query...");
+                    UtilClass.PutCLOCKCOMLOG("", 1, "INDT", "Executed Acuity Punch Query...");
 
                     // Data is null when the call fails or the body cannot be deserialized into the
                     // result type. That case is reported as "no data", not as an error. A non-null
@@ -591,10 +591,10 @@ namespace GatewayController1
                 {
 
                     Program.Logfileout("TranslationError.txt", "Error (1) Detected during translation process DB_IN_to_ACUITY_OUT @ " + System.DateTime.Now);
-                    Program.Logfileout("TranslationError.txt", e.Message.ToString());
+                    Program.Logfileout("TranslationError.txt", e.Message);
                     if (e.InnerException != null)
                     {
-                        Program.Logfileout("TranslationError.txt", e.InnerException.Message.ToString());
+                        Program.Logfileout("TranslationError.txt", e.InnerException.Message);
                     }
 
                     // Errors from reading, mapping, updating or posting are returned as the bare
