@@ -110,13 +110,11 @@ namespace GatewayController1
             }
             catch (WebException e)
             {
-                string error = e.Message;
-                return error;
+                return e.Message;
             }
             catch (System.Exception e)
             {
-                string error = e.Message;
-                return error;
+                return e.Message;
             }
             finally
             {
@@ -465,7 +463,7 @@ namespace GatewayController1
             // is sent. A line with fewer than three slashes throws IndexOutOfRange.
             string[] commands = commandString.Split(new char[] { '/' });
 
-            return (AsynchSendCommand(ip, commands[3].ToString())); // The command string
+            return (AsynchSendCommand(ip, commands[3])); // The command string
  
         }
 
@@ -813,8 +811,7 @@ namespace GatewayController1
             }
             catch (Exception e)
             {
-                string error = e.Message;
-                return error;
+                return e.Message;
             }
             finally
             {
@@ -902,7 +899,7 @@ namespace GatewayController1
                                         // and no restart is tried.
                                         strRslt = Clock.AsynchSendCommand(deviceIP, "085#");
 
-                                        Clock.PutCLOCKCOMLOG(Clock.CString, "", (short)1, "INDT", (rec_count + 1).ToString() + ") ComCheck 480 Clock:" + DEVICENAME + "- Result:" + strRslt);
+                                        Clock.PutCLOCKCOMLOG(Clock.CString, "", 1, "INDT", (rec_count + 1).ToString() + ") ComCheck 480 Clock:" + DEVICENAME + "- Result:" + strRslt);
 
                                         using (SqlCommand sqlComm = new SqlCommand("UPDATE CLOCKS SET STATUSDTM = @STATUSDTM, STATUS = @STATUS WHERE DEVICENAME = @DEVICENAME", sqlConnection))
                                         {
@@ -953,7 +950,7 @@ namespace GatewayController1
                                         strRslt = "Clock Communication Failure";
                                         strTime = "";
 
-                                        Clock.PutCLOCKCOMLOG(Clock.CString, "", (short)1, "INDT", (rec_count + 1).ToString() + ") ComCheck 4500 Clock:" +DEVICENAME  +" - Result:" + strRslt);
+                                        Clock.PutCLOCKCOMLOG(Clock.CString, "", 1, "INDT", (rec_count + 1).ToString() + ") ComCheck 4500 Clock:" +DEVICENAME  +" - Result:" + strRslt);
                                         intErrors = intErrors + 1;
 
                                         if (ProdDeviceErr)
@@ -978,11 +975,11 @@ namespace GatewayController1
                                         // is in seconds and counts only if it is more than 60
                                         // either way. For example a clock 90 seconds behind
                                         // reports " Time 90 seconds off".
-                                        TimeSpan sometime = DateTime.UtcNow - deviceTime;
-                                        double diffInMS = sometime.TotalSeconds;
-                                        if (Math.Abs(diffInMS) > 60)
+                                        TimeSpan clockOffset = DateTime.UtcNow - deviceTime;
+                                        double diffInSeconds = clockOffset.TotalSeconds;
+                                        if (Math.Abs(diffInSeconds) > 60)
                                         {
-                                            strTime = " Time " + Convert.ToInt32(diffInMS) + " seconds off";
+                                            strTime = " Time " + Convert.ToInt32(diffInSeconds) + " seconds off";
                                         }
 
       
@@ -1038,7 +1035,7 @@ namespace GatewayController1
                                                 break;
                                         }
            
-                                        Clock.PutCLOCKCOMLOG(Clock.CString, "", (short)1, "INDT", (rec_count + 1).ToString() + ") ComCheck 4500 Clock:" + DEVICENAME + " - Result:" + strRslt + strTime);
+                                        Clock.PutCLOCKCOMLOG(Clock.CString, "", 1, "INDT", (rec_count + 1).ToString() + ") ComCheck 4500 Clock:" + DEVICENAME + " - Result:" + strRslt + strTime);
 
                                         // The restart sends StopCollection and then
                                         // StartCollection with the same destination. The
@@ -1230,7 +1227,7 @@ namespace GatewayController1
                 // trimming.
                 if (IsActiveClock(c.RemoteEndPoint.Address.ToString()))
                 {
-                    Clock.PutCLOCKCOMLOG(Clock.CString, "", (short)1, "INDT", "Clock: " + c.RemoteEndPoint.Address + " Active Port Status: " + c.State.ToString() );
+                    Clock.PutCLOCKCOMLOG(Clock.CString, "", 1, "INDT", "Clock: " + c.RemoteEndPoint.Address + " Active Port Status: " + c.State.ToString() );
 
                     if (c.State == TcpState.CloseWait)
                     {
@@ -1357,7 +1354,7 @@ namespace GatewayController1
                                             int lineTest;
                                             lineTest = PunchFile400Parser(strResults, Clock.CString, DEVICENAME);
 
-                                            Clock.PutCLOCKCOMLOG(Clock.CString, "", (short)1, "INDT", "Clock:" + DEVICENAME + " Collected " + lineTest.ToString() + " Punches");
+                                            Clock.PutCLOCKCOMLOG(Clock.CString, "", 1, "INDT", "Clock:" + DEVICENAME + " Collected " + lineTest.ToString() + " Punches");
 
                                             intPunches = intPunches + lineTest;
 
@@ -1411,7 +1408,7 @@ namespace GatewayController1
         public static string ClockInitialize(int intPRID, bool UpdateOnly)
         {
             string strRslt = "";
-            string cnnStr = "";
+            string strQuery = "";
             string strOutStr = "";
             string strResults = "";
             string rslt = "";
@@ -1432,11 +1429,11 @@ namespace GatewayController1
             {
                 using (SqlConnection sqlConnection = new SqlConnection(Clock.CString))
                 {
-                    cnnStr = "SELECT * FROM CLOCKS order by DEVICENAME";
+                    strQuery = "SELECT * FROM CLOCKS order by DEVICENAME";
 
                     sqlConnection.Open();
 
-                    using (SqlCommand sqlCommClocks = new SqlCommand(cnnStr, sqlConnection))
+                    using (SqlCommand sqlCommClocks = new SqlCommand(strQuery, sqlConnection))
                     {
                         using (SqlDataReader rdrDb = sqlCommClocks.ExecuteReader())
                         {
@@ -1500,18 +1497,18 @@ namespace GatewayController1
 
                                             if (UpdateOnly)
                                             {
-                                                cnnStr = "SELECT * FROM CLOCKINIT where CLOCKINITID = @CLOCKINITID AND INCLUDEINUPDATE = 1 ORDER BY SEQ";
+                                                strQuery = "SELECT * FROM CLOCKINIT where CLOCKINITID = @CLOCKINITID AND INCLUDEINUPDATE = 1 ORDER BY SEQ";
                                             }
                                             else
                                             {
-                                                cnnStr = "SELECT * FROM CLOCKINIT where CLOCKINITID = @CLOCKINITID ORDER BY SEQ";
+                                                strQuery = "SELECT * FROM CLOCKINIT where CLOCKINITID = @CLOCKINITID ORDER BY SEQ";
                                             }
 
                                             // Commands run on the same connection while the outer
                                             // CLOCKS reader is still open. This needs
                                             // MultipleActiveResultSets enabled in the connection
                                             // string.
-                                            using (SqlCommand sqlComm = new SqlCommand(cnnStr, sqlConnection))
+                                            using (SqlCommand sqlComm = new SqlCommand(strQuery, sqlConnection))
                                             {
                                                 sqlComm.Parameters.AddWithValue("@CLOCKINITID", CLOCKINITID);
 
@@ -1599,14 +1596,14 @@ namespace GatewayController1
 
                                             if (UpdateOnly)
                                             {
-                                                cnnStr = "SELECT * FROM CLOCKINIT where CLOCKINITID = @CLOCKINITID AND INCLUDEINUPDATE = 1 ORDER BY SEQ";
+                                                strQuery = "SELECT * FROM CLOCKINIT where CLOCKINITID = @CLOCKINITID AND INCLUDEINUPDATE = 1 ORDER BY SEQ";
                                             }
                                             else
                                             {
-                                                cnnStr = "SELECT * FROM CLOCKINIT where CLOCKINITID = @CLOCKINITID ORDER BY SEQ";
+                                                strQuery = "SELECT * FROM CLOCKINIT where CLOCKINITID = @CLOCKINITID ORDER BY SEQ";
                                             }
 
-                                            using (SqlCommand sqlComm = new SqlCommand(cnnStr, sqlConnection))
+                                            using (SqlCommand sqlComm = new SqlCommand(strQuery, sqlConnection))
                                             {
                                                 sqlComm.Parameters.AddWithValue("@CLOCKINITID", CLOCKINITID);
                                                 using (SqlDataReader rdrDbobj = sqlComm.ExecuteReader())
@@ -1730,7 +1727,7 @@ namespace GatewayController1
         /// </summary>
         public static string CreateEmployeeAFTforCLOCKINITID(string CLOCKINITID)
         {
-            string cnnStr = "";
+            string strQuery = "";
             string strXMLRecord = "";
             int repSEQ = 101;
             int empCnt = 0;
@@ -1739,18 +1736,18 @@ namespace GatewayController1
             {
                 sqlConnection.Open();
 
-                cnnStr = "DELETE FROM CLOCKINIT WHERE ClockInitID = @ClockInitID AND DESCRIPTION like @Description";
+                strQuery = "DELETE FROM CLOCKINIT WHERE ClockInitID = @ClockInitID AND DESCRIPTION like @Description";
 
-                using (SqlCommand sqlComm = new SqlCommand(cnnStr, sqlConnection))
+                using (SqlCommand sqlComm = new SqlCommand(strQuery, sqlConnection))
                 {
                     sqlComm.Parameters.AddWithValue("@ClockInitID", CLOCKINITID);
                     sqlComm.Parameters.AddWithValue("@Description", "///11#%");
                     sqlComm.ExecuteNonQuery();
                 }
 
-                cnnStr = "SELECT * FROM HRCC1DNPERSO WHERE GWSTAT = 'INIT'";
+                strQuery = "SELECT * FROM HRCC1DNPERSO WHERE GWSTAT = 'INIT'";
 
-                using (SqlCommand sqlComm = new SqlCommand(cnnStr, sqlConnection))
+                using (SqlCommand sqlComm = new SqlCommand(strQuery, sqlConnection))
                 {
                     using (SqlDataReader rdrDb = sqlComm.ExecuteReader())
                     {
@@ -1763,9 +1760,9 @@ namespace GatewayController1
                                 strXMLRecord = "///11#" + rdrDb["TIMEID_NO"].ToString().Trim() + "#" + rdrDb["EDIT_NAME"].ToString().Trim() + "#00#0#//";
                                 empCnt = empCnt + 1;
 
-                                cnnStr = "INSERT INTO CLOCKINIT(ClockInitID, SEQ, Description, InitXML, IncludeInInitialize, IncludeInUpdate) VALUES (@ClockInitID, @SEQ, @Description, @InitXML, @IncludeInInitialize, @IncludeInUpdate)";
+                                strQuery = "INSERT INTO CLOCKINIT(ClockInitID, SEQ, Description, InitXML, IncludeInInitialize, IncludeInUpdate) VALUES (@ClockInitID, @SEQ, @Description, @InitXML, @IncludeInInitialize, @IncludeInUpdate)";
 
-                                using (SqlCommand sqlComminsert = new SqlCommand(cnnStr, sqlConnection))
+                                using (SqlCommand sqlComminsert = new SqlCommand(strQuery, sqlConnection))
                                 {
                                     sqlComminsert.Parameters.AddWithValue("@ClockInitID", CLOCKINITID);
                                     sqlComminsert.Parameters.AddWithValue("@SEQ", repSEQ);
@@ -1793,7 +1790,7 @@ namespace GatewayController1
         public static string CreateEmployeeBiometricXMLforCLOCKINITID(string CLOCKINITID)
         {
             string X;
-            string cnnStr = "";
+            string strQuery = "";
             string strXMLRecord = "<?xml version=\"1.0\"?><set><Data><Biometric>";
             int Document = 1;
             int SEQ = 201;
@@ -1803,18 +1800,18 @@ namespace GatewayController1
             {
                 sqlConnection.Open();
 
-                cnnStr = "DELETE FROM CLOCKINIT WHERE ClockInitID = @ClockInitID AND DESCRIPTION like @Description";
+                strQuery = "DELETE FROM CLOCKINIT WHERE ClockInitID = @ClockInitID AND DESCRIPTION like @Description";
 
-                using (SqlCommand sqlCommdel = new SqlCommand(cnnStr, sqlConnection))
+                using (SqlCommand sqlCommdel = new SqlCommand(strQuery, sqlConnection))
                 {
                     sqlCommdel.Parameters.AddWithValue("@ClockInitID", CLOCKINITID);
                     sqlCommdel.Parameters.AddWithValue("@Description", "Biometric%");
                     sqlCommdel.ExecuteNonQuery();
                 }
 
-                cnnStr = "SELECT * FROM HRCC1DNPERSO ";
+                strQuery = "SELECT * FROM HRCC1DNPERSO ";
 
-                using (SqlCommand sqlComm = new SqlCommand(cnnStr, sqlConnection))
+                using (SqlCommand sqlComm = new SqlCommand(strQuery, sqlConnection))
                 {
                     using (SqlDataReader rdrDb = sqlComm.ExecuteReader())
                     {
@@ -1824,9 +1821,9 @@ namespace GatewayController1
                             // matched by whole entry.
                             if (InitListHasId(rdrDb["CLOCKINITLIST"].ToString(), CLOCKINITID))
                             {
-                                cnnStr = "SELECT * FROM BIOFINGERSCAN WHERE TIMEID_NO = @TIMEID_NO ";
+                                strQuery = "SELECT * FROM BIOFINGERSCAN WHERE TIMEID_NO = @TIMEID_NO ";
 
-                                using (SqlCommand Tsqlcomm = new SqlCommand(cnnStr, sqlConnection))
+                                using (SqlCommand Tsqlcomm = new SqlCommand(strQuery, sqlConnection))
                                 {
                                     Tsqlcomm.Parameters.AddWithValue("@TIMEID_NO", rdrDb["TIMEID_NO"].ToString().Trim());
                                     using (SqlDataReader TrdrDb = Tsqlcomm.ExecuteReader())
@@ -1855,9 +1852,9 @@ namespace GatewayController1
                                         {
                                             strXMLRecord += "</Biometric></Data></set>";
 
-                                            cnnStr = "INSERT INTO CLOCKINIT(ClockInitID, SEQ, Description, InitXML, IncludeInInitialize, IncludeInUpdate) VALUES (@ClockInitID, @SEQ, @Description, @InitXML, @IncludeInInitialize, @IncludeInUpdate)";
+                                            strQuery = "INSERT INTO CLOCKINIT(ClockInitID, SEQ, Description, InitXML, IncludeInInitialize, IncludeInUpdate) VALUES (@ClockInitID, @SEQ, @Description, @InitXML, @IncludeInInitialize, @IncludeInUpdate)";
 
-                                            using (SqlCommand sqlComminsert = new SqlCommand(cnnStr, sqlConnection))
+                                            using (SqlCommand sqlComminsert = new SqlCommand(strQuery, sqlConnection))
                                             {
                                                 sqlComminsert.Parameters.AddWithValue("@ClockInitID", CLOCKINITID);
                                                 sqlComminsert.Parameters.AddWithValue("@SEQ", SEQ);
@@ -1883,9 +1880,9 @@ namespace GatewayController1
                 // <Biometric> element.
                 strXMLRecord += "</Biometric></Data></set>";
 
-                cnnStr = "INSERT INTO CLOCKINIT(ClockInitID, SEQ, Description, InitXML, IncludeInInitialize, IncludeInUpdate) VALUES (@ClockInitID, @SEQ, @Description, @InitXML, @IncludeInInitialize, @IncludeInUpdate)";
+                strQuery = "INSERT INTO CLOCKINIT(ClockInitID, SEQ, Description, InitXML, IncludeInInitialize, IncludeInUpdate) VALUES (@ClockInitID, @SEQ, @Description, @InitXML, @IncludeInInitialize, @IncludeInUpdate)";
 
-                using (SqlCommand sqlComminsert = new SqlCommand(cnnStr, sqlConnection))
+                using (SqlCommand sqlComminsert = new SqlCommand(strQuery, sqlConnection))
                 {
                     sqlComminsert.Parameters.AddWithValue("@ClockInitID", CLOCKINITID);
                     sqlComminsert.Parameters.AddWithValue("@SEQ", SEQ);
@@ -1909,7 +1906,7 @@ namespace GatewayController1
         /// </summary>
         public static string CreateEmployeeXMLforCLOCKINITID(string CLOCKINITID)
         {
-            string cnnStr = "";
+            string strQuery = "";
             string strXMLRecord = "<?xml version=\"1.0\"?><set><List><HomeEmployee>";
             int Document = 1;
             int SEQ = 101;
@@ -1919,18 +1916,18 @@ namespace GatewayController1
             {
                 sqlConnection.Open();
 
-                cnnStr = "DELETE FROM CLOCKINIT WHERE ClockInitID = @ClockInitID AND DESCRIPTION like @Description";
+                strQuery = "DELETE FROM CLOCKINIT WHERE ClockInitID = @ClockInitID AND DESCRIPTION like @Description";
 
-                using (SqlCommand sqlCommdel = new SqlCommand(cnnStr, sqlConnection))
+                using (SqlCommand sqlCommdel = new SqlCommand(strQuery, sqlConnection))
                 {
                     sqlCommdel.Parameters.AddWithValue("@ClockInitID", CLOCKINITID);
                     sqlCommdel.Parameters.AddWithValue("@Description", "Employees%");
                     sqlCommdel.ExecuteNonQuery();
                 }
 
-                cnnStr = "SELECT * FROM HRCC1DNPERSO WHERE GWSTAT = 'INIT' ORDER BY TIMEID_NO";
+                strQuery = "SELECT * FROM HRCC1DNPERSO WHERE GWSTAT = 'INIT' ORDER BY TIMEID_NO";
 
-                using (SqlCommand sqlComm = new SqlCommand(cnnStr, sqlConnection))
+                using (SqlCommand sqlComm = new SqlCommand(strQuery, sqlConnection))
                 {
                     using (SqlDataReader rdrDb = sqlComm.ExecuteReader())
                     {
@@ -1952,9 +1949,9 @@ namespace GatewayController1
                                     {
                                         strXMLRecord += "</HomeEmployee></List></set>";
 
-                                        cnnStr = "INSERT INTO CLOCKINIT(ClockInitID, SEQ, Description, InitXML, IncludeInInitialize, IncludeInUpdate) VALUES (@ClockInitID, @SEQ, @Description, @InitXML, @IncludeInInitialize, @IncludeInUpdate)";
+                                        strQuery = "INSERT INTO CLOCKINIT(ClockInitID, SEQ, Description, InitXML, IncludeInInitialize, IncludeInUpdate) VALUES (@ClockInitID, @SEQ, @Description, @InitXML, @IncludeInInitialize, @IncludeInUpdate)";
 
-                                        using (SqlCommand sqlComminsert = new SqlCommand(cnnStr, sqlConnection))
+                                        using (SqlCommand sqlComminsert = new SqlCommand(strQuery, sqlConnection))
                                         {
                                             sqlComminsert.Parameters.AddWithValue("@ClockInitID", CLOCKINITID);
                                             sqlComminsert.Parameters.AddWithValue("@SEQ", SEQ);
@@ -1985,9 +1982,9 @@ namespace GatewayController1
                 }
                 strXMLRecord += "</HomeEmployee></List></set>";
 
-                cnnStr = "INSERT INTO CLOCKINIT(ClockInitID, SEQ, Description, InitXML, IncludeInInitialize, IncludeInUpdate) VALUES (@ClockInitID, @SEQ, @Description, @InitXML, @IncludeInInitialize, @IncludeInUpdate)";
+                strQuery = "INSERT INTO CLOCKINIT(ClockInitID, SEQ, Description, InitXML, IncludeInInitialize, IncludeInUpdate) VALUES (@ClockInitID, @SEQ, @Description, @InitXML, @IncludeInInitialize, @IncludeInUpdate)";
 
-                using (SqlCommand sqlComminsert = new SqlCommand(cnnStr, sqlConnection))
+                using (SqlCommand sqlComminsert = new SqlCommand(strQuery, sqlConnection))
                 {
                     sqlComminsert.Parameters.AddWithValue("@ClockInitID", CLOCKINITID);
                     sqlComminsert.Parameters.AddWithValue("@SEQ", SEQ);
