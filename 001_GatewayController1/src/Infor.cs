@@ -27,7 +27,7 @@ namespace GatewayController1
         {
             Program.Logfileout(logfile, "Start GetInforEmployees @ " + DateTime.Now);
 
-            string rv = Program.GetConnectionString();
+            string strConString = Program.GetConnectionString();
             int iCount = 0;
             int updates = 0;
             int inserts = 0;
@@ -88,7 +88,7 @@ namespace GatewayController1
                                };
 
                 int iNum = 0;
-                using (System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(rv))
+                using (System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(strConString))
                 {
                     con.Open();
                     foreach (var emp in emps)
@@ -414,17 +414,17 @@ namespace GatewayController1
             namespaceManager.AddNamespace("soapenv", "http://schemas.xmlsoap.org/soap/envelope/");
             //Xelement to load xml doc
             System.Xml.Linq.XElement root = System.Xml.Linq.XElement.Load(reader);
-            System.Xml.Linq.XElement eeeee;
-            eeeee = root.XPathSelectElement("soapenv:Body/soapenv:Fault/detail/faultData/message", namespaceManager);
-            if (eeeee != null)
+            System.Xml.Linq.XElement elem;
+            elem = root.XPathSelectElement("soapenv:Body/soapenv:Fault/detail/faultData/message", namespaceManager);
+            if (elem != null)
             {
-                Program.Logfileout(logfile, eeeee.Value);
+                Program.Logfileout(logfile, elem.Value);
                 return;
             }
-            eeeee = root.XPathSelectElement("soapenv:Body/soapenv:Fault/faultstring", namespaceManager);
-            if (eeeee != null)
+            elem = root.XPathSelectElement("soapenv:Body/soapenv:Fault/faultstring", namespaceManager);
+            if (elem != null)
             {
-                Program.Logfileout(logfile, eeeee.Value);
+                Program.Logfileout(logfile, elem.Value);
                 return;
             }
         }
