@@ -385,13 +385,9 @@ namespace GatewayController1
                 runReport_ByName.reportSavedName = "Employees for Clock";
                 runReport_ByName.reportCategory = "Employee Lists";
 
-                // CSV is assigned first and then replaced with XML. The XML form is what the
-                // parser below expects.
-                runReport_ByNameTypeOutputType outputType = runReport_ByNameTypeOutputType.CSV;
                 runReport_ByName.outputTypeSpecified = true;
 
-                outputType = runReport_ByNameTypeOutputType.XML;
-                runReport_ByName.outputType = outputType;
+                runReport_ByName.outputType = runReport_ByNameTypeOutputType.XML;
 
                 runReport_ByName.version = 1;  // No version currently, this is for the future.
                 runReportResponseType runReport_ByName_Result =
@@ -433,13 +429,13 @@ namespace GatewayController1
                         // Get Body
                         System.Xml.XmlNodeList body_cols = row.SelectNodes("col");
 
-                        int loop2 = 0;
+                        int colIndex = 0;
 
                         foreach (System.Xml.XmlNode col in body_cols)
                         {
-                            data[loop2] = col.InnerText;
+                            data[colIndex] = col.InnerText;
 
-                            loop2++;
+                            colIndex++;
                         }
 
                         // insert table values
