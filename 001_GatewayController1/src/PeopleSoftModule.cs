@@ -30,7 +30,7 @@ namespace GatewayController1
                 {
                     using (SqlConnection conn = new SqlConnection(ls_ConnString))
                     {
-                        string l_gwstat_send = "0";
+                        string l_gwid = "0";
                         string strGWSTATSEND = "SENDING @ ";
                         // The stamp has one-second resolution, for example "SENDING @
                         // yyyyMMdd-HHmmss" with the current values. It marks every row claimed by
@@ -68,7 +68,7 @@ namespace GatewayController1
 
                                     while (reader.Read())
                                     {
-                                        string l_OEM = reader["BADGEID"].ToString().Trim();
+                                        string l_badgeid = reader["BADGEID"].ToString().Trim();
                                         // "zz" gives the signed offset in hours, and the literal
                                         // "00" pads it to hours and minutes. The fraction is
                                         // always the fixed text ".000000". For example, 14:30:05
@@ -85,7 +85,7 @@ namespace GatewayController1
 
 
                                         // GWID identifies the row in every status update below.
-                                        l_gwstat_send = reader["GWID"].ToString();
+                                        l_gwid = reader["GWID"].ToString();
 
                         
                                         StringBuilder sb = new StringBuilder();
@@ -126,7 +126,7 @@ namespace GatewayController1
                                         sb.Append("<MsgData>");
                                         sb.Append("<Transaction>");
                                         sb.Append("<TL_PUNCH_INTFC class=\"R\">");
-                                        sb.Append("<BADGE_ID>" + l_OEM + "</BADGE_ID>");
+                                        sb.Append("<BADGE_ID>" + l_badgeid + "</BADGE_ID>");
                                         sb.Append("<EMPL_RCD>" + l_jobcode + "</EMPL_RCD>");
                                         sb.Append("<PUNCH_DTTM>" + l_PunchTime + "</PUNCH_DTTM>");
                                         sb.Append("<PUNCH_TYPE>0</PUNCH_TYPE>");
@@ -159,7 +159,7 @@ namespace GatewayController1
                                             strSelect = "UPDATE  PEOPLESOFTPUNCH SET GWSTAT = @GWSTATNEW, MESSAGE = @MESSAGE WHERE GWID = @GWID ";
                                             using (SqlCommand cmdUPD = new SqlCommand(strSelect, conn))
                                             {
-                                                cmdUPD.Parameters.AddWithValue("@GWID", l_gwstat_send);
+                                                cmdUPD.Parameters.AddWithValue("@GWID", l_gwid);
                                                 cmdUPD.Parameters.AddWithValue("@GWSTATNEW", "INIT");
                                                 cmdUPD.Parameters.AddWithValue("@MESSAGE", strResult + " @ " + DateTime.Now.ToString());
                                                 rowsAffected = cmdUPD.ExecuteNonQuery();
@@ -181,17 +181,17 @@ namespace GatewayController1
                                             if (strStatus == "success")
                                             {
 
-                                                XmlDocument thesemstuff = new XmlDocument();
-                                                thesemstuff.LoadXml(strResult);
+                                                XmlDocument responseDoc = new XmlDocument();
+                                                responseDoc.LoadXml(strResult);
                                                 // Both nodes must exist in a success response.
                                                 // SelectSingleNode returns null otherwise, and
                                                 // reading InnerText throws.
-                                                string transaction_ID = thesemstuff.SelectSingleNode("//TransactionID").InnerText;
-                                                string statuscode = thesemstuff.SelectSingleNode("//StatusCode").InnerText;
+                                                string transaction_ID = responseDoc.SelectSingleNode("//TransactionID").InnerText;
+                                                string statuscode = responseDoc.SelectSingleNode("//StatusCode").InnerText;
                                                 strSelect = "UPDATE  PEOPLESOFTPUNCH SET MESSAGE = @MESSAGE, STATUSCODE = @STATUSCODE, TRANSACTIONID = @TRANSACTIONID WHERE GWID = @GWID ";
                                                 using (SqlCommand cmdUPD = new SqlCommand(strSelect, conn))
                                                 {
-                                                    cmdUPD.Parameters.AddWithValue("@GWID", l_gwstat_send);
+                                                    cmdUPD.Parameters.AddWithValue("@GWID", l_gwid);
                                                     cmdUPD.Parameters.AddWithValue("@MESSAGE", strStatus);
                                                     cmdUPD.Parameters.AddWithValue("@TRANSACTIONID", transaction_ID);
                                                     cmdUPD.Parameters.AddWithValue("@STATUSCODE", statuscode);
@@ -211,7 +211,7 @@ namespace GatewayController1
                                                 strSelect = "UPDATE  PEOPLESOFTPUNCH SET GWSTAT = @GWSTATNEW, MESSAGE = @MESSAGE WHERE GWID = @GWID ";
                                                 using (SqlCommand cmdUPD = new SqlCommand(strSelect, conn))
                                                 {
-                                                    cmdUPD.Parameters.AddWithValue("@GWID", l_gwstat_send);
+                                                    cmdUPD.Parameters.AddWithValue("@GWID", l_gwid);
                                                     cmdUPD.Parameters.AddWithValue("@GWSTATNEW", "ERROR");
                                                     cmdUPD.Parameters.AddWithValue("@MESSAGE", strStatus);
                                                     rowsAffected = cmdUPD.ExecuteNonQuery();
