@@ -19,14 +19,14 @@ namespace GatewayController1
             string sqlA;
             string FileName = "";
             string DirectoryName = "";
-            string TableName = "";
+            string SFTPSshFingerPrint = "";
             string DTyp = "";
             string strTxtLen = "";
             string strConnect = "";
             string strReturn = "";
             string DirectoryOutLoc = "";
-            string DirectoryFileExt = "";
-            string DirectoryOutPath = "SQL";
+            string strDELI = "";
+            string typeType = "SQL";
             string strBlobFilter = "";
             string strSQLA = "";
             string strTXDataIn = "";
@@ -36,9 +36,9 @@ namespace GatewayController1
            
             
             string FEXT = "";
-            string OverLap = "";
-            string TableIn = "";
-            string Ext1 = "", Ext2 = "", Ext3 = "";
+            string strFONL = "";
+            string strOBTable = "";
+            string SFTPUsername = "", SFTPPassword = "", SFTPSDirectory = "";
            
             string BagUsed = "";
             int UpdAff = 0, InsAff = 0;
@@ -70,8 +70,8 @@ namespace GatewayController1
                                     DirectoryName = reader["CLOC"].ToString().Trim();
                                     FEXT = reader["FEXT"].ToString().Trim();
                                     DTyp = reader["CTYP"].ToString().Trim();
-                                    DirectoryFileExt = reader["DELI"].ToString().Trim();
-                                    OverLap = reader["FONL"].ToString().Trim();
+                                    strDELI = reader["DELI"].ToString().Trim();
+                                    strFONL = reader["FONL"].ToString().Trim();
                                     string[] flist = Directory.GetFiles(DirectoryName, FEXT);
                                     if (flist.Length > 0){
                                         FileName = flist[0];
@@ -83,19 +83,19 @@ namespace GatewayController1
                                 if (BagUsed == "5")
                                 {
                                     arrFLoc = reader["CLOC"].ToString().Trim().Split(':');
-                                    TableName = reader["DSCR"].ToString().Trim();
-                                    Ext1 = reader["BAG1"].ToString().Trim();
-                                    Ext2 = reader["BAG2"].ToString().Trim();
-                                    Ext3 = reader["BAG3"].ToString().Trim();
+                                    SFTPSshFingerPrint = reader["DSCR"].ToString().Trim();
+                                    SFTPUsername = reader["BAG1"].ToString().Trim();
+                                    SFTPPassword = reader["BAG2"].ToString().Trim();
+                                    SFTPSDirectory = reader["BAG3"].ToString().Trim();
                                     FEXT = reader["FEXT"].ToString().Trim();
                                     DTyp = reader["CTYP"].ToString().Trim();
-                                    DirectoryFileExt = reader["DELI"].ToString().Trim();
-                                    OverLap = reader["FONL"].ToString().Trim();
+                                    strDELI = reader["DELI"].ToString().Trim();
+                                    strFONL = reader["FONL"].ToString().Trim();
 
-                                    List<string> files = GetSFTPDirectoryList(arrFLoc[0], arrFLoc[1], Ext1, Ext2, TableName, Ext3);
+                                    List<string> files = GetSFTPDirectoryList(arrFLoc[0], arrFLoc[1], SFTPUsername, SFTPPassword, SFTPSshFingerPrint, SFTPSDirectory);
                                     if (files.Count() > 0){
                                         FileName = LogFilePath + files[0];
-                                        DirectoryName = GetSFTP(FileName, arrFLoc[0], arrFLoc[1], Ext1, Ext2, TableName, Ext3 + "/" + files[0]);
+                                        DirectoryName = GetSFTP(FileName, arrFLoc[0], arrFLoc[1], SFTPUsername, SFTPPassword, SFTPSshFingerPrint, SFTPSDirectory + "/" + files[0]);
                                         if (DirectoryName.StartsWith("E")) { strReturn = "E- Error in SFTP process"; return strReturn; }
                                     }
                                     else
@@ -148,7 +148,7 @@ namespace GatewayController1
                                 strConnect = reader["CLOC"].ToString().Trim();
                                 if (strConnect == "[gateway CS]") { strConnect = CString; }
                                 strTxtLen = reader["DSCR"].ToString().Trim();
-                                DirectoryOutPath = reader["ABNM"].ToString().Trim();
+                                typeType = reader["ABNM"].ToString().Trim();
                                 if (reader["FEXT"] != null)
                                 { DirectoryOutLoc = reader["FEXT"].ToString().Trim(); }
 
@@ -186,7 +186,7 @@ namespace GatewayController1
                                 //Get the control file ; mas seq =2 mean second level node in the XML
                                 if (reader["SEQ"].ToString() == "2")
                                 {
-                                    TableIn = reader["NNAM"].ToString().Trim();
+                                    strOBTable = reader["NNAM"].ToString().Trim();
                                 }
                                 if (reader["PNOD"].ToString() == "1")
                                 {
@@ -222,7 +222,7 @@ namespace GatewayController1
                         while ((line = file.ReadLine()) != null)
                         {
                             bool isSkip = false;
-                            string[] InData = line.Split(Convert.ToChar(Convert.ToInt16(DirectoryFileExt)));
+                            string[] InData = line.Split(Convert.ToChar(Convert.ToInt16(strDELI)));
 
                             //Clean out strings
                             stAffected = 0;
@@ -252,7 +252,7 @@ namespace GatewayController1
                                         string strPathIn = "";
                                         string strDefault = getBag["DFVD"].ToString().Trim();
                                         string strProcessX = getBag["PROC"].ToString();
-                                        string TableOut = getBag["FLDD"].ToString().Trim().ToUpper();
+                                        string strFieldD = getBag["FLDD"].ToString().Trim().ToUpper();
                                         //Look for a defual value as that shuld indicating a static situation
                                         XDocument element = new XDocument(
                                           new XElement(NodeName)
@@ -288,26 +288,26 @@ namespace GatewayController1
                                             }
                                         strPathIn = strDefault;
                                         if (strPathIn.Trim().ToUpper() == "SKIP") { isSkip = true; }
-                                        API.Logfileout("C:\\obnolix\\TranslationSQL.txt", TableOut + " = " + strPathIn);
-                                        if (DirectoryOutPath == "DB2")
+                                        API.Logfileout("C:\\obnolix\\TranslationSQL.txt", strFieldD + " = " + strPathIn);
+                                        if (typeType == "DB2")
                                         {
                                             if (strPathIn != "")
                                             {
                                                 for (int ms = 0; ms < KeyField.Count(); ms++)
                                                 {
-                                                    if (KeyField[ms].Trim() == TableOut)
-                                                    { KeyFound = true; strBlobFilter = strBlobFilter + " AND " + TableOut + " = '" + strPathIn + "'"; }
+                                                    if (KeyField[ms].Trim() == strFieldD)
+                                                    { KeyFound = true; strBlobFilter = strBlobFilter + " AND " + strFieldD + " = '" + strPathIn + "'"; }
                                                 }
-                                                strSQLNames = strSQLNames + "," + TableOut;
+                                                strSQLNames = strSQLNames + "," + strFieldD;
                                                 if (strPathIn == "CURRENT TIMESTAMP")
                                                 {
                                                     strSQLVals = strSQLVals + "," + "CURRENT TIMESTAMP";
-                                                    strSQLFlt = strSQLFlt + "," + TableOut + " = CURRENT TIMESTAMP";
+                                                    strSQLFlt = strSQLFlt + "," + strFieldD + " = CURRENT TIMESTAMP";
                                                 }
                                                 else
                                                 {
                                                     strSQLVals = strSQLVals + ",'" + strPathIn + "'";
-                                                    strSQLFlt = strSQLFlt + "," + TableOut + " = '" + strPathIn + "'";
+                                                    strSQLFlt = strSQLFlt + "," + strFieldD + " = '" + strPathIn + "'";
                                                 }
                                             }
                                         }
@@ -317,13 +317,13 @@ namespace GatewayController1
                                             {
                                                 for (int ms = 0; ms < KeyField.Count(); ms++)
                                                 {
-                                                    if (KeyField[ms].Trim() == TableOut)
-                                                    { KeyFound = true; strBlobFilter = strBlobFilter + " AND [" + TableOut + "] = '" + strPathIn.Replace("'", "''") + "'"; }
+                                                    if (KeyField[ms].Trim() == strFieldD)
+                                                    { KeyFound = true; strBlobFilter = strBlobFilter + " AND [" + strFieldD + "] = '" + strPathIn.Replace("'", "''") + "'"; }
                                                 }
-                                                strSQLNames = strSQLNames + ",[" + TableOut + "]";
+                                                strSQLNames = strSQLNames + ",[" + strFieldD + "]";
                                                 strPathIn = strPathIn.Replace("'", "''");
                                                 strSQLVals = strSQLVals + ",'" + strPathIn + "'";
-                                                strSQLFlt = strSQLFlt + ",[" + TableOut + "] = '" + strPathIn + "'";
+                                                strSQLFlt = strSQLFlt + ",[" + strFieldD + "] = '" + strPathIn + "'";
                                             }
                                         }
 
@@ -336,27 +336,27 @@ namespace GatewayController1
 
                             //Build Insert Verion in case Update fails i.e. row does not exist]
                             string TargetTable = "";
-                            if (DirectoryOutPath == "DB2") { Logfileout("TranslationSQL.txt", "Set clockfile : " + TargetTable); }
+                            if (typeType == "DB2") { Logfileout("TranslationSQL.txt", "Set clockfile : " + TargetTable); }
                             if (KeyFound && isSkip == false)
                             {
-                                if (DirectoryOutPath == "mySQL")
+                                if (typeType == "mySQL")
                                 {
-                                    strSQLA = "UPDATE `" + TableIn + "` SET " + strSQLFlt.Substring(1) + " ";
+                                    strSQLA = "UPDATE `" + strOBTable + "` SET " + strSQLFlt.Substring(1) + " ";
                                     strSQLA = strSQLA + "WHERE " + strBlobFilter.Substring(4);
                                     using (SqlCommand insertA = new SqlCommand(strSQLA, SQLOutConnection))
                                         stAffected = insertA.ExecuteNonQuery();
                                 }
                                 else
                                 {
-                                    if (DirectoryOutPath == "DB2")
+                                    if (typeType == "DB2")
                                     {
-                                        strSQLA = "UPDATE " + TableIn.Replace("CLOCTEST", TargetTable) + " SET " + strSQLFlt.Substring(1) + " ";
+                                        strSQLA = "UPDATE " + strOBTable.Replace("CLOCTEST", TargetTable) + " SET " + strSQLFlt.Substring(1) + " ";
                                         strSQLA = strSQLA + "WHERE " + strBlobFilter.Substring(4);
                                     }
                                     else
                                     {
                                         stAffected = 0;
-                                        strSQLA = "UPDATE [" + TableIn + "] SET " + strSQLFlt.Substring(1) + " ";
+                                        strSQLA = "UPDATE [" + strOBTable + "] SET " + strSQLFlt.Substring(1) + " ";
                                             strSQLA = strSQLA + "WHERE " + strBlobFilter.Substring(4);
                                             using (SqlCommand insertA = new SqlCommand(strSQLA, SQLOutConnection))
                                                 stAffected = insertA.ExecuteNonQuery();
@@ -368,19 +368,19 @@ namespace GatewayController1
                             }
                             if (stAffected == 0 && isSkip == false)
                             {
-                                if (DirectoryOutPath == "mySQL" && strSQLNames != "")
+                                if (typeType == "mySQL" && strSQLNames != "")
                                 {
-                                    strSQLA = "INSERT INTO `" + TableIn + "` (" + strSQLNames.Substring(1) + ") ";
+                                    strSQLA = "INSERT INTO `" + strOBTable + "` (" + strSQLNames.Substring(1) + ") ";
                                     strSQLA = strSQLA + "VALUES (" + strSQLVals.Substring(1).Trim() + ") ";
 
                                     using (SqlCommand insertA = new SqlCommand(strSQLA, SQLOutConnection))
                                         stAffected = insertA.ExecuteNonQuery();
                                 }
-                                else if (DirectoryOutPath != "DB2")
+                                else if (typeType != "DB2")
                                 {
                                     if (strSQLNames != "")
                                     {
-                                        strSQLA = "INSERT INTO [" + TableIn + "] (" + strSQLNames.Substring(1).Trim() + ") ";
+                                        strSQLA = "INSERT INTO [" + strOBTable + "] (" + strSQLNames.Substring(1).Trim() + ") ";
                                         strSQLA = strSQLA + "VALUES (" + strSQLVals.Substring(1).Trim() + ") ";
 
                                         using (SqlCommand insertA = new SqlCommand(strSQLA, SQLOutConnection))
@@ -391,7 +391,7 @@ namespace GatewayController1
                                 {
                                     if (strSQLNames != "")
                                     {
-                                        strSQLA = "INSERT INTO " + TableIn.Replace("CLOCTEST", TargetTable) + " (" + strSQLNames.Substring(1) + ") ";
+                                        strSQLA = "INSERT INTO " + strOBTable.Replace("CLOCTEST", TargetTable) + " (" + strSQLNames.Substring(1) + ") ";
                                         strSQLA = strSQLA + "VALUES (" + strSQLVals.Substring(1).Trim() + ") ";
                                     }
                                 }
@@ -408,9 +408,9 @@ namespace GatewayController1
                         }
 
                         // move file location if specified 
-                        if (OverLap != "")
+                        if (strFONL != "")
                         {
-                            string fileLoc = Path.Combine(OverLap, DateTime.Now.ToOADate() + Path.GetFileName(FileName));
+                            string fileLoc = Path.Combine(strFONL, DateTime.Now.ToOADate() + Path.GetFileName(FileName));
                             File.Copy(FileName, fileLoc, true);
                             File.Delete(FileName);
                         }
@@ -422,7 +422,7 @@ namespace GatewayController1
                 catch (Exception e)
                 {
                     Logfileout("TranslationError.txt", "Error (2) Detected during translation process DELIM_FILE_IN_to_DB_OUT @ " + DateTime.Now);
-                    Logfileout("TranslationError.txt", e.Message.ToString());
+                    Logfileout("TranslationError.txt", e.Message);
                     if (e.InnerException != null)
                     {
                         Logfileout("TranslationError.txt", e.InnerException.ToString());
