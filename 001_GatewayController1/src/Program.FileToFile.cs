@@ -22,7 +22,7 @@ namespace GatewayController1
         {
             try
             {
-                        string e = "";
+                        string sql = "";
                         string strTableNameOUT = "";
                         string strCLOCIn = "";
                         string strFEXT = "";
@@ -40,9 +40,9 @@ namespace GatewayController1
                         string SFTPServer = "";
                         string SFTPUsername = "";
                         string SFTPPassword = "";
-                        string SFTPSDirectory = "";
-                        string SFTPPort = "";
                         string SFTPSshFingerPrint = "";
+                        string SFTPPort = "";
+                        string SFTPSDirectory = "";
 
                         string strPnodName = "";
                         int intRecs = 0;
@@ -62,8 +62,8 @@ namespace GatewayController1
                         {
                             dbConn.Open();
                             //Get input structure 
-                            e = "SELECT * FROM CPNT where ID = @ID";
-                            using (var command = new SqlCommand(e, dbConn))
+                            sql = "SELECT * FROM CPNT where ID = @ID";
+                            using (var command = new SqlCommand(sql, dbConn))
                             {
 
                                 command.Parameters.AddWithValue("@ID", intIBID);
@@ -101,16 +101,16 @@ namespace GatewayController1
                                             string[] strSFTP = dr["CLOC"].ToString().Trim().Split(':');
                                             SFTPServer = strSFTP[0];
                                             SFTPPort = strSFTP[1];
-                                            SFTPSDirectory = dr["DSCR"].ToString().Trim();
+                                            SFTPSshFingerPrint = dr["DSCR"].ToString().Trim();
                                             SFTPUsername = dr["BAG1"].ToString().Trim();
                                             SFTPPassword = dr["BAG2"].ToString().Trim();
-                                            SFTPSshFingerPrint = dr["BAG3"].ToString().Trim();
+                                            SFTPSDirectory = dr["BAG3"].ToString().Trim();
                                             strFEXT = dr["FEXT"].ToString().Trim();
                                             dr["CTYP"].ToString().Trim();
                                             strDELI = dr["DELI"].ToString().Trim();
                                             strFONL = dr["FONL"].ToString().Trim();
 
-                                            var files = GetSFTPDirectoryList(SFTPServer, SFTPPort, SFTPUsername, SFTPPassword, SFTPSDirectory, SFTPSshFingerPrint);
+                                            var files = GetSFTPDirectoryList(SFTPServer, SFTPPort, SFTPUsername, SFTPPassword, SFTPSshFingerPrint, SFTPSDirectory);
 
                                             // Only the first remote file is fetched. It is
                                             // downloaded to LogFilePath and then read as a local
@@ -118,7 +118,7 @@ namespace GatewayController1
                                             if (files.Count() > 0)
                                             {
                                                 strSrcFile = LogFilePath + files[0];
-                                                string getsftpresult = GetSFTP(strSrcFile, SFTPServer, SFTPPort, SFTPUsername, SFTPPassword, SFTPSDirectory, SFTPSshFingerPrint + "/" + files[0]);
+                                                string getsftpresult = GetSFTP(strSrcFile, SFTPServer, SFTPPort, SFTPUsername, SFTPPassword, SFTPSshFingerPrint, SFTPSDirectory + "/" + files[0]);
 
 
                                                 if (getsftpresult.StartsWith("E"))
@@ -138,9 +138,9 @@ namespace GatewayController1
 
                             //Get Pnodes in the input structure
 
-                            e = "SELECT NNAM, CLEN, SEQ, PNOD From STRU where STID = @STID order by seq";
+                            sql = "SELECT NNAM, CLEN, SEQ, PNOD From STRU where STID = @STID order by seq";
 
-                            using (var command = new SqlCommand(e, dbConn))
+                            using (var command = new SqlCommand(sql, dbConn))
                             {
 
                                 command.Parameters.AddWithValue("@STID", intIBID);
@@ -174,9 +174,9 @@ namespace GatewayController1
                             //Get output structure
 
 
-                            e = "SELECT * FROM CPNT where ID = @ID";
+                            sql = "SELECT * FROM CPNT where ID = @ID";
 
-                            using (var command = new SqlCommand(e, dbConn))
+                            using (var command = new SqlCommand(sql, dbConn))
                             {
 
                                 command.Parameters.AddWithValue("@ID", intOBID);
@@ -210,10 +210,10 @@ namespace GatewayController1
                                             string[] strSFTP = dr["CLOC"].ToString().Trim().Split(':');
                                             SFTPServer = strSFTP[0];
                                             SFTPPort = strSFTP[1];
-                                            SFTPSDirectory = dr["DSCR"].ToString().Trim();
+                                            SFTPSshFingerPrint = dr["DSCR"].ToString().Trim();
                                             SFTPUsername = dr["BAG1"].ToString().Trim();
                                             SFTPPassword = dr["BAG2"].ToString().Trim();
-                                            SFTPSshFingerPrint = dr["BAG3"].ToString().Trim();
+                                            SFTPSDirectory = dr["BAG3"].ToString().Trim();
                                             strFEXTOut = dr["FEXT"].ToString().Trim();
                                             strFONLOut = dr["FONL"].ToString().Trim();
                                             strCTYPOut = dr["CTYP"].ToString().Trim();
@@ -231,10 +231,10 @@ namespace GatewayController1
 
                             //Get output Pnodes
 
-                            e = "SELECT NNAM, CLEN From STRU where STID = @STID and PNOD = @PNOD order by seq";
+                            sql = "SELECT NNAM, CLEN From STRU where STID = @STID and PNOD = @PNOD order by seq";
 
 
-                            using (var command = new SqlCommand(e, dbConn))
+                            using (var command = new SqlCommand(sql, dbConn))
                             {
 
                                 command.Parameters.AddWithValue("@STID", intOBID);
@@ -263,14 +263,14 @@ namespace GatewayController1
 
                         try
                         {
-                        using (StreamWriter sr = new StreamWriter(strOutFile))
+                        using (StreamWriter sw = new StreamWriter(strOutFile))
                         {
-                            using (StreamReader sw = new StreamReader(File.OpenRead(strSrcFile)))
+                            using (StreamReader sr = new StreamReader(File.OpenRead(strSrcFile)))
                             {
 
                                 string strLine = "";
 
-                                while ((strLine = sw.ReadLine()) != null)
+                                while ((strLine = sr.ReadLine()) != null)
                                 {
                                     bool bSkipOut = false;
                                     // The delimiter is stored as a numeric character code, not as
@@ -294,9 +294,9 @@ namespace GatewayController1
                                         {
                                             dbConn.Open();
 
-                                            e = "select *  from GMAP where TRID = @TRID and FLDD = @FLDD";
+                                            sql = "select *  from GMAP where TRID = @TRID and FLDD = @FLDD";
 
-                                            using (var command = new SqlCommand(e, dbConn))
+                                            using (var command = new SqlCommand(sql, dbConn))
                                             {
 
                                                 command.Parameters.AddWithValue("@TRID", intTRID);
@@ -344,9 +344,9 @@ namespace GatewayController1
 
 
                                                                 xmlDoc.Element(strPnodName).Add(new XElement(lTagNames[i].Trim(), strVals[i]));
-                                                                if (lTagNames[i].ToString().Trim().ToUpper() == strField)
+                                                                if (lTagNames[i].Trim().ToUpper() == strField)
                                                                 {
-                                                                    sFieldEval = strVals[i].ToString().Trim();
+                                                                    sFieldEval = strVals[i].Trim();
                                                                 }
                                                             }
 
@@ -449,7 +449,7 @@ namespace GatewayController1
                                             // intRecs counts written lines, not lines read.
                                             // Skipped lines are excluded.
                                             intRecs = intRecs + 1;
-                                            sr.WriteLine(sbBuildString.ToString());
+                                            sw.WriteLine(sbBuildString.ToString());
 
                                         }
                                     }
@@ -483,7 +483,7 @@ namespace GatewayController1
                         // local file.
                         if (strLTYPOut == "5" && intRecs > 0)
                         {
-                            string retValue = SendSFTP(strOutFile, SFTPServer, SFTPPort, SFTPUsername, SFTPPassword, SFTPSDirectory, SFTPSshFingerPrint);
+                            string retValue = SendSFTP(strOutFile, SFTPServer, SFTPPort, SFTPUsername, SFTPPassword, SFTPSshFingerPrint, SFTPSDirectory);
                             // Results from SendSFTP are read by their first letter, where "E"
                             // means failure. On failure the local output is kept.
                             if (retValue.StartsWith("E"))
@@ -539,7 +539,7 @@ namespace GatewayController1
                         // This catch covers file processing and archiving. It returns the bare
                         // message, and the outer catch is left for setup and database failures.
                         Logfileout("TranslationError.txt", "Error (2) Detected during translation process DELIM_FILE_IN_to_File_OUT @ " + DateTime.Now);
-                        Logfileout("TranslationError.txt", er1.Message.ToString());
+                        Logfileout("TranslationError.txt", er1.Message);
                         if (er1.InnerException != null)
                             Logfileout("TranslationError.txt", er1.InnerException.ToString());
 
@@ -570,7 +570,7 @@ namespace GatewayController1
         {
             try
             {
-                string e = "";
+                string sql = "";
                 string strTableNameOUT = "";
                 string strCLOCIn = "";
                 string strFEXT = "";
@@ -587,9 +587,9 @@ namespace GatewayController1
                 string SFTPServer = "";
                 string SFTPUsername = "";
                 string SFTPPassword = "";
-                string SFTPSDirectory = "";
-                string SFTPPort = "";
                 string SFTPSshFingerPrint = "";
+                string SFTPPort = "";
+                string SFTPSDirectory = "";
 
                 string strPnodName = "";
                 int intRecs = 0;
@@ -603,10 +603,10 @@ namespace GatewayController1
                 {
                     dbConn.Open();
                     //Get input structure 
-                    e = "SELECT * FROM CPNT where ID = @ID";
+                    sql = "SELECT * FROM CPNT where ID = @ID";
 
 
-                    using (var command = new SqlCommand(e, dbConn))
+                    using (var command = new SqlCommand(sql, dbConn))
                     {
 
                         command.Parameters.AddWithValue("@ID", intIBID);
@@ -638,22 +638,22 @@ namespace GatewayController1
                                     string[] strSFTP = dr["CLOC"].ToString().Trim().Split(':');
                                     SFTPServer = strSFTP[0];
                                     SFTPPort = strSFTP[1];
-                                    SFTPSDirectory = dr["DSCR"].ToString().Trim();
+                                    SFTPSshFingerPrint = dr["DSCR"].ToString().Trim();
                                     SFTPUsername = dr["BAG1"].ToString().Trim();
                                     SFTPPassword = dr["BAG2"].ToString().Trim();
-                                    SFTPSshFingerPrint = dr["BAG3"].ToString().Trim();
+                                    SFTPSDirectory = dr["BAG3"].ToString().Trim();
                                     strFEXT = dr["FEXT"].ToString().Trim();
                                     dr["CTYP"].ToString().Trim();
                                     dr["DELI"].ToString().Trim();
                                     strFONL = dr["FONL"].ToString().Trim();
 
-                                    var files = GetSFTPDirectoryList(SFTPServer, SFTPPort, SFTPUsername, SFTPPassword, SFTPSDirectory, SFTPSshFingerPrint);
+                                    var files = GetSFTPDirectoryList(SFTPServer, SFTPPort, SFTPUsername, SFTPPassword, SFTPSshFingerPrint, SFTPSDirectory);
 
                                     // Only the first remote file is fetched, into LogFilePath.
                                     if (files.Count() > 0)
                                     {
                                         strSrcFile = LogFilePath + files[0];
-                                        string getsftpresult = GetSFTP(strSrcFile, SFTPServer, SFTPPort, SFTPUsername, SFTPPassword, SFTPSDirectory, SFTPSshFingerPrint + "/" + files[0]);
+                                        string getsftpresult = GetSFTP(strSrcFile, SFTPServer, SFTPPort, SFTPUsername, SFTPPassword, SFTPSshFingerPrint, SFTPSDirectory + "/" + files[0]);
 
                                         if (getsftpresult.StartsWith("E"))
                                             return "E- Error in SFTP process";
@@ -672,9 +672,9 @@ namespace GatewayController1
 
                     //Get Pnodes in the input structure
 
-                    e = "SELECT NNAM, CLEN, SEQ, PNOD From STRU where STID = @STID order by seq";
+                    sql = "SELECT NNAM, CLEN, SEQ, PNOD From STRU where STID = @STID order by seq";
 
-                    using (var command = new SqlCommand(e, dbConn))
+                    using (var command = new SqlCommand(sql, dbConn))
                     {
 
                         command.Parameters.AddWithValue("@STID", intIBID);
@@ -708,9 +708,9 @@ namespace GatewayController1
                     //Get output structure
 
 
-                    e = "SELECT * FROM CPNT where ID = @ID";
+                    sql = "SELECT * FROM CPNT where ID = @ID";
 
-                    using (var command = new SqlCommand(e, dbConn))
+                    using (var command = new SqlCommand(sql, dbConn))
                     {
 
                         command.Parameters.AddWithValue("@ID", intOBID);
@@ -741,10 +741,10 @@ namespace GatewayController1
                                     string[] strSFTP = dr["CLOC"].ToString().Trim().Split(':');
                                     SFTPServer = strSFTP[0];
                                     SFTPPort = strSFTP[1];
-                                    SFTPSDirectory = dr["DSCR"].ToString().Trim();
+                                    SFTPSshFingerPrint = dr["DSCR"].ToString().Trim();
                                     SFTPUsername = dr["BAG1"].ToString().Trim();
                                     SFTPPassword = dr["BAG2"].ToString().Trim();
-                                    SFTPSshFingerPrint = dr["BAG3"].ToString().Trim();
+                                    SFTPSDirectory = dr["BAG3"].ToString().Trim();
                                     strFEXTOut = dr["FEXT"].ToString().Trim();
                                     strFONLOut = dr["FONL"].ToString().Trim();
                                     strCTYPOut = dr["CTYP"].ToString().Trim();
@@ -762,10 +762,10 @@ namespace GatewayController1
 
                     //Get output Pnodes
 
-                    e = "SELECT NNAM, CLEN From STRU where STID = @STID and PNOD = @PNOD order by seq";
+                    sql = "SELECT NNAM, CLEN From STRU where STID = @STID and PNOD = @PNOD order by seq";
 
 
-                    using (var command = new SqlCommand(e, dbConn))
+                    using (var command = new SqlCommand(sql, dbConn))
                     {
 
                         command.Parameters.AddWithValue("@STID", intOBID);
@@ -792,14 +792,14 @@ namespace GatewayController1
 
                 try
                 {
-                using (StreamWriter sr = new StreamWriter(strOutFile))
+                using (StreamWriter sw = new StreamWriter(strOutFile))
                 {
-                    using (StreamReader sw = new StreamReader(File.OpenRead(strSrcFile)))
+                    using (StreamReader sr = new StreamReader(File.OpenRead(strSrcFile)))
                     {
 
                         string strLine = "";
 
-                        while ((strLine = sw.ReadLine()) != null)
+                        while ((strLine = sr.ReadLine()) != null)
                         {
                             bool bSkipOut = false;
 
@@ -835,9 +835,9 @@ namespace GatewayController1
                                 {
                                     dbConn.Open();
 
-                                    e = "select *  from GMAP where TRID = @TRID and FLDD = @FLDD";
+                                    sql = "select *  from GMAP where TRID = @TRID and FLDD = @FLDD";
 
-                                    using (var command = new SqlCommand(e, dbConn))
+                                    using (var command = new SqlCommand(sql, dbConn))
                                     {
 
                                         command.Parameters.AddWithValue("@TRID", intTRID);
@@ -879,9 +879,9 @@ namespace GatewayController1
                                                         for (int i = 0; i < lTagNames.Count; i++)
                                                         {
                                                             xmlDoc.Element(strPnodName).Add(new XElement(lTagNames[i].Trim(),  strVals[i]));
-                                                                if (lTagNames[i].ToString().Trim().ToUpper() == strField)
+                                                                if (lTagNames[i].Trim().ToUpper() == strField)
                                                                 {
-                                                                    sFieldEval = strVals[i].ToString().Trim();
+                                                                    sFieldEval = strVals[i].Trim();
                                                                 }
 
                                                         }
@@ -969,7 +969,7 @@ namespace GatewayController1
                                 if (!bSkipOut)
                                 {
                                     intRecs = intRecs + 1;
-                                    sr.WriteLine(sbBuildString.ToString());
+                                    sw.WriteLine(sbBuildString.ToString());
 
                                 }
                             }
@@ -998,13 +998,13 @@ namespace GatewayController1
                 // removes an empty output.
                 if (strLTYPOut == "5" && intRecs > 0)
                 {
-                    string test = SendSFTP(strOutFile, SFTPServer, SFTPPort, SFTPUsername, SFTPPassword, SFTPSDirectory, SFTPSshFingerPrint);
+                    string retValue = SendSFTP(strOutFile, SFTPServer, SFTPPort, SFTPUsername, SFTPPassword, SFTPSshFingerPrint, SFTPSDirectory);
                     // A result starting with "E" marks a failed upload. The output file is left in
                     // place.
-                    if (test.StartsWith("E"))
+                    if (retValue.StartsWith("E"))
                     {
                         Logfileout("TranslationError.txt", "Error Detected during SFTP process DB_IN_to_FILE_OUT @ " + DateTime.Now);
-                        Logfileout("TranslationError.txt", test);
+                        Logfileout("TranslationError.txt", retValue);
                         return "E - FIXEDLENGTH_FILE_IN_to_FILE_OUT Processed " + intRecs + " records ***** FAILED SFTP PROCESS " + strOutFile + " *****";
                     }
                     else
@@ -1056,7 +1056,7 @@ namespace GatewayController1
                 {
                     // This catch covers file processing. The returned text starts with "E-".
                     Logfileout("TranslationError.txt", "Error (2) Detected during translation process FIXEDLENGTH_FILE_IN_to_FILE_OUT @ " + DateTime.Now);
-                    Logfileout("TranslationError.txt", er1.Message.ToString());
+                    Logfileout("TranslationError.txt", er1.Message);
                     if (er1.InnerException != null)
                         Logfileout("TranslationError.txt", er1.InnerException.ToString());
 
