@@ -60,8 +60,8 @@ namespace GatewayController1
             string FieldValue;
             string StoreProc;
 
-            string SQLUpdate;
-            string SQLInsert;
+            string SQLInsert_FIELDS;
+            string SQLUpdate_SET;
             string SQLInsert_VALUES;
             string SQLFilter;
             string strResults;
@@ -257,8 +257,8 @@ namespace GatewayController1
 
                                 dupMatchCount = 0;
                                 boolUpdate = false;
-                                SQLUpdate = "";
-                                SQLInsert = "";
+                                SQLInsert_FIELDS = "";
+                                SQLUpdate_SET = "";
                                 SQLInsert_VALUES = "";
 
                                 SQLFilter = "";
@@ -339,16 +339,16 @@ namespace GatewayController1
 
 
 
-                                                    SQLUpdate = SQLUpdate + "," + FieldDest;
+                                                    SQLInsert_FIELDS = SQLInsert_FIELDS + "," + FieldDest;
                                                     if (strValue == "CURRENT TIMESTAMP")
                                                     {
                                                         SQLInsert_VALUES = SQLInsert_VALUES + ",CURRENT TIMESTAMP";
-                                                        SQLInsert = SQLInsert + "," + FieldDest + " = CURRENT TIMESTAMP";
+                                                        SQLUpdate_SET = SQLUpdate_SET + "," + FieldDest + " = CURRENT TIMESTAMP";
                                                     }
                                                     else
                                                     {
                                                         SQLInsert_VALUES = (SQLInsert_VALUES + (",'" + (strValue + "'")));
-                                                        SQLInsert = (SQLInsert + ("," + (FieldDest + (" = '" + (strValue + "'")))));
+                                                        SQLUpdate_SET = (SQLUpdate_SET + ("," + (FieldDest + (" = '" + (strValue + "'")))));
                                                     }
 
                                                 }
@@ -366,10 +366,10 @@ namespace GatewayController1
                                                         }
                                                     }
                                                     //  Field list for Insert or Key Test for Update
-                                                    SQLUpdate = (SQLUpdate + (",[" + (FieldDest + "]")));
+                                                    SQLInsert_FIELDS = (SQLInsert_FIELDS + (",[" + (FieldDest + "]")));
                                                     strValue = strValue.Replace("'", "''");
                                                     SQLInsert_VALUES = (SQLInsert_VALUES + (",'" + (strValue + "'")));
-                                                    SQLInsert = (SQLInsert + (",[" + (FieldDest + ("] = '" + (strValue + "'")))));
+                                                    SQLUpdate_SET = (SQLUpdate_SET + (",[" + (FieldDest + ("] = '" + (strValue + "'")))));
                                                 }
                                             }
                                         }
@@ -387,7 +387,7 @@ namespace GatewayController1
                                 {
                                     if (DB_OUT_POST == "mySQL")
                                     {
-                                        sql = ("UPDATE `" + (DB_OUT_TABL + ("` SET " + (SQLInsert.Substring(1) + " "))));
+                                        sql = ("UPDATE `" + (DB_OUT_TABL + ("` SET " + (SQLUpdate_SET.Substring(1) + " "))));
                                         sql = sql + ("WHERE " + SQLFilter.Substring(4));
 
                                         using (SqlCommand pdcCommandY = new SqlCommand(sql, pdcConnTarget))
@@ -397,12 +397,12 @@ namespace GatewayController1
                                     }
                                     else if (DB_OUT_POST == "DB2")
                                     {
-                                        sql = ("UPDATE " + (DB_OUT_TABL.Replace("CLOCTEST", clockfile) + (" SET " + (SQLInsert.Substring(1) + " "))));
+                                        sql = ("UPDATE " + (DB_OUT_TABL.Replace("CLOCTEST", clockfile) + (" SET " + (SQLUpdate_SET.Substring(1) + " "))));
                                         sql = sql + "WHERE " + SQLFilter.Substring(4);
                                     }
                                     else
                                     {
-                                        sql = ("UPDATE [" + (DB_OUT_TABL + ("] SET " + (SQLInsert.Substring(1) + " "))));
+                                        sql = ("UPDATE [" + (DB_OUT_TABL + ("] SET " + (SQLUpdate_SET.Substring(1) + " "))));
                                         sql = sql + ("WHERE " + SQLFilter.Substring(4));
 
                                         using (SqlCommand iomSQLCommand = new SqlCommand(sql, pdcConnTarget))
@@ -415,9 +415,9 @@ namespace GatewayController1
                                 }
                                 if (dupMatchCount == 0)
                                 {
-                                    if ((DB_OUT_POST == "mySQL") && (SQLUpdate != ""))
+                                    if ((DB_OUT_POST == "mySQL") && (SQLInsert_FIELDS != ""))
                                     {
-                                        sql = ("INSERT INTO `" + (DB_OUT_TABL + ("` (" + (SQLUpdate.Substring(1) + ") "))));
+                                        sql = ("INSERT INTO `" + (DB_OUT_TABL + ("` (" + (SQLInsert_FIELDS.Substring(1) + ") "))));
                                         sql = (sql + ("VALUES (" + (SQLInsert_VALUES.Substring(1).Trim() + ") ")));
 
                                         using (SqlCommand pdcCommandX = new SqlCommand(sql, pdcConnTarget))
@@ -427,17 +427,17 @@ namespace GatewayController1
                                     }
                                     else if (DB_OUT_POST == "DB2")
                                     {
-                                        if ((SQLUpdate != ""))
+                                        if ((SQLInsert_FIELDS != ""))
                                         {
-                                            sql = ("INSERT INTO " + (DB_OUT_TABL.Replace("CLOCTEST", clockfile) + (" (" + (SQLUpdate.Substring(1) + ") "))));
+                                            sql = ("INSERT INTO " + (DB_OUT_TABL.Replace("CLOCTEST", clockfile) + (" (" + (SQLInsert_FIELDS.Substring(1) + ") "))));
                                             sql = (sql + ("VALUES (" + (SQLInsert_VALUES.Substring(1).Trim() + ") ")));
                                         }
 
                                     }
 
-                                    else if ((SQLUpdate != ""))
+                                    else if ((SQLInsert_FIELDS != ""))
                                     {
-                                        sql = ("INSERT INTO [" + (DB_OUT_TABL + ("] (" + (SQLUpdate.Substring(1).Trim() + ") "))));
+                                        sql = ("INSERT INTO [" + (DB_OUT_TABL + ("] (" + (SQLInsert_FIELDS.Substring(1).Trim() + ") "))));
                                         sql = (sql + ("VALUES (" + (SQLInsert_VALUES.Substring(1).Trim() + ") ")));
 
                                         using (SqlCommand iomSQLCommandX = new SqlCommand(sql, pdcConnTarget))
@@ -466,7 +466,7 @@ namespace GatewayController1
                 catch (Exception exc)
                 {
                     Logfileout("TranslationError.txt", "Error (2) Detected during translation process FIXEDLENGTH_FILE_IN_to_DB_OUT @ " + DateTime.Now);
-                    Logfileout("TranslationError.txt", exc.Message.ToString());
+                    Logfileout("TranslationError.txt", exc.Message);
                     if (exc.InnerException != null)
                     {
                         Logfileout("TranslationError.txt", exc.InnerException.ToString());
@@ -512,7 +512,7 @@ namespace GatewayController1
             string BAG2 = "";
             string BAG3 = "";
             string DB_IN_POST = "";
-            string CommandProcessor = "";
+            string strFONLOut = "";
             string[] DB_IN_PATH_VECTOR = null;
 
             string DB_OUT_IOC = "";
@@ -545,7 +545,7 @@ namespace GatewayController1
             string strInValue;
             int k;
             int p;
-            int curValueLocationInFixedFile;
+            int intFieldLen;
             string strResults;
 
 
@@ -565,7 +565,6 @@ namespace GatewayController1
                         {
                             while (pdcReader1.Read())
                             {
-                                int iCurPSID;
                                 DB_SQL_TABL = pdcReader1["CLOC"].ToString().Trim();
                                 if (DB_SQL_TABL == "[gateway CS]")
                                 {
@@ -580,8 +579,7 @@ namespace GatewayController1
 
                                 if (SQLPostValue == "PSID")
                                 {
-                                    iCurPSID = PSID;
-                                    clockfile = iCurPSID.ToString();
+                                    clockfile = PSID.ToString();
                                 }
                                 else
                                 {
@@ -639,7 +637,7 @@ namespace GatewayController1
                                     BAG1 = pdcReader1["BAG1"].ToString().Trim();
                                     BAG2 = pdcReader1["BAG2"].ToString().Trim();
                                     BAG3 = pdcReader1["BAG3"].ToString().Trim();
-                                    CommandProcessor = pdcReader1["FONL"].ToString().Trim();
+                                    strFONLOut = pdcReader1["FONL"].ToString().Trim();
                                     PFIX = pdcReader1["FEXT"].ToString().Trim();
                                     POST = pdcReader1["CTYP"].ToString().Trim();
                                     DELE = pdcReader1["DELI"].ToString().Trim();
@@ -791,12 +789,12 @@ namespace GatewayController1
                                             }
                                             else if ((POST == "3"))
                                             {
-                                                curValueLocationInFixedFile = Convert.ToInt16(DB_OUT_FIELD_SIZE_COLL[k]);
-                                                if ((FieldValue.Length > curValueLocationInFixedFile))
+                                                intFieldLen = Convert.ToInt16(DB_OUT_FIELD_SIZE_COLL[k]);
+                                                if ((FieldValue.Length > intFieldLen))
                                                 {
-                                                    FieldValue = FieldValue.Substring(0, curValueLocationInFixedFile);
+                                                    FieldValue = FieldValue.Substring(0, intFieldLen);
                                                 }
-                                                fileLineBuilder.Append(FieldValue.Trim().PadLeft(curValueLocationInFixedFile, ' '));
+                                                fileLineBuilder.Append(FieldValue.Trim().PadLeft(intFieldLen, ' '));
                                             }
                                         }
                                         if ((POST == "4") || (POST == "3"))
@@ -847,7 +845,7 @@ namespace GatewayController1
                         }
                         else
                         {
-                            if (CommandProcessor == "")
+                            if (strFONLOut == "")
                             {
                                 Logfileout("TranslationSQL.txt", "Delete local file: " + DB_OUT_PATH);
                                 System.IO.File.Delete(DB_OUT_PATH);
@@ -855,7 +853,7 @@ namespace GatewayController1
                             }
                             else
                             {
-                                string archiveDir = Path.Combine(CommandProcessor, Path.GetFileName(DB_OUT_PATH));
+                                string archiveDir = Path.Combine(strFONLOut, Path.GetFileName(DB_OUT_PATH));
                                 Logfileout("TranslationSQL.txt", "Archive local file: " + DB_OUT_PATH + " to " + archiveDir);
                                 System.IO.File.Copy(DB_OUT_PATH, archiveDir, true);
                                 Logfileout("TranslationSQL.txt", "Delete local file: " + DB_OUT_PATH);
@@ -879,7 +877,7 @@ namespace GatewayController1
                 catch (Exception exc)
                 {
                     Logfileout("TranslationError.txt", "Error (2) Detected during translation process DB_IN_to_FILE_OUT @ " + DateTime.Now);
-                    Logfileout("TranslationError.txt", exc.Message.ToString());
+                    Logfileout("TranslationError.txt", exc.Message);
                     if (exc.InnerException != null)
                     {
                         Logfileout("TranslationError.txt", exc.InnerException.ToString());
@@ -920,7 +918,7 @@ namespace GatewayController1
             {
             pdcConn.Open();
 
-            strAllNodes = allnode.InnerXml.ToString();
+            strAllNodes = allnode.InnerXml;
 
             sql = "SELECT * From CCSI where ID = @ID";
 
