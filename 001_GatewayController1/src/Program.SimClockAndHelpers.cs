@@ -46,11 +46,11 @@ namespace GatewayController1
             Clock.PutCLOCKCOMLOG(CString, "", 1, "INDT", "Begin Simulated Clock Send Punches @ " + DateTime.Now);
             try
             {
-                using (SqlConnection Cnt2 = new SqlConnection(CString))
+                using (SqlConnection conn = new SqlConnection(CString))
                 {
-                    Cnt2.Open();
+                    conn.Open();
                   
-                    using (SqlCommand fnd = new SqlCommand("SELECT * FROM CLOCKSIMCONFIG", Cnt2))
+                    using (SqlCommand fnd = new SqlCommand("SELECT * FROM CLOCKSIMCONFIG", conn))
                     {
                         using (var readerConfig1 = fnd.ExecuteReader())
                         {
@@ -75,7 +75,7 @@ namespace GatewayController1
                         // before reading, so punches inserted while this run is working stay INIT
                         // and wait for the next run. The same tag is the key for the select and
                         // the final update below.
-                        using (SqlCommand fnd3 = new SqlCommand("UPDATE CLOCKSIMPUNCH SET GWSTAT = @GWSTAT WHERE GWSTAT = 'INIT'", Cnt2))
+                        using (SqlCommand fnd3 = new SqlCommand("UPDATE CLOCKSIMPUNCH SET GWSTAT = @GWSTAT WHERE GWSTAT = 'INIT'", conn))
                         {
                             fnd3.Parameters.AddWithValue("@GWSTAT", COLLECT);
                             TRXI = fnd3.ExecuteNonQuery();
@@ -89,7 +89,7 @@ namespace GatewayController1
                             // offset. The packet id and requestId are fixed for every call.
                             sb.Append("<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + strDeviceId + "\" time=\"" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">");
                             sb.Append("<set><Data><Fifo>");
-                            using (SqlCommand fnd2 = new SqlCommand("SELECT * FROM CLOCKSIMPUNCH WHERE GWSTAT = @GWSTAT ORDER BY GWID", Cnt2))
+                            using (SqlCommand fnd2 = new SqlCommand("SELECT * FROM CLOCKSIMPUNCH WHERE GWSTAT = @GWSTAT ORDER BY GWID", conn))
                             {
                                 fnd2.Parameters.AddWithValue("@GWSTAT", COLLECT);
                                 using (var reader3 = fnd2.ExecuteReader())
@@ -149,18 +149,18 @@ namespace GatewayController1
                                         // The SENT tag has the same shape as the SEND tag, "SENT "
                                         // followed by the local date and time.
                                         string COLLECTED = "SENT " + DateTime.Now;
-                                        using (SqlCommand fnd2 = new SqlCommand("UPDATE CLOCKSIMPUNCH SET GWSTAT = @GWSTATSENT WHERE GWSTAT = @GWSTAT ", Cnt2))
+                                        using (SqlCommand fnd2 = new SqlCommand("UPDATE CLOCKSIMPUNCH SET GWSTAT = @GWSTATSENT WHERE GWSTAT = @GWSTAT ", conn))
                                         {
                                             fnd2.Parameters.AddWithValue("@GWSTATSENT", COLLECTED);
                                             fnd2.Parameters.AddWithValue("@GWSTAT", COLLECT);
                                             TRXI = fnd2.ExecuteNonQuery();
-                                            Clock.PutCLOCKCOMLOG(CString, "", (Int16)1, "INDT", "Successfully Marked " + TRXI + " Punches as sent. Last Punch ID Sent:" + strIdRead);
+                                            Clock.PutCLOCKCOMLOG(CString, "", 1, "INDT", "Successfully Marked " + TRXI + " Punches as sent. Last Punch ID Sent:" + strIdRead);
                                         }
                                 }
                             }
                            
                             // Rows still carrying this run's SEND tag were not accepted and go back to INIT.
-                            using (SqlCommand fnd4 = new SqlCommand("UPDATE CLOCKSIMPUNCH SET GWSTAT = 'INIT' WHERE GWSTAT = @GWSTAT", Cnt2))
+                            using (SqlCommand fnd4 = new SqlCommand("UPDATE CLOCKSIMPUNCH SET GWSTAT = 'INIT' WHERE GWSTAT = @GWSTAT", conn))
                             {
                                 fnd4.Parameters.AddWithValue("@GWSTAT", COLLECT);
                                 fnd4.ExecuteNonQuery();
@@ -169,7 +169,7 @@ namespace GatewayController1
                             // accepted them. It has no WHERE clause, so every config row gets the
                             // last GWID read. If the select returned nothing, the value read from
                             // config is written back unchanged.
-                            using (SqlCommand fnd3 = new SqlCommand("UPDATE CLOCKSIMCONFIG SET LastIdCollected = @LastIdCollected ", Cnt2))
+                            using (SqlCommand fnd3 = new SqlCommand("UPDATE CLOCKSIMCONFIG SET LastIdCollected = @LastIdCollected ", conn))
                             {
                                 fnd3.Parameters.AddWithValue("@LastIdCollected", strIdRead);
                                 fnd3.ExecuteNonQuery();
