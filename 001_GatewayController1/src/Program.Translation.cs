@@ -189,7 +189,7 @@ namespace GatewayController1
             }
             catch (Exception ex)
             {
-                retStr = ex.Message.ToString();
+                retStr = ex.Message;
             }
 
 
@@ -504,7 +504,7 @@ namespace GatewayController1
                                         SQLString += "WHERE " + strOBDeleteValue.Substring(4);
                                         using (SqlCommand DBcmd = new SqlCommand(SQLString, DBConn))
                                         {
-                                            ret = (int)DBcmd.ExecuteNonQuery();
+                                            ret = DBcmd.ExecuteNonQuery();
                                         }
                                     }
                                     else if (typeType == "DB2")
@@ -519,7 +519,7 @@ namespace GatewayController1
                                         SQLString += "WHERE " + strOBDeleteValue.Substring(4);
                                         using (SqlCommand DBcmd = new SqlCommand(SQLString, DBConn))
                                         {
-                                            ret = (int)DBcmd.ExecuteNonQuery();
+                                            ret = DBcmd.ExecuteNonQuery();
                                         }
                                     }
                                     Logfileout("TranslationSQL.txt", SQLString);
@@ -534,7 +534,7 @@ namespace GatewayController1
                                         SQLString += "VALUES (" + strOBValueList.Substring(1).Trim() + ") ";
                                         using (SqlCommand DBcmd = new SqlCommand(SQLString, DBConn))
                                         {
-                                            ret = (int)DBcmd.ExecuteNonQuery();//so lets insert
+                                            ret = DBcmd.ExecuteNonQuery();//so lets insert
                                         }
 
                                     }
@@ -557,7 +557,7 @@ namespace GatewayController1
 
                                             using (SqlCommand DBcmd = new SqlCommand(SQLString, DBConn))
                                             {
-                                                ret = (int)DBcmd.ExecuteNonQuery();//so lets insert
+                                                ret = DBcmd.ExecuteNonQuery();//so lets insert
                                             }
                                         }
 
@@ -604,7 +604,7 @@ namespace GatewayController1
                 catch (Exception ex)
                 {
                     Logfileout("TranslationError.txt", "Error (2) Detected during translation process @ " + DateTime.Now);
-                    Logfileout("TranslationError.txt", ex.Message.ToString());
+                    Logfileout("TranslationError.txt", ex.Message);
                     if (ex.InnerException != null)
                     {
                         Logfileout("TranslationError.txt", ex.InnerException.ToString());
