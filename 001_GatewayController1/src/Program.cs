@@ -482,19 +482,19 @@ namespace GatewayController1
 
                         try
                         {
-                            bool Supporting = false;
+                            bool db2Support = false;
                             // The DB2 assembly reference and its Imports are added together.
                             // Neither may appear without the other, or the generated source will
                             // not compile.
                             if (PDCScriptAPI.API.GetFromGlob("DB2Support") == "true")
                             {
-                                Supporting = true;
+                                db2Support = true;
                             }
 
 
                             CodeDomProvider codeProvider = new Microsoft.VisualBasic.VBCodeProvider();
-                            CompilerParameters parameters = ScriptHost.Parameters(Supporting);
-                            StringBuilder buffer = ScriptHost.Source(Supporting);
+                            CompilerParameters parameters = ScriptHost.Parameters(db2Support);
+                            StringBuilder buffer = ScriptHost.Source(db2Support);
                             
 
                             buffer.Append(" Dim InData as Object \r\n");
