@@ -14,15 +14,15 @@ namespace GatewayController1
     {
         public static string EvalVB(string script, string inValue, string allNodes, string scriptName)
         {
-            bool Supporting = false;
+            bool db2Support = false;
             if (PDCScriptAPI.API.GetFromGlob("DB2Support") == "true")
             {
-                Supporting = true;
+                db2Support = true;
             }
 
             CodeDomProvider codeProvider = new Microsoft.VisualBasic.VBCodeProvider();
-            CompilerParameters parameters = Parameters(Supporting);
-            StringBuilder buffer = Source(Supporting);
+            CompilerParameters parameters = Parameters(db2Support);
+            StringBuilder buffer = Source(db2Support);
             buffer.Append(" Dim invalue as Object \r\n");
             buffer.Append(" Dim outvalue as Object \r\n");
             buffer.Append(" Dim xmlin as Object \r\n");
@@ -56,7 +56,7 @@ namespace GatewayController1
         /// <summary>
         /// The compiler settings and references of every VB.NET script the engine runs (process and field scripts).
         /// </summary>
-        internal static CompilerParameters Parameters(bool Supporting)
+        internal static CompilerParameters Parameters(bool db2Support)
         {
             CompilerParameters parameters = new CompilerParameters();
             parameters.GenerateExecutable = false;
@@ -73,7 +73,7 @@ namespace GatewayController1
             parameters.ReferencedAssemblies.Add("System.Data.dll");
             parameters.ReferencedAssemblies.Add("System.Net.dll");
             parameters.ReferencedAssemblies.Add("PDCScriptAPI.dll");
-            if (Supporting)
+            if (db2Support)
             {
                 parameters.ReferencedAssemblies.Add("IBM.Data.DB2.iSeries.dll");
             }
@@ -86,7 +86,7 @@ namespace GatewayController1
         /// <summary>
         /// The Imports and the opening of GatewayController1.ScriptingHost.EvalCode that every script is set in.
         /// </summary>
-        internal static StringBuilder Source(bool Supporting)
+        internal static StringBuilder Source(bool db2Support)
         {
             StringBuilder buffer = new StringBuilder();
             buffer.Append(" Imports System \r\n");
@@ -100,7 +100,7 @@ namespace GatewayController1
             buffer.Append(" Imports System.Diagnostics \r\n");
             buffer.Append(" Imports GatewayController1 \r\n");
             buffer.Append(" Imports PDCScriptAPI \r\n");
-            if (Supporting)
+            if (db2Support)
             {
                 buffer.Append(" Imports IBM.Data.DB2.iSeries \r\n");
             }
