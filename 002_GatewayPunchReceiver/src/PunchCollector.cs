@@ -150,8 +150,7 @@ namespace GatewayPunchReceiver
             if (password.StartsWith("|"))
             {
                 String epassword = password.Replace("|", "");
-                String dpassword = Security.Decrypt(Security.Hex2String(epassword), "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 2, "IV_PLACEHOLDER_1", 256);
-                password = dpassword;
+                password = Security.Decrypt(Security.Hex2String(epassword), "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "SHA1", 2, "IV_PLACEHOLDER_1", 256);
             }
 
             String server = PunchCollector.ReadValueFromSubKey(@"Database", "DBServer");
@@ -246,7 +245,7 @@ namespace GatewayPunchReceiver
                     while (!_Stop)
                     {
                         tcpClientConnected.Reset();
-                        listener.BeginAcceptTcpClient(new AsyncCallback(HandleAsyncConnection), (object)listener);
+                        listener.BeginAcceptTcpClient(new AsyncCallback(HandleAsyncConnection), listener);
                         tcpClientConnected.WaitOne();
                     }
                 }
@@ -359,7 +358,7 @@ namespace GatewayPunchReceiver
                                             String last = ds.Tables[5].Rows[0]["last"].ToString();
                                             String mode = ds.Tables[5].Rows[0]["mode"].ToString();
 
-                                            String retunstr = "";
+                                            String lastPacketId = "";
 
 
 
@@ -378,7 +377,7 @@ namespace GatewayPunchReceiver
 
                                                     String resetstr = "RESET1";
 
-                                                    rbytes = Encoding.UTF8.GetBytes(GenerateReturn(DEVICEID, ref resetstr, ref retunstr));
+                                                    rbytes = Encoding.UTF8.GetBytes(GenerateReturn(DEVICEID, ref resetstr, ref lastPacketId));
                                                     stream.Write(rbytes, 0, rbytes.Length);
                                                     span = stdbWatch.Elapsed;
                                                     PutCLOCKCOMLOG("", 1, "INDT", "Response sent to device - Runtime: " + span.Milliseconds + " milliseconds ");
@@ -388,7 +387,7 @@ namespace GatewayPunchReceiver
                                                 else
                                                 {
                                                     String rlastRecordIDCollected = "0";
-                                                    String reply1 = GenerateReturn(DEVICEID, ref rlastRecordIDCollected, ref retunstr);
+                                                    String reply1 = GenerateReturn(DEVICEID, ref rlastRecordIDCollected, ref lastPacketId);
                                                     span = stdbWatch.Elapsed;
                                                     PutCLOCKCOMLOG("", 1, "INDT", "*Device : " + DEVICEID + " Last Record ID collected in database: " + rlastRecordIDCollected + " Last Record ID reported by Clock: " + last + " Runtime: " + span.Milliseconds + " milliseconds");
 
@@ -401,7 +400,7 @@ namespace GatewayPunchReceiver
                                             else
                                             {
                                                 String rlastRecordIDCollected = "0";
-                                                String reply1 = GenerateReturn(DEVICEID, ref rlastRecordIDCollected, ref retunstr);
+                                                String reply1 = GenerateReturn(DEVICEID, ref rlastRecordIDCollected, ref lastPacketId);
                                                 span = stdbWatch.Elapsed;
                                                 PutCLOCKCOMLOG("", 1, "INDT", "**Device : " + DEVICEID + " Last Record ID collected in database: " + rlastRecordIDCollected + " Last Record ID reported by Clock: " + last + " Runtime: " + span.Milliseconds + " milliseconds");
 
@@ -423,9 +422,9 @@ namespace GatewayPunchReceiver
 
                                                     if (reCollect)
                                                     {
-                                                        String retunstr1 = "";
+                                                        String lastPacketId = "";
                                                         String mlastRecordIDCollected = "0";
-                                                        String reply1 = GenerateReturn(DEVICEID, ref mlastRecordIDCollected, ref retunstr1);
+                                                        String reply1 = GenerateReturn(DEVICEID, ref mlastRecordIDCollected, ref lastPacketId);
 
 
                                                         span = stdbWatch.Elapsed;
@@ -547,8 +546,8 @@ namespace GatewayPunchReceiver
             stdbWatch.Start();
 
             DataTable PunchTable = ds.Tables[5];
-            int itmp = 0;
-            int utmp = 0;
+            int insertedCount = 0;
+            int updatedCount = 0;
 
             foreach (DataRow dr in PunchTable.Rows)
             {
@@ -600,12 +599,12 @@ namespace GatewayPunchReceiver
 
                 if (checkForExistingPunch(DEVICEID, RecordID, fkey, emid, locl, rtyp))
                 {
-                    utmp++;
+                    updatedCount++;
                     // skip
                 }
                 else
                 {     // insert
-                    itmp++;
+                    insertedCount++;
                     InsertNewPunch(PACKETID, DEVICEID, RecordID, locl, trxi, rtyp, rkey, dstf, ptyp, emid, fkey, suid, gate, tola);
 
                 }
@@ -614,7 +613,7 @@ namespace GatewayPunchReceiver
 
             var span = stdbWatch.Elapsed;
             stdbWatch.Stop();
-            PutCLOCKCOMLOG("", 1, "INDT", "Device : " + DEVICEID + " | Last Record ID just processed: " + lastID + "  | Punches Inserted: " + itmp + "  | Punches Updated:  " + utmp + "  |" + " DB insert Runtime: " + span.Milliseconds + " milliseconds ");
+            PutCLOCKCOMLOG("", 1, "INDT", "Device : " + DEVICEID + " | Last Record ID just processed: " + lastID + "  | Punches Inserted: " + insertedCount + "  | Punches Updated:  " + updatedCount + "  |" + " DB insert Runtime: " + span.Milliseconds + " milliseconds ");
 
             return lastID;
         }
