@@ -48,7 +48,7 @@ namespace TelsaTor
             string statres = "";
             string sresult = "";
             string timeres = "";
-            StringBuilder xxx;
+            StringBuilder request;
            
             int i = 0;
             int ii = 0;
@@ -61,7 +61,6 @@ namespace TelsaTor
             listBox2.Items.Clear();
             
             
-            string conn = connectionstr.Text;
             listBox2.Items.Add("Begin Clock ComCheck @ " + DateTime.Now);
             listBox2.Refresh();
             // Every run is bracketed by a begin and a complete entry in the clock communication
@@ -95,19 +94,18 @@ namespace TelsaTor
                         }
                         else
                             cmd.CommandText = "SELECT * FROM CLOCKS order by DEVICENAME";
-                    using (SqlDataReader rrr = cmd.ExecuteReader())
+                    using (SqlDataReader rdr = cmd.ExecuteReader())
 
                     {
-                        while (rrr.Read())
+                        while (rdr.Read())
                         {
-                            string clockid = rrr["DEVICENAME"].ToString();
-                            string devicegroup = rrr["DEVICEGROUP"].ToString();
+                            string clockid = rdr["DEVICENAME"].ToString();
                             // Disabled clocks (ENBL not "1") are skipped in group and full runs. A
                             // clock that is named explicitly is checked even if it is disabled.
-                            if (rrr["ENBL"].ToString() == "1" || DEVICENAME != "")
+                            if (rdr["ENBL"].ToString() == "1" || DEVICENAME != "")
                             {
-                                string ipaddress = rrr["IP"].ToString().Trim();
-                                string type = rrr["TYPE"].ToString().Trim();
+                                string ipaddress = rdr["IP"].ToString().Trim();
+                                string type = rdr["TYPE"].ToString().Trim();
                                 // appId defaults to "KR", and any TYPE that contains "ADP"
                                 // switches it to "ADP". The value is sent in the packet header of
                                 // each request to the clock.
@@ -138,28 +136,28 @@ namespace TelsaTor
                                         // Only the 480 path writes STATUS and STATUSDTM directly
                                         // here. The InTouch and 4500 paths go through
                                         // UtilClass.updateClockStatusField instead.
-                                        using (SqlCommand uuu = new SqlCommand("UPDATE CLOCKS SET STATUSDTM = @STATUSDTM, STATUS = @STATUS WHERE DEVICENAME = @DEVICENAME", conn1))
+                                        using (SqlCommand statusCmd = new SqlCommand("UPDATE CLOCKS SET STATUSDTM = @STATUSDTM, STATUS = @STATUS WHERE DEVICENAME = @DEVICENAME", conn1))
                                         {
-                                            uuu.Parameters.AddWithValue("@STATUSDTM", DateTime.Now);
-                                            uuu.Parameters.AddWithValue("@STATUS", statres);
-                                            uuu.Parameters.AddWithValue("@DEVICENAME", clockid);
-                                            uuu.ExecuteNonQuery();
+                                            statusCmd.Parameters.AddWithValue("@STATUSDTM", DateTime.Now);
+                                            statusCmd.Parameters.AddWithValue("@STATUS", statres);
+                                            statusCmd.Parameters.AddWithValue("@DEVICENAME", clockid);
+                                            statusCmd.ExecuteNonQuery();
                                         }
                                         break;
                                     case "InTouch":
                                         appId = "KR";
-                                        if (rrr["TYPE"].ToString().Contains("ADP"))
+                                        if (rdr["TYPE"].ToString().Contains("ADP"))
                                             appId = "ADP";
                                         listBox2.Items.Add("ComCheck InTouch Clock:" + clockid + "...");
 
-                                        xxx = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
+                                        request = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
                                         // The request time is local HH:mm:ss with a ",000"
                                         // millisecond part. The clock ID is concatenated into the
                                         // XML without escaping, so an ID containing quotes or '<'
                                         // produces a malformed request.
-                                        xxx.Append("<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + clockid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">");
-                                        xxx.Append("<get><Report><DeviceStatus/></Report></get></presentation></packet>");
-                                        sresult = Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", xxx.ToString());
+                                        request.Append("<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + clockid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">");
+                                        request.Append("<get><Report><DeviceStatus/></Report></get></presentation></packet>");
+                                        sresult = Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", request.ToString());
 
                                         // Failures are recognised by substring, with the first
                                         // letter dropped so that either capitalisation matches.
@@ -207,11 +205,11 @@ namespace TelsaTor
                                             // ahead gives -120, and the message reads "Time -120
                                             // seconds off". Positive values mean the clock is
                                             // behind.
-                                            TimeSpan ss = DateTime.UtcNow - t;
-                                            double themin = ss.TotalSeconds;
+                                            TimeSpan drift = DateTime.UtcNow - t;
+                                            double driftSeconds = drift.TotalSeconds;
 
-                                            if (Math.Abs(themin) > 60)
-                                            { timeres = " Time " + Convert.ToInt32(themin) + " seconds off"; }
+                                            if (Math.Abs(driftSeconds) > 60)
+                                            { timeres = " Time " + Convert.ToInt32(driftSeconds) + " seconds off"; }
 
                                             // Each digit of state1 from index 3 to 7 is decoded
                                             // separately. A state1 shorter than 8 characters
@@ -337,11 +335,11 @@ namespace TelsaTor
                                             // status reply. Any failure in it, including a
                                             // communication failure, is swallowed, so it never
                                             // changes statres or stops the run.
-                                            xxx = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
-                                            xxx.Append("<packet id=\"1\" requestId=\"1\" type=\"request\" deviceId=\"" + clockid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">");
-                                            xxx.Append("<get><Configuration><Fifo><Rules/></Fifo></Configuration></get>");
-                                            xxx.Append("</presentation></packet>");
-                                            sresult = Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", xxx.ToString());
+                                            request = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
+                                            request.Append("<packet id=\"1\" requestId=\"1\" type=\"request\" deviceId=\"" + clockid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">");
+                                            request.Append("<get><Configuration><Fifo><Rules/></Fifo></Configuration></get>");
+                                            request.Append("</presentation></packet>");
+                                            sresult = Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", request.ToString());
 
                                             try
                                             {
@@ -370,16 +368,16 @@ namespace TelsaTor
                                     // change to one usually has to be made in both.
                                     case "4500":
                                     case "4500ADP":
-                                        if (rrr["TYPE"].ToString().Contains("ADP"))
+                                        if (rdr["TYPE"].ToString().Contains("ADP"))
                                             appId = "ADP";
                                         else
                                             appId = "KR";
 
                                         listBox2.Items.Add("ComCheck 4500 Clock:" + clockid + "...");
-                                        xxx = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
-                                        xxx.Append("<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + clockid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">");
-                                        xxx.Append("<get><Report><DeviceStatus/></Report></get></presentation></packet>");
-                                        sresult = Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", xxx.ToString());
+                                        request = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
+                                        request.Append("<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + clockid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">");
+                                        request.Append("<get><Report><DeviceStatus/></Report></get></presentation></packet>");
+                                        sresult = Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", request.ToString());
 
                                         if (sresult.IndexOf("nable to connect to the remote server") > 0 || sresult.IndexOf("he operation has timed out") > 0)
                                         {
@@ -408,11 +406,11 @@ namespace TelsaTor
 
                                             DateTime t = DateTime.Parse(XDocument.Parse(sresult)
                                             .Root.Attribute("time").Value);
-                                            TimeSpan ss = DateTime.UtcNow - t;
-                                            double themin = ss.TotalSeconds;
+                                            TimeSpan drift = DateTime.UtcNow - t;
+                                            double driftSeconds = drift.TotalSeconds;
 
-                                            if (Math.Abs(themin) > 60)
-                                            { timeres = " Time " + Convert.ToInt32(themin) + " seconds off"; }
+                                            if (Math.Abs(driftSeconds) > 60)
+                                            { timeres = " Time " + Convert.ToInt32(driftSeconds) + " seconds off"; }
 
                                             switch (state1.Substring(3, 1))
                                             {
@@ -516,11 +514,11 @@ namespace TelsaTor
 
                                             //If the comcheck succeeded, also check the fifo url address.
                                             UtilClass.PutCLOCKCOMLOG("", 1, "INDT", "ComCheck 4500 Clock:" + clockid + " Checking FIFO URL");
-                                            xxx = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
-                                            xxx.Append("<packet id=\"1\" requestId=\"1\" type=\"request\" deviceId=\"" + clockid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">");
-                                            xxx.Append("<get><Configuration><Fifo><Rules/></Fifo></Configuration></get>");
-                                            xxx.Append("</presentation></packet>");
-                                            sresult = Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", xxx.ToString());
+                                            request = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
+                                            request.Append("<packet id=\"1\" requestId=\"1\" type=\"request\" deviceId=\"" + clockid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" ><presentation compression=\"none\" encryption=\"none\">");
+                                            request.Append("<get><Configuration><Fifo><Rules/></Fifo></Configuration></get>");
+                                            request.Append("</presentation></packet>");
+                                            sresult = Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", request.ToString());
 
                                             try
                                             {
@@ -627,10 +625,10 @@ namespace TelsaTor
         {
             string msg = "";
             const string caption = "PDC Gateway";
-            var result = MessageBoxButtons.YesNo;
+            var buttons = MessageBoxButtons.YesNo;
 
             msg = "Are you sure you want to save these connection settings?";
-            var confirmResult = MessageBox.Show(msg, caption, result);
+            var confirmResult = MessageBox.Show(msg, caption, buttons);
             if (confirmResult == DialogResult.Yes)
             {
                 try
@@ -639,18 +637,18 @@ namespace TelsaTor
                     // [SPACE], otherwise the code of the single typed character, for example ","
                     // gives "44". Convert.ToChar throws on empty or multi-character text, and that
                     // error shows up in the status label.
-                    string fdb = "";
+                    string DELI = "";
                     if (toolStripCPNTinFILEdeli.Text == "[TAB]")
                     {
-                        fdb = "9";
+                        DELI = "9";
                     }
                     else if (toolStripCPNTinFILEdeli.Text == "[SPACE]")
                     {
-                        fdb = "32";
+                        DELI = "32";
                     }
                     else
                     {
-                        fdb = ((int)Convert.ToChar(toolStripCPNTinFILEdeli.Text)).ToString();
+                        DELI = ((int)Convert.ToChar(toolStripCPNTinFILEdeli.Text)).ToString();
                     }
 
 
@@ -682,7 +680,7 @@ namespace TelsaTor
                         // DSCR is written from the same name box as CNAM.
                         cmd2.Parameters.AddWithValue("@DSCR", toolStripCPNTinFILEcnam.Text);
                         cmd2.Parameters.AddWithValue("@FONL", toolStripCPNTinFILEfonl.Text);
-                        cmd2.Parameters.AddWithValue("@DELI", fdb);
+                        cmd2.Parameters.AddWithValue("@DELI", DELI);
                         cmd2.ExecuteNonQuery();
                     }
                     // The root node is renamed to match the saved name before the tree is saved.
