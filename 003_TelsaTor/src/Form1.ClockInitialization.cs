@@ -20,19 +20,17 @@ namespace TelsaTor
 
             string connectionString = connectionstr.Text;
 
-            string responseXml = "";
+            string requestXml = "";
             string sqlcommand = "";
             string ipaddress = "";
             string initid = "";
-            string comA1 = "";
-            string comA2 = "";
-            string comT1 = "";
-            string comT2 = "";
+            string mainMessage = "";
+            string mainMessageTime = "";
+            string globalMessagePacket = "";
+            string trailerMessageTime = "";
             string deviceid = "";
-            string connetionString = null;
-            connetionString = connectionstr.Text;
 
-            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(connetionString))
+            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(connectionString))
             {
                 connection.Open();
  
@@ -54,23 +52,23 @@ namespace TelsaTor
 
                             if (reader["GlobalMessage1"] != null)
                             {
-                                comA1 = reader["GlobalMessage1"].ToString().Trim();
-                                comA2 = reader["GlobalMessageTime1"].ToString().Trim();
+                                mainMessage = reader["GlobalMessage1"].ToString().Trim();
+                                mainMessageTime = reader["GlobalMessageTime1"].ToString().Trim();
 
-                                comT1 = reader["GlobalMessage2"].ToString().Trim();
-                                comT2 = reader["GlobalMessageTime2"].ToString().Trim();
+                                globalMessagePacket = reader["GlobalMessage2"].ToString().Trim();
+                                trailerMessageTime = reader["GlobalMessageTime2"].ToString().Trim();
 
                                 // The global message packet is built here but sent only after all
                                 // CLOCKINIT steps, just before the Done list. It has to go inside
                                 // the beginInit/endInit bracket.
-                                comT1 = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                                globalMessagePacket = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
                                        "<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" >" +
                                        "<presentation compression=\"none\" encryption=\"none\">" +
                                        "<set><List><GlobalMessage>" +
-                                       "<Record id=\"1\" text=\"" + comA1 + "\" displayDuration=\"P" + comA2 + "S\"/>" +
-                                       "<Record id=\"2\" text=\"" + comT1 + "\" displayDuration=\"P" + comT2 + "S\"/>" +
+                                       "<Record id=\"1\" text=\"" + mainMessage + "\" displayDuration=\"P" + mainMessageTime + "S\"/>" +
+                                       "<Record id=\"2\" text=\"" + globalMessagePacket + "\" displayDuration=\"P" + trailerMessageTime + "S\"/>" +
                                        "</GlobalMessage></List></set>";
-                                comT1 += "</presentation></packet>";
+                                globalMessagePacket += "</presentation></packet>";
 
 
                             }
@@ -81,13 +79,13 @@ namespace TelsaTor
 
                 //Send begin
 
-                responseXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                requestXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
                               "<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" >" +
                               "<presentation compression=\"none\" encryption=\"none\">" +
                               "<set><Command><System><ConfigState state = \"beginInit\"/></System></Command></set></presentation></packet>";
 
                 listBox2.Items.Add("Send Begin Initialization...");
-                listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", responseXml));
+                listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", requestXml));
 
 
 
@@ -112,44 +110,44 @@ namespace TelsaTor
                             listBox2.Items.Add("Processing " + readerin["DESCRIPTION"].ToString());
                             this.Refresh();
 
-                            responseXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                            requestXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
                                           "<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" >" +
                                           "<presentation compression=\"none\" encryption=\"none\">" + readerin["InitXML"].ToString();
-                            responseXml += "</presentation></packet>";
-                            listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", responseXml));
+                            requestXml += "</presentation></packet>";
+                            listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", requestXml));
                             this.Refresh();
                         }
                     }
                 }
 
                 //Process Global Message
-                if (comA1 != "")
+                if (mainMessage != "")
                 {
                     listBox2.Items.Add("Sending Global Message ");
-                    listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", comT1));
+                    listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", globalMessagePacket));
                     this.Refresh();
                 };
 
                 // The empty Done list follows the last list transfer and comes before endInit.
                 // Keep this order when adding steps.
-                responseXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                requestXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
                               "<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" >" +
                               "<presentation compression=\"none\" encryption=\"none\">";
-                responseXml += "<set><List><Done></Done></List></set></presentation></packet>";
+                requestXml += "<set><List><Done></Done></List></set></presentation></packet>";
 
                 listBox2.Items.Add("Finalizing...");
                 this.Refresh();
-                listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", responseXml));
+                listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", requestXml));
 
                 //Send end
-                responseXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                requestXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
                               "<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" >" +
                               "<presentation compression=\"none\" encryption=\"none\">" +
                               "<set><Command><System><ConfigState state = \"endInit\"/></System></Command></set></presentation></packet>";
 
                 listBox2.Items.Add("Send End Initialization...");
                 this.Refresh();
-                listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", responseXml));
+                listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", requestXml));
 
                 // Update CLOCK last update date and time
 
@@ -177,19 +175,17 @@ namespace TelsaTor
 
             string connectionString = connectionstr.Text;
 
-            string responseXml = "";
+            string requestXml = "";
             string sqlcommand = "";
             string ipaddress = "";
             string initid = "";
-            string comA1 = "";
-            string comA2 = "";
-            string comT1 = "";
-            string comT2 = "";
+            string mainMessage = "";
+            string mainMessageTime = "";
+            string globalMessagePacket = "";
+            string trailerMessageTime = "";
             string deviceid = "";
-            string connetionString = null;
-            connetionString = connectionstr.Text;
 
-            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(connetionString))
+            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(connectionString))
             {
                 connection.Open();
 
@@ -211,20 +207,20 @@ namespace TelsaTor
 
                             if (reader["GlobalMessage1"] != null)
                             {
-                                comA1 = reader["GlobalMessage1"].ToString().Trim();
-                                comA2 = reader["GlobalMessageTime1"].ToString().Trim();
+                                mainMessage = reader["GlobalMessage1"].ToString().Trim();
+                                mainMessageTime = reader["GlobalMessageTime1"].ToString().Trim();
 
-                                comT1 = reader["GlobalMessage2"].ToString().Trim();
-                                comT2 = reader["GlobalMessageTime2"].ToString().Trim();
+                                globalMessagePacket = reader["GlobalMessage2"].ToString().Trim();
+                                trailerMessageTime = reader["GlobalMessageTime2"].ToString().Trim();
 
-                                comT1 = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                                globalMessagePacket = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
                                        "<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" >" +
                                        "<presentation compression=\"none\" encryption=\"none\">" +
                                        "<set><List><GlobalMessage>" +
-                                       "<Record id=\"1\" text=\"" + comA1 + "\" displayDuration=\"P" + comA2 + "S\"/>" +
-                                       "<Record id=\"2\" text=\"" + comT1 + "\" displayDuration=\"P" + comT2 + "S\"/>" +
+                                       "<Record id=\"1\" text=\"" + mainMessage + "\" displayDuration=\"P" + mainMessageTime + "S\"/>" +
+                                       "<Record id=\"2\" text=\"" + globalMessagePacket + "\" displayDuration=\"P" + trailerMessageTime + "S\"/>" +
                                        "</GlobalMessage></List></set>";
-                                comT1 += "</presentation></packet>";
+                                globalMessagePacket += "</presentation></packet>";
 
 
                             }
@@ -235,13 +231,13 @@ namespace TelsaTor
 
                 //Send begin
 
-                responseXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                requestXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
                               "<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" >" +
                               "<presentation compression=\"none\" encryption=\"none\">" +
                               "<set><Command><System><ConfigState state = \"beginInit\"/></System></Command></set></presentation></packet>";
 
                 listBox2.Items.Add("Send Begin Initialization...");
-                listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", responseXml));
+                listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", requestXml));
 
 
 
@@ -261,42 +257,42 @@ namespace TelsaTor
                             listBox2.Items.Add("Processing " + readerin["DESCRIPTION"].ToString());
                             this.Refresh();
 
-                            responseXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                            requestXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
                                           "<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" >" +
                                           "<presentation compression=\"none\" encryption=\"none\">" + readerin["InitXML"].ToString();
-                            responseXml += "</presentation></packet>";
-                            listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", responseXml));
+                            requestXml += "</presentation></packet>";
+                            listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", requestXml));
                             this.Refresh();
                         }
                     }
                 }
 
                 //Process Global Message
-                if (comA1 != "")
+                if (mainMessage != "")
                 {
                     listBox2.Items.Add("Sending Global Message ");
-                    listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", comT1));
+                    listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", globalMessagePacket));
                     this.Refresh();
                 };
 
-                responseXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                requestXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
                               "<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" >" +
                               "<presentation compression=\"none\" encryption=\"none\">";
-                responseXml += "<set><List><Done></Done></List></set></presentation></packet>";
+                requestXml += "<set><List><Done></Done></List></set></presentation></packet>";
 
                 listBox2.Items.Add("Finalizing...");
                 this.Refresh();
-                listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", responseXml));
+                listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", requestXml));
 
                 //Send end
-                responseXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                requestXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
                               "<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" >" +
                               "<presentation compression=\"none\" encryption=\"none\">" +
                               "<set><Command><System><ConfigState state = \"endInit\"/></System></Command></set></presentation></packet>";
 
                 listBox2.Items.Add("Send End Initialization...");
                 this.Refresh();
-                listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", responseXml));
+                listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ipaddress + "/UE/M8M", requestXml));
 
                 // Update CLOCK last update date and time
 
@@ -322,7 +318,7 @@ namespace TelsaTor
             listBox2.Items.Add("Opening database for update data...");
 
             string connectionString = connectionstr.Text;
-            string responseXml = "";
+            string requestXml = "";
             string deviceid = "";
 
             using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(connectionString))
@@ -349,11 +345,11 @@ namespace TelsaTor
 
                             // deviceid is never read from the database in this method, so deviceId
                             // is sent as an empty attribute.
-                            responseXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                            requestXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
                                           "<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" >" +
                                           "<presentation compression=\"none\" encryption=\"none\">" + reader["InitXML"].ToString();
-                            responseXml += "</presentation></packet>";
-                            listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ip + "/UE/M8M", responseXml));
+                            requestXml += "</presentation></packet>";
+                            listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ip + "/UE/M8M", requestXml));
                             this.Refresh();
                         }
                     }
@@ -361,13 +357,13 @@ namespace TelsaTor
             }
 
             // Done is sent after the connection has closed, even when no rows matched.
-            responseXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+            requestXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
                           "<packet id=\"148\" requestId=\"1\" type=\"request\" deviceId=\"" + deviceid + "\" time=\"" + DateTime.Now.ToString("HH:mm:ss") + ",000\" appId=\"" + appId + "\" version=\"1.0\" >" +
                           "<presentation compression=\"none\" encryption=\"none\">";
-            responseXml += "<set><List><Done></Done></List></set></presentation></packet>";
+            requestXml += "<set><List><Done></Done></List></set></presentation></packet>";
 
             listBox2.Items.Add("Finalizing...");
-            listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ip + "/UE/M8M", responseXml));
+            listBox2.Items.Add(Clock.PostXMLTransaction("HTTP://" + ip + "/UE/M8M", requestXml));
             listBox2.Items.Add("Update complete. ");
         }
 
@@ -387,16 +383,14 @@ namespace TelsaTor
             string sqlcommand = "";
             string ipaddress = "";
             string initid = "";
-            string comA1 = "";
-            string comA2 = "";
-            string comT1 = "";
-            string comT2 = "";
-            string comA1o = "";
-            string comT1o = "";
-            string connetionString = null;
-            connetionString = connectionstr.Text;
+            string mainMessage = "";
+            string mainMessageTime = "";
+            string trailerMessage = "";
+            string trailerMessageTime = "";
+            string mainMessageCommand = "";
+            string trailerMessageCommand = "";
 
-            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(connetionString))
+            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(connectionString))
             {
                 connection.Open();
 
@@ -415,18 +409,18 @@ namespace TelsaTor
 
                             if (reader["GlobalMessage1"] != null)
                             {
-                                comA1 = reader["GlobalMessage1"].ToString().Trim();
-                                comA2 = reader["GlobalMessageTime1"].ToString().Trim();
+                                mainMessage = reader["GlobalMessage1"].ToString().Trim();
+                                mainMessageTime = reader["GlobalMessageTime1"].ToString().Trim();
 
-                                comT1 = reader["GlobalMessage2"].ToString().Trim();
-                                comT2 = reader["GlobalMessageTime2"].ToString().Trim();
+                                trailerMessage = reader["GlobalMessage2"].ToString().Trim();
+                                trailerMessageTime = reader["GlobalMessageTime2"].ToString().Trim();
 
                                 // The 480 clock uses a command-line text protocol rather than XML.
                                 // Each message is wrapped as "///...#//" with '#' separating
                                 // fields, so a message containing '#' would split into extra
                                 // fields.
-                                comA1o = @"///152#276#" + comA1 + "#//";
-                                comT1o = @"///152#68#" + comT1 + "#//";
+                                mainMessageCommand = @"///152#276#" + mainMessage + "#//";
+                                trailerMessageCommand = @"///152#68#" + trailerMessage + "#//";
                             }
                         }
                     }
@@ -455,28 +449,28 @@ namespace TelsaTor
                         }
                     }
                     // Process main message
-                    if (comA1 != "")
+                    if (mainMessage != "")
                     {
-                        listBox2.Items.Add("Processing " + comA1o);
-                        listBox2.Items.Add(Clock.ProcessAFTCommandline(ipaddress, comA1o));
-                        if (comA2 != "")
+                        listBox2.Items.Add("Processing " + mainMessageCommand);
+                        listBox2.Items.Add(Clock.ProcessAFTCommandline(ipaddress, mainMessageCommand));
+                        if (mainMessageTime != "")
                         {
-                            listBox2.Items.Add("Processing ///90#52#6#" + comA2 + "#//");
-                            listBox2.Items.Add(Clock.ProcessAFTCommandline(ipaddress, "///90#52#6#" + comA2 + "#//"));
+                            listBox2.Items.Add("Processing ///90#52#6#" + mainMessageTime + "#//");
+                            listBox2.Items.Add(Clock.ProcessAFTCommandline(ipaddress, "///90#52#6#" + mainMessageTime + "#//"));
                         }
                     }
 
                     // Process trailer message
-                    if (comT1 != "")
+                    if (trailerMessage != "")
                     {
-                        listBox2.Items.Add("Processing " + comT1o);
-                        listBox2.Items.Add(Clock.ProcessAFTCommandline(ipaddress, comT1o));
-                        if (comT2 != "")
+                        listBox2.Items.Add("Processing " + trailerMessageCommand);
+                        listBox2.Items.Add(Clock.ProcessAFTCommandline(ipaddress, trailerMessageCommand));
+                        if (trailerMessageTime != "")
                         {
                             // The trailer time has "0" appended to the value, so "3" is sent as
                             // "30". The main message time is sent unchanged.
-                            listBox2.Items.Add("Processing ///90#52#5#" + comT2 + "0#//");
-                            listBox2.Items.Add(Clock.ProcessAFTCommandline(ipaddress, "///90#52#5#" + comT2 + "0#//"));
+                            listBox2.Items.Add("Processing ///90#52#5#" + trailerMessageTime + "0#//");
+                            listBox2.Items.Add(Clock.ProcessAFTCommandline(ipaddress, "///90#52#5#" + trailerMessageTime + "0#//"));
                         }
                     }
                 }
@@ -778,7 +772,7 @@ namespace TelsaTor
 
         private void labelDragDelete_DragDrop(object sender, DragEventArgs e)
         {
-            string messageBoxCaption;
+            string message;
             string selectednodid;
             string caption = "PDC Gateway Server";
             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
@@ -794,8 +788,8 @@ namespace TelsaTor
                     // can see everything that will go. Answering No restores the white colouring.
                     makeChildrenRed(draggedNode);
                     selectednodid = draggedNode.Tag.ToString().Remove(0, 3);
-                    messageBoxCaption = "Are you sure you want to delete this process?";
-                    result = MessageBox.Show(messageBoxCaption, caption, buttons);
+                    message = "Are you sure you want to delete this process?";
+                    result = MessageBox.Show(message, caption, buttons);
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         // The node is detached from the tree before the database delete, and
@@ -816,8 +810,8 @@ namespace TelsaTor
                 case "OBL":
                     makeChildrenRed(draggedNode);
                     selectednodid = draggedNode.Tag.ToString().Remove(0, 3);
-                    messageBoxCaption = "Are you sure you want to delete this connection point?";
-                    result = MessageBox.Show(messageBoxCaption, caption, buttons);
+                    message = "Are you sure you want to delete this connection point?";
+                    result = MessageBox.Show(message, caption, buttons);
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         draggedNode.Remove();
@@ -835,8 +829,8 @@ namespace TelsaTor
                     selectednodid = draggedNode.Tag.ToString().Remove(0, 3);
                     // The warning tells the user that an interface delete also takes its processes
                     // and connection points with it.
-                    messageBoxCaption = "Are you sure you want to delete this interface? WARNING: All processes and connection points will be lost!";
-                    result = MessageBox.Show(messageBoxCaption, caption, buttons);
+                    message = "Are you sure you want to delete this interface? WARNING: All processes and connection points will be lost!";
+                    result = MessageBox.Show(message, caption, buttons);
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         draggedNode.Remove();
