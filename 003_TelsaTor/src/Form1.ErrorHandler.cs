@@ -89,8 +89,8 @@ namespace TelsaTor
             {
                 // The menu is shown at the mouse point in tree coordinates, and the same point is
                 // used to find the node under the cursor.
-                var pOINT = new Point(e.X, e.Y);
-                var selectedNode = treeINITXml.GetNodeAt(pOINT);
+                var point = new Point(e.X, e.Y);
+                var selectedNode = treeINITXml.GetNodeAt(point);
                 if (selectedNode != null)
                 {
                     // The node under the cursor is selected only while the menu is shown, then the
@@ -109,7 +109,7 @@ namespace TelsaTor
                         }));
                     };
                     contextMenutreeINITXml.Closed += onClosed;
-                    contextMenutreeINITXml.Show(treeINITXml, pOINT);
+                    contextMenutreeINITXml.Show(treeINITXml, point);
                 }
             }
         }
@@ -192,34 +192,34 @@ namespace TelsaTor
         private void dataGridViewGLOB_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             var dgv = (DataGridView)sender;
-            int x, y;
+            int row, col;
             var pos = dgv.CurrentCellAddress;
-            x = pos.Y;
-            if (x < 0) return;
-            y = dgv.CurrentCellAddress.X;
+            row = pos.Y;
+            if (row < 0) return;
+            col = dgv.CurrentCellAddress.X;
             // Edits to column 0 are ignored because that column holds the row ID, which is the key
             // for the UPDATE below. A negative row index means there is no current cell.
-            if (y == 0) return;
+            if (col == 0) return;
             // Mono's grid reads a row typed into its new row as empty until the row is committed to the table it shows.
-            if (x == dgv.NewRowIndex) ((BindingSource)dgv.DataSource).EndEdit();
+            if (row == dgv.NewRowIndex) ((BindingSource)dgv.DataSource).EndEdit();
             // An empty ID marks a grid row that is not yet in PDC_GLOB, so it is inserted. Any
             // other ID updates the existing row.
-            var PID = dgv[0, x].Value.ToString();
+            var PID = dgv[0, row].Value.ToString();
             if (PID == "")
             {
                 using (var connection = new SqlConnection(CString))
                 {
                     connection.Open();
                     var command = connection.CreateCommand();
-                    var cbText = "INSERT INTO PDC_GLOB (FNAM,FVAL,CLNT,ENCRYPT) VALUES (@FNAM, @FVAL, @CLNT, @ENCRYPT)";
-                    command.CommandText = cbText;
-                    command.Parameters.AddWithValue("@FNAM", dgv[1, x].Value.ToString());
+                    var sql = "INSERT INTO PDC_GLOB (FNAM,FVAL,CLNT,ENCRYPT) VALUES (@FNAM, @FVAL, @CLNT, @ENCRYPT)";
+                    command.CommandText = sql;
+                    command.Parameters.AddWithValue("@FNAM", dgv[1, row].Value.ToString());
                     // Column 4 is the encrypt flag, compared as the text "True". When it is set,
                     // the trimmed value is encrypted and stored as a hex string. Otherwise the
                     // plain value is stored.
-                    if (dgv[4, x].Value.ToString() == "True")
+                    if (dgv[4, row].Value.ToString() == "True")
                     {
-                        var input = dgv[2, x].Value.ToString().Trim();
+                        var input = dgv[2, row].Value.ToString().Trim();
                         // The update branch below passes the same arguments to Security.Encrypt.
                         // Keep both calls identical so inserted and updated values are encoded the
                         // same way.
@@ -229,11 +229,11 @@ namespace TelsaTor
                     }
                     else
                     {
-                        command.Parameters.AddWithValue("@FVAL", dgv[2, x].Value.ToString());
+                        command.Parameters.AddWithValue("@FVAL", dgv[2, row].Value.ToString());
                     }
 
-                    command.Parameters.AddWithValue("@CLNT", dgv[3, x].Value.ToString());
-                    command.Parameters.AddWithValue("@ENCRYPT", dgv[4, x].Value.ToString());
+                    command.Parameters.AddWithValue("@CLNT", dgv[3, row].Value.ToString());
+                    command.Parameters.AddWithValue("@ENCRYPT", dgv[4, row].Value.ToString());
                     command.ExecuteNonQuery();
                 }
                 // The grid is reloaded so the newly inserted row shows the ID the database
@@ -250,13 +250,13 @@ namespace TelsaTor
                 {
                     connection.Open();
                     var command = connection.CreateCommand();
-                    var cbText = "UPDATE PDC_GLOB SET FNAM=@FNAM, FVAL=@FVAL, CLNT=@CLNT, ENCRYPT=@ENCRYPT WHERE ID=@ID";
-                    command.CommandText = cbText;
+                    var sql = "UPDATE PDC_GLOB SET FNAM=@FNAM, FVAL=@FVAL, CLNT=@CLNT, ENCRYPT=@ENCRYPT WHERE ID=@ID";
+                    command.CommandText = sql;
                     command.Parameters.AddWithValue("@ID", PID);
-                    command.Parameters.AddWithValue("@FNAM", dgv[1, x].Value.ToString().Trim());
-                    if (dgv[4, x].Value.ToString() == "True")
+                    command.Parameters.AddWithValue("@FNAM", dgv[1, row].Value.ToString().Trim());
+                    if (dgv[4, row].Value.ToString() == "True")
                     {
-                        var input = dgv[2, x].Value.ToString().Trim();
+                        var input = dgv[2, row].Value.ToString().Trim();
                         // These are the same encryption arguments as the insert branch. Change
                         // them together.
                         command.Parameters.AddWithValue("@FVAL",
@@ -264,11 +264,11 @@ namespace TelsaTor
                     }
                     else
                     {
-                        command.Parameters.AddWithValue("@FVAL", dgv[2, x].Value.ToString().Trim());
+                        command.Parameters.AddWithValue("@FVAL", dgv[2, row].Value.ToString().Trim());
                     }
 
-                    command.Parameters.AddWithValue("@CLNT", dgv[3, x].Value.ToString().Trim());
-                    command.Parameters.AddWithValue("@ENCRYPT", dgv[4, x].Value.ToString().Trim());
+                    command.Parameters.AddWithValue("@CLNT", dgv[3, row].Value.ToString().Trim());
+                    command.Parameters.AddWithValue("@ENCRYPT", dgv[4, row].Value.ToString().Trim());
                     command.ExecuteNonQuery();
                 }
 
@@ -285,7 +285,6 @@ namespace TelsaTor
 
         private void dataGridViewGLOB_KeyUp(object sender, KeyEventArgs e)
         {
-            var test = e.KeyValue;
         }
 
         private void dataGridViewGLOB_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
@@ -297,8 +296,8 @@ namespace TelsaTor
             {
                 connection.Open();
                 var command = connection.CreateCommand();
-                var cbText = "DELETE FROM PDC_GLOB WHERE ID=@ID";
-                command.CommandText = cbText;
+                var sql = "DELETE FROM PDC_GLOB WHERE ID=@ID";
+                command.CommandText = sql;
                 command.Parameters.AddWithValue("@ID", sDeleteID);
                 command.ExecuteNonQuery();
             }
@@ -550,10 +549,9 @@ namespace TelsaTor
                     {
                         if (iCol == 1)
                         {
-                            var cbText = "UPDATE PRCSERRHNDLR SET ECONDITION=@ECONDITION WHERE ID=@ID";
-                            using (var command = new SqlCommand(cbText, sqlConn))
+                            var sql = "UPDATE PRCSERRHNDLR SET ECONDITION=@ECONDITION WHERE ID=@ID";
+                            using (var command = new SqlCommand(sql, sqlConn))
                             {
-                                command.CommandText = cbText;
                                 command.Parameters.AddWithValue("@ID", sERRID);
                                 command.Parameters.AddWithValue("@ECONDITION", cb.Text);
                                 command.ExecuteNonQuery();
@@ -562,10 +560,9 @@ namespace TelsaTor
 
                         if (iCol == 3)
                         {
-                            var cbText = "UPDATE PRCSERRHNDLR SET ACTION=@ACTION WHERE ID=@ID";
-                            using (var command = new SqlCommand(cbText, sqlConn))
+                            var sql = "UPDATE PRCSERRHNDLR SET ACTION=@ACTION WHERE ID=@ID";
+                            using (var command = new SqlCommand(sql, sqlConn))
                             {
-                                command.CommandText = cbText;
                                 command.Parameters.AddWithValue("@ID", sERRID);
                                 command.Parameters.AddWithValue("@ACTION", cb.Text);
                                 command.ExecuteNonQuery();
@@ -577,10 +574,9 @@ namespace TelsaTor
                     {
                         if (iCol == 1)
                         {
-                            var cbText = "UPDATE RECORDERRHNDLR SET ECONDITION=@ECONDITION WHERE ID=@ID";
-                            using (var command = new SqlCommand(cbText, sqlConn))
+                            var sql = "UPDATE RECORDERRHNDLR SET ECONDITION=@ECONDITION WHERE ID=@ID";
+                            using (var command = new SqlCommand(sql, sqlConn))
                             {
-                                command.CommandText = cbText;
                                 command.Parameters.AddWithValue("@ID", sERRID);
                                 command.Parameters.AddWithValue("@ECONDITION", cb.Text);
                                 command.ExecuteNonQuery();
@@ -589,10 +585,9 @@ namespace TelsaTor
 
                         if (iCol == 3)
                         {
-                            var cbText = "UPDATE RECORDERRHNDLR SET ACTION=@ACTION WHERE ID=@ID";
-                            using (var command = new SqlCommand(cbText, sqlConn))
+                            var sql = "UPDATE RECORDERRHNDLR SET ACTION=@ACTION WHERE ID=@ID";
+                            using (var command = new SqlCommand(sql, sqlConn))
                             {
-                                command.CommandText = cbText;
                                 command.Parameters.AddWithValue("@ID", sERRID);
                                 command.Parameters.AddWithValue("@ACTION", cb.Text);
                                 command.ExecuteNonQuery();
@@ -638,10 +633,9 @@ namespace TelsaTor
                         using (var sqlConn = new SqlConnection(CString))
                         {
                             sqlConn.Open();
-                            var cbText = "UPDATE PRCSERRHNDLR SET EVALUE=@EVALUE WHERE ID=@ID";
-                            using (var command = new SqlCommand(cbText, sqlConn))
+                            var sql = "UPDATE PRCSERRHNDLR SET EVALUE=@EVALUE WHERE ID=@ID";
+                            using (var command = new SqlCommand(sql, sqlConn))
                             {
-                                command.CommandText = cbText;
                                 command.Parameters.AddWithValue("@ID", sERRID);
                                 command.Parameters.AddWithValue("@EVALUE", sVAL.Trim());
                                 command.ExecuteNonQuery();
@@ -665,10 +659,9 @@ namespace TelsaTor
                         using (var sqlConn = new SqlConnection(CString))
                         {
                             sqlConn.Open();
-                            var cbText = "UPDATE PRCSERRHNDLR SET EMAILDISTID=@EMAILDISTID WHERE ID=@ID";
-                            using (var command = new SqlCommand(cbText, sqlConn))
+                            var sql = "UPDATE PRCSERRHNDLR SET EMAILDISTID=@EMAILDISTID WHERE ID=@ID";
+                            using (var command = new SqlCommand(sql, sqlConn))
                             {
-                                command.CommandText = cbText;
                                 command.Parameters.AddWithValue("@ID", sERRID);
                                 command.Parameters.AddWithValue("@EMAILDISTID", sEDIST.Trim());
                                 command.ExecuteNonQuery();
@@ -693,10 +686,9 @@ namespace TelsaTor
                         using (var sqlConn = new SqlConnection(CString))
                         {
                             sqlConn.Open();
-                            var cbText = "UPDATE PRCSERRHNDLR SET EMAILSUBJECT=@EMAILSUBJECT WHERE ID=@ID";
-                            using (var command = new SqlCommand(cbText, sqlConn))
+                            var sql = "UPDATE PRCSERRHNDLR SET EMAILSUBJECT=@EMAILSUBJECT WHERE ID=@ID";
+                            using (var command = new SqlCommand(sql, sqlConn))
                             {
-                                command.CommandText = cbText;
                                 command.Parameters.AddWithValue("@ID", sERRID);
                                 command.Parameters.AddWithValue("@EMAILSUBJECT", sESUB.Trim());
                                 command.ExecuteNonQuery();
@@ -721,10 +713,9 @@ namespace TelsaTor
                         using (var sqlConn = new SqlConnection(CString))
                         {
                             sqlConn.Open();
-                            var cbText = "UPDATE PRCSERRHNDLR SET EMAILBODY=@EMAILBODY WHERE ID=@ID";
-                            using (var command = new SqlCommand(cbText, sqlConn))
+                            var sql = "UPDATE PRCSERRHNDLR SET EMAILBODY=@EMAILBODY WHERE ID=@ID";
+                            using (var command = new SqlCommand(sql, sqlConn))
                             {
-                                command.CommandText = cbText;
                                 command.Parameters.AddWithValue("@ID", sERRID);
                                 command.Parameters.AddWithValue("@EMAILBODY", sEBDY.Trim());
                                 command.ExecuteNonQuery();
@@ -783,11 +774,11 @@ namespace TelsaTor
             // The viewer may have edited the query. The field changes only if the user confirms.
             if (instring != toolStripCPNTinDBdscr.Text)
             {
-                var testme = "";
+                var message = "";
                 var cap = "PDC Gateway";
                 var buttons = MessageBoxButtons.YesNo;
-                testme = "Do you want to change the SQL Query string?";
-                var result = MessageBox.Show(testme, cap, buttons);
+                message = "Do you want to change the SQL Query string?";
+                var result = MessageBox.Show(message, cap, buttons);
                 if (result == DialogResult.Yes)
                 {
                     toolStripCPNTinDBdscr.Text = instring;
@@ -810,11 +801,11 @@ namespace TelsaTor
             var instring = SQV.SQLValue;
             if (instring != toolStripCPNToutDBdscr.Text)
             {
-                var testme = "";
+                var message = "";
                 var cap = "PDC Gateway";
                 var buttons = MessageBoxButtons.YesNo;
-                testme = "Do you want to change the SQL Query string?";
-                var result = MessageBox.Show(testme, cap, buttons);
+                message = "Do you want to change the SQL Query string?";
+                var result = MessageBox.Show(message, cap, buttons);
                 if (result == DialogResult.Yes)
                 {
                     toolStripCPNToutDBdscr.Text = instring;
