@@ -367,25 +367,23 @@ namespace TelsaTor {
 
                 foreach (TreeNode node in treeViewNodes)
                 {
-                    var stuff = node.Tag.ToString().Split(',');
-                    if (stuff[0] == "ATTRIBUTE")
+                    var tagParts = node.Tag.ToString().Split(',');
+                    if (tagParts[0] == "ATTRIBUTE")
                     {
                         continue;
                     }
 
-                    var xmlElement = new XElement(stuff[1]);
+                    var xmlElement = new XElement(tagParts[1]);
 
                     // A node with no children becomes an element whose text is the third tag part.
                     if (node.GetNodeCount(true) == 0)
                     {
-                        xmlElement.Value = stuff[2];
+                        xmlElement.Value = tagParts[2];
                         xmlElements.Add(xmlElement);
                     }
                     else
                     {
-                        stuff = node.Tag.ToString().Split(',');
-
-                        switch (stuff[0])
+                        switch (tagParts[0])
                         {
                             case "ELEMENT":
                                 xmlElement.Add(CreateXmlElement(node.Nodes));
@@ -420,15 +418,15 @@ namespace TelsaTor {
 
                 foreach (TreeNode node in treeViewNodes)
                 {
-                    var stuff = node.Tag.ToString().Split(',');
-                    if (stuff[0] != "ATTRIBUTE")
+                    var tagParts = node.Tag.ToString().Split(',');
+                    if (tagParts[0] != "ATTRIBUTE")
                     {
                         continue;
                     }
                     // The attribute value comes from the node text, not the tag, so a renamed
                     // label changes the exported value.
-                    var xmlElement = new XAttribute(stuff[1], node.Text);
-                    xmlAttributes.Add(xmlElement);
+                    var xmlAttribute = new XAttribute(tagParts[1], node.Text);
+                    xmlAttributes.Add(xmlAttribute);
                 }
                 return xmlAttributes;
             } catch (Exception) {

@@ -30,7 +30,6 @@ namespace TelsaTor
                 // The new interface goes after the highest existing process sequence in the
                 // project, for example 5 becomes 6.
                 int seq = UtilClass.GetMAX_PRCS_SEQ(PRID) + 1;
-                string conStr = connectionstr.Text;
                 string input = "";
                 openFileDialog1.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*";
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
@@ -56,7 +55,7 @@ namespace TelsaTor
 
                 // The interface name is read from the root's first attribute, whatever its name. A
                 // root without attributes throws.
-                var DNAM = xDoc.Root.FirstAttribute.Value.ToString().Trim();
+                var DNAM = xDoc.Root.FirstAttribute.Value.Trim();
                 string GWID = "";
                 // All inserts in this method share one connection with no transaction. A failure
                 // partway leaves the rows already written in place.
@@ -86,20 +85,20 @@ namespace TelsaTor
                         string IBID = "0" ;
                         foreach (XElement comp in inbound.Elements("CPNT"))
                         {
-                            string DSCR = comp.Attribute("DSCR").Value.ToString().Trim();
-                            string CLOC = comp.Attribute("CLOC").Value.ToString().Trim();
-                            string LTYP = comp.Attribute("LTYP").Value.ToString().Trim();
-                            string CTYP = comp.Attribute("CTYP").Value.ToString().Trim();
-                            string CNAM = comp.Attribute("CNAM").Value.ToString().Trim();
-                            string FEXT = comp.Attribute("FEXT").Value.ToString().Trim();
-                            string FONL = comp.Attribute("FONL").Value.ToString().Trim();
-                            string DOCS = comp.Attribute("DOCS").Value.ToString().Trim();
-                            string ABNM = comp.Attribute("ABNM").Value.ToString().Trim();
-                            string DELI = comp.Attribute("DELI").Value.ToString().Trim();
-                            string BAG1 = comp.Attribute("BAG1").Value.ToString().Trim();
-                            string BAG2 = comp.Attribute("BAG2").Value.ToString().Trim();
-                            string BAG3 = comp.Attribute("BAG3").Value.ToString().Trim();
-                            string BAG4 = comp.Attribute("BAG4").Value.ToString().Trim();
+                            string DSCR = comp.Attribute("DSCR").Value.Trim();
+                            string CLOC = comp.Attribute("CLOC").Value.Trim();
+                            string LTYP = comp.Attribute("LTYP").Value.Trim();
+                            string CTYP = comp.Attribute("CTYP").Value.Trim();
+                            string CNAM = comp.Attribute("CNAM").Value.Trim();
+                            string FEXT = comp.Attribute("FEXT").Value.Trim();
+                            string FONL = comp.Attribute("FONL").Value.Trim();
+                            string DOCS = comp.Attribute("DOCS").Value.Trim();
+                            string ABNM = comp.Attribute("ABNM").Value.Trim();
+                            string DELI = comp.Attribute("DELI").Value.Trim();
+                            string BAG1 = comp.Attribute("BAG1").Value.Trim();
+                            string BAG2 = comp.Attribute("BAG2").Value.Trim();
+                            string BAG3 = comp.Attribute("BAG3").Value.Trim();
+                            string BAG4 = comp.Attribute("BAG4").Value.Trim();
                             
                             strSQL = "INSERT INTO CPNT (GWID,DSCR,CLOC,IO,CLNT,LTYP,CTYP,CNAM, FEXT, FONL,DOCS,ABNM,DELI,BAG1,BAG2,BAG3,BAG4) " +
                                 " OUTPUT INSERTED.Id Values(@GWID,@DSCR,@CLOC,@IO,@CLNT,@LTYP,@CTYP,@CNAM, @FEXT, @FONL,@DOCS,@ABNM,@DELI,@BAG1,@BAG2,@BAG3,@BAG4)";
@@ -129,11 +128,11 @@ namespace TelsaTor
                             foreach (XElement stru in comp.Elements("STRU"))
                             {
                                 string STID = "";
-                                string PNOD = stru.Attribute("PNOD").Value.ToString().Trim();
-                                STID = stru.Attribute("NNUM").Value.ToString().Trim();
-                                string NNAM = stru.Attribute("NNAM").Value.ToString().Trim();
-                                string SEQ = stru.Attribute("SEQ").Value.ToString().Trim();
-                                string IKEY = stru.Attribute("IKEY").Value.ToString().Trim();
+                                string PNOD = stru.Attribute("PNOD").Value.Trim();
+                                STID = stru.Attribute("NNUM").Value.Trim();
+                                string NNAM = stru.Attribute("NNAM").Value.Trim();
+                                string SEQ = stru.Attribute("SEQ").Value.Trim();
+                                string IKEY = stru.Attribute("IKEY").Value.Trim();
                                 strSQL = "INSERT INTO STRU (STID,PNOD,NNUM,NNAM,SEQ,IKEY) " +
                                   " OUTPUT INSERTED.Id Values(@STID,@PNOD,@NNUM,@NNAM,@SEQ,@IKEY)";
                                 using (SqlCommand cmd = new SqlCommand(strSQL, con))
@@ -159,20 +158,20 @@ namespace TelsaTor
                         string OBID = "0";
                         foreach (XElement comp in outbound.Elements("CPNT"))
                         {
-                            string DSCR = comp.Attribute("DSCR").Value.ToString().Trim();
-                            string CLOC = comp.Attribute("CLOC").Value.ToString().Trim();
-                            string LTYP = comp.Attribute("LTYP").Value.ToString().Trim();
-                            string CTYP = comp.Attribute("CTYP").Value.ToString().Trim();
-                            string CNAM = comp.Attribute("CNAM").Value.ToString().Trim();
-                            string FEXT = comp.Attribute("FEXT").Value.ToString().Trim();
-                            string FONL = comp.Attribute("FONL").Value.ToString().Trim();
-                            string DOCS = comp.Attribute("DOCS").Value.ToString().Trim();
-                            string ABNM = comp.Attribute("ABNM").Value.ToString().Trim();
-                            string DELI = comp.Attribute("DELI").Value.ToString().Trim();
-                            string BAG1 = comp.Attribute("BAG1").Value.ToString().Trim();
-                            string BAG2 = comp.Attribute("BAG2").Value.ToString().Trim();
-                            string BAG3 = comp.Attribute("BAG3").Value.ToString().Trim();
-                            string BAG4 = comp.Attribute("BAG4").Value.ToString().Trim();
+                            string DSCR = comp.Attribute("DSCR").Value.Trim();
+                            string CLOC = comp.Attribute("CLOC").Value.Trim();
+                            string LTYP = comp.Attribute("LTYP").Value.Trim();
+                            string CTYP = comp.Attribute("CTYP").Value.Trim();
+                            string CNAM = comp.Attribute("CNAM").Value.Trim();
+                            string FEXT = comp.Attribute("FEXT").Value.Trim();
+                            string FONL = comp.Attribute("FONL").Value.Trim();
+                            string DOCS = comp.Attribute("DOCS").Value.Trim();
+                            string ABNM = comp.Attribute("ABNM").Value.Trim();
+                            string DELI = comp.Attribute("DELI").Value.Trim();
+                            string BAG1 = comp.Attribute("BAG1").Value.Trim();
+                            string BAG2 = comp.Attribute("BAG2").Value.Trim();
+                            string BAG3 = comp.Attribute("BAG3").Value.Trim();
+                            string BAG4 = comp.Attribute("BAG4").Value.Trim();
 
                             strSQL = "INSERT INTO CPNT (GWID,DSCR,CLOC,IO,CLNT,LTYP,CTYP,CNAM, FEXT, FONL,DOCS,ABNM,DELI,BAG1,BAG2,BAG3,BAG4) " +
                                 " OUTPUT INSERTED.Id Values(@GWID,@DSCR,@CLOC,@IO,@CLNT,@LTYP,@CTYP,@CNAM, @FEXT, @FONL,@DOCS,@ABNM,@DELI,@BAG1,@BAG2,@BAG3,@BAG4)";
@@ -202,11 +201,11 @@ namespace TelsaTor
                             foreach (XElement stru in comp.Elements("STRU"))
                             {
                                 string STID = "";
-                                string PNOD = stru.Attribute("PNOD").Value.ToString().Trim();
-                                STID = stru.Attribute("NNUM").Value.ToString().Trim();
-                                string NNAM = stru.Attribute("NNAM").Value.ToString().Trim();
-                                string SEQ = stru.Attribute("SEQ").Value.ToString().Trim();
-                                string IKEY = stru.Attribute("IKEY").Value.ToString().Trim();
+                                string PNOD = stru.Attribute("PNOD").Value.Trim();
+                                STID = stru.Attribute("NNUM").Value.Trim();
+                                string NNAM = stru.Attribute("NNAM").Value.Trim();
+                                string SEQ = stru.Attribute("SEQ").Value.Trim();
+                                string IKEY = stru.Attribute("IKEY").Value.Trim();
                                 strSQL = "INSERT INTO STRU (STID,PNOD,NNUM,NNAM,SEQ,IKEY) " +
                                   " OUTPUT INSERTED.Id Values(@STID,@PNOD,@NNUM,@NNAM,@SEQ,@IKEY)";
                                 using (SqlCommand cmd = new SqlCommand(strSQL, con))
@@ -263,10 +262,10 @@ namespace TelsaTor
                 con.Open();
                 foreach (XElement prcs in gw.Elements("PRCS"))
                 {
-                    string DSCR = prcs.Attribute("DSCR").Value.ToString().Trim();
-                    string ENBL = prcs.Attribute("ENBL").Value.ToString().Trim();
-                    string RSLT = prcs.Attribute("RSLT").Value.ToString().Trim();
-                    string PTYP = prcs.Attribute("PTYP").Value.ToString().Trim();
+                    string DSCR = prcs.Attribute("DSCR").Value.Trim();
+                    string ENBL = prcs.Attribute("ENBL").Value.Trim();
+                    string RSLT = prcs.Attribute("RSLT").Value.Trim();
+                    string PTYP = prcs.Attribute("PTYP").Value.Trim();
 
                     // SEQ is optional on PRCS and defaults to "0". Every other attribute read here
                     // is required: a missing one raises NullReferenceException, which aborts the
@@ -274,7 +273,7 @@ namespace TelsaTor
                     string SEQ = "0";
                     if(prcs.Attribute("SEQ")!=null)
                     {
-                        SEQ = prcs.Attribute("SEQ").Value.ToString().Trim();
+                        SEQ = prcs.Attribute("SEQ").Value.Trim();
                     }
                     string TRID = "0";
                     string SCID = "0";
@@ -285,14 +284,14 @@ namespace TelsaTor
                     // the last component found across all of them.
                     foreach (XElement trns in prcs.Elements("TRNS"))
                     {
-                        string TNAM = trns.Attribute("TNAM").Value.ToString().Trim();
+                        string TNAM = trns.Attribute("TNAM").Value.Trim();
                         foreach (XElement comp in trns.Elements("CPNT"))
                         {
                             // Any IO value other than exactly "I" counts as outbound. The value is
                             // not trimmed, unlike the DSCR attribute.
-                            if (comp.Attribute("IO").Value.ToString() == "I")
+                            if (comp.Attribute("IO").Value == "I")
                             {
-                                string CNIN = comp.Attribute("DSCR").Value.ToString().Trim();
+                                string CNIN = comp.Attribute("DSCR").Value.Trim();
                                 // Inbound and outbound components are looked up by description
                                 // under this GWID, so the CPNT rows inserted by the caller must
                                 // already exist. Two components with the same DSCR and direction
@@ -301,7 +300,7 @@ namespace TelsaTor
                             }
                             else
                             {
-                                string CNOT = comp.Attribute("DSCR").Value.ToString().Trim();
+                                string CNOT = comp.Attribute("DSCR").Value.Trim();
                                 OBID = UtilClass.GetCPNTID(GWID, CNOT, "O");
                             }
                         }
@@ -317,22 +316,22 @@ namespace TelsaTor
                         }
                         foreach (XElement gmap in trns.Elements("GMAP"))
                         {
-                            string DFVD = gmap.Attribute("DFVD").Value.ToString().Trim();
-                            string FLDD = gmap.Attribute("FLDD").Value.ToString().Trim();
-                            string FLDS = gmap.Attribute("FLDS").Value.ToString().Trim();
-                            string SEGD = gmap.Attribute("SEGD").Value.ToString().Trim();
-                            string SEGS = gmap.Attribute("SEGS").Value.ToString().Trim();
-                            string GDST = gmap.Attribute("GDST").Value.ToString().Trim();
+                            string DFVD = gmap.Attribute("DFVD").Value.Trim();
+                            string FLDD = gmap.Attribute("FLDD").Value.Trim();
+                            string FLDS = gmap.Attribute("FLDS").Value.Trim();
+                            string SEGD = gmap.Attribute("SEGD").Value.Trim();
+                            string SEGS = gmap.Attribute("SEGS").Value.Trim();
+                            string GDST = gmap.Attribute("GDST").Value.Trim();
                             string PROC = "";
 
                             foreach (XElement ccsi in gmap.Elements("CCSI"))
                             {
-                                string SNAM = ccsi.Attribute("SNAM").Value.ToString().Trim();
-                                string STYP = ccsi.Attribute("STYP").Value.ToString().Trim();
-                                string XLANG = ccsi.Attribute("LANG").Value.ToString().Trim();
-                                string PDAT = ccsi.Attribute("PDAT").Value.ToString().Trim();
-                                string LSCH = ccsi.Attribute("LSCH").Value.ToString().Trim();
-                                string ORDA = ccsi.Attribute("ORDA").Value.ToString().Trim();
+                                string SNAM = ccsi.Attribute("SNAM").Value.Trim();
+                                string STYP = ccsi.Attribute("STYP").Value.Trim();
+                                string XLANG = ccsi.Attribute("LANG").Value.Trim();
+                                string PDAT = ccsi.Attribute("PDAT").Value.Trim();
+                                string LSCH = ccsi.Attribute("LSCH").Value.Trim();
+                                string ORDA = ccsi.Attribute("ORDA").Value.Trim();
                                 // The script body is the element's full text content, taken
                                 // untrimmed, unlike the attribute values.
                                 string SCPT = ccsi.Value;
@@ -375,12 +374,12 @@ namespace TelsaTor
                     //GATEWAY PROCESSING
                     foreach (XElement ccsi in prcs.Elements("CCSI"))
                     {
-                        string SNAM = ccsi.Attribute("SNAM").Value.ToString().Trim();
-                        string STYP = ccsi.Attribute("STYP").Value.ToString().Trim();
-                        string XLANG = ccsi.Attribute("LANG").Value.ToString().Trim();
-                        string PDAT = ccsi.Attribute("PDAT").Value.ToString().Trim();
-                        string LSCH = ccsi.Attribute("LSCH").Value.ToString().Trim();
-                        string ORDA = ccsi.Attribute("ORDA").Value.ToString().Trim();
+                        string SNAM = ccsi.Attribute("SNAM").Value.Trim();
+                        string STYP = ccsi.Attribute("STYP").Value.Trim();
+                        string XLANG = ccsi.Attribute("LANG").Value.Trim();
+                        string PDAT = ccsi.Attribute("PDAT").Value.Trim();
+                        string LSCH = ccsi.Attribute("LSCH").Value.Trim();
+                        string ORDA = ccsi.Attribute("ORDA").Value.Trim();
                         string SCPT = ccsi.Value;
                         strSQL = "INSERT INTO CCSI (SNAM,STYP,LANG,PDAT,LSCH,ORDA,SCPT,CLNT) " +
                                 "OUTPUT INSERTED.Id Values(@SNAM,@STYP,@LANG,@PDAT,@LSCH,@ORDA,@SCPT,@CLNT)";
