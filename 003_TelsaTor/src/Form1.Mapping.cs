@@ -60,28 +60,28 @@ namespace TelsaTor {
 
                 while (rdr.Read())
                 {
-                    string y = rdr["NNAM"].ToString().Trim();
+                    string nodeName = rdr["NNAM"].ToString().Trim();
 
                     // For the inbound tree every non-root row without a segment number goes under
                     // the most recent segment. Nested segments are not resolved here, unlike the
                     // outbound loader.
                     if (rdr["SEQ"].ToString() == "1")
                     {
-                        TopNode = treeViewIB.Nodes.Add("S0", y);
+                        TopNode = treeViewIB.Nodes.Add("S0", nodeName);
                         cnt++;
                     }
                     else if (rdr["PNOD"].ToString().Trim() == "0" && !string.IsNullOrEmpty(rdr["NNUM"].ToString()))
                     {
-                        TopNode = TopNode.Nodes.Add("S" + rdr["NNUM"].ToString(), y);
+                        TopNode = TopNode.Nodes.Add("S" + rdr["NNUM"].ToString(), nodeName);
                         cnt++;
                     }
                     else
                     {
-                        TreeNode x = TopNode.Nodes.Add("f" + rdr["SEQ"].ToString(), y);
+                        TreeNode fieldNode = TopNode.Nodes.Add("f" + rdr["SEQ"].ToString(), nodeName);
                         // Inbound field Tags use the form ",,,length": four parts, with the length
                         // last. The drawing code reads only the first parts.
-                        x.Tag = "," + "," + "," + rdr["CLEN"].ToString();
-                        x.ToolTipText = "Length:" + rdr["CLEN"].ToString();
+                        fieldNode.Tag = "," + "," + "," + rdr["CLEN"].ToString();
+                        fieldNode.ToolTipText = "Length:" + rdr["CLEN"].ToString();
                         cnt++;
                     }
 
@@ -151,54 +151,54 @@ namespace TelsaTor {
 
                 while (rdr.Read())
                 {
-                    string y = rdr["NNAM"].ToString().Trim();
+                    string nodeName = rdr["NNAM"].ToString().Trim();
 
                     // The key marker is appended to the display text. Every lookup that compares
                     // field names strips it again.
                     if (rdr["IKEY"].ToString() == "X")
                     {
-                        y += " *** KEY FIELD ***";
+                        nodeName += " *** KEY FIELD ***";
                     }
 
                     if (rdr["SEQ"].ToString() == "1")
                     {
-                        TopNode = treeViewOB.Nodes.Add("S0", y);
+                        TopNode = treeViewOB.Nodes.Add("S0", nodeName);
                         TopSeg = TopNode;
                         cnt++;
                     }
                     else if (rdr["PNOD"].ToString().Trim() == "0" && string.IsNullOrEmpty(rdr["NNUM"].ToString()))
                     {
-                        TreeNode x = TopSeg.Nodes.Add("f" + rdr["SEQ"].ToString(), y, 0);
-                        x.Tag = "," + ",";
+                        TreeNode fieldNode = TopSeg.Nodes.Add("f" + rdr["SEQ"].ToString(), nodeName, 0);
+                        fieldNode.Tag = "," + ",";
                         cnt++;
                     }
                     else if (rdr["PNOD"].ToString().Trim() == "0" && !string.IsNullOrEmpty(rdr["NNUM"].ToString()))
                     {
-                        TopNode = TopSeg.Nodes.Add("S" + rdr["NNUM"].ToString(), y);
+                        TopNode = TopSeg.Nodes.Add("S" + rdr["NNUM"].ToString(), nodeName);
                         cnt++;
                     }
                     else if (rdr["PNOD"].ToString().Trim() != "0" && !string.IsNullOrEmpty(rdr["NNUM"].ToString()))
                     {
                         // Nested segments and fields find their parent by node name "S"+PNOD
                         // across the whole tree. The parent row must have been read earlier in SEQ
-                        // order, otherwise wN is null.
-                        TreeNode wN = FindNodeByName(treeViewOB.Nodes, "S" + rdr["PNOD"].ToString().Trim());
-                        TopNode = wN.Nodes.Add("S" + rdr["NNUM"].ToString(), y);
+                        // order, otherwise parentNode is null.
+                        TreeNode parentNode = FindNodeByName(treeViewOB.Nodes, "S" + rdr["PNOD"].ToString().Trim());
+                        TopNode = parentNode.Nodes.Add("S" + rdr["NNUM"].ToString(), nodeName);
                         cnt++;
                     }
                     else if (rdr["PNOD"].ToString().Trim() != "0" && string.IsNullOrEmpty(rdr["NNUM"].ToString()))
                     {
-                        TreeNode wN = FindNodeByName(treeViewOB.Nodes, "S" + rdr["PNOD"].ToString().Trim());
+                        TreeNode parentNode = FindNodeByName(treeViewOB.Nodes, "S" + rdr["PNOD"].ToString().Trim());
                         // Fields under a nested segment are named by "f"+NNUM. Because NNUM is
                         // empty in this branch, they all share the name "f".
-                        TreeNode x = wN.Nodes.Add("f" + rdr["NNUM"].ToString(), y);
-                        x.Tag = "," + ",";
+                        TreeNode fieldNode = parentNode.Nodes.Add("f" + rdr["NNUM"].ToString(), nodeName);
+                        fieldNode.Tag = "," + ",";
                         cnt++;
                     }
                     else
                     {
-                        TreeNode x = TopNode.Nodes.Add("f" + rdr["SEQ"].ToString(), y, 0);
-                        x.Tag = "," + ",";
+                        TreeNode fieldNode = TopNode.Nodes.Add("f" + rdr["SEQ"].ToString(), nodeName, 0);
+                        fieldNode.Tag = "," + ",";
                         cnt++;
                     }
                     treeViewOB.ExpandAll();
@@ -400,32 +400,32 @@ namespace TelsaTor {
                     conn.Open();
                     foreach (TreeNode tn in treeNode.Nodes)
                     {
-                        string s = "";
-                        string f = "";
-                        string w = "";
-                        string j = "";
-                        string p = "";
+                        string SEGS = "";
+                        string SEGD = "";
+                        string FLDS = "";
+                        string FLDD = "";
+                        string DFVD = "";
                         string proc = "";
                         string gdst = "";
 
                         // The Tag must split into at least three parts. Every Tag written in this
-                        // form keeps two commas, so x[2] exists.
+                        // form keeps two commas, so tagParts[2] exists.
                         if (tn.Tag != null && tn.Tag.ToString() != (",,"))
                         {
-                            string[] x = tn.Tag.ToString().Split(',');
+                            string[] tagParts = tn.Tag.ToString().Split(',');
                             // The key marker is only display text added while loading. It is
                             // stripped so FLDD holds the plain field name that loadMap matches
                             // against.
-                            j = tn.Text.Replace(" *** KEY FIELD ***", "");
-                            f = tn.Parent.Text;
-                            if (x[0] != "")
+                            FLDD = tn.Text.Replace(" *** KEY FIELD ***", "");
+                            SEGD = tn.Parent.Text;
+                            if (tagParts[0] != "")
                             {
-                                w = x[0];
+                                FLDS = tagParts[0];
                                 // Source fields are looked up only among the first inbound
                                 // segment's children, or the segment node itself. A name that is
                                 // not found gives null here, and the exception ends the save of
                                 // this level.
-                                TreeNode foundNode = findIBNodeWithText(x[0]);
+                                TreeNode foundNode = findIBNodeWithText(tagParts[0]);
                                 // "S1" is the placeholder segment created for an empty inbound
                                 // structure. Mapping to it is stored with GDST marked to show
                                 // there is no inbound value.
@@ -433,25 +433,25 @@ namespace TelsaTor {
                                 {
                                     gdst = "no in value";
                                 }
-                                s = foundNode.Parent.Text;
+                                SEGS = foundNode.Parent.Text;
                             }
-                            if (x[1] != "")
+                            if (tagParts[1] != "")
                             {
-                                proc = x[1];
+                                proc = tagParts[1];
                             }
-                            if (x[2] != "")
+                            if (tagParts[2] != "")
                             {
-                                p = x[2];
+                                DFVD = tagParts[2];
                             }
                             // Create and execute Insert SQL.
                             string ins = "INSERT INTO GMAP (TRID, SEGS, FLDS, SEGD, FLDD, DFVD, [PROC],GDST) Values (@TRID, @SEGS, @FLDS, @SEGD, @FLDD, @DFVD, @PROC, @GDST)";
                             SqlCommand cmd = new SqlCommand(ins, conn);
                             cmd.Parameters.AddWithValue("@TRID", TRID);
-                            cmd.Parameters.AddWithValue("@SEGS", s);
-                            cmd.Parameters.AddWithValue("@FLDS", w);
-                            cmd.Parameters.AddWithValue("@SEGD", f);
-                            cmd.Parameters.AddWithValue("@FLDD", j);
-                            cmd.Parameters.AddWithValue("@DFVD", p);
+                            cmd.Parameters.AddWithValue("@SEGS", SEGS);
+                            cmd.Parameters.AddWithValue("@FLDS", FLDS);
+                            cmd.Parameters.AddWithValue("@SEGD", SEGD);
+                            cmd.Parameters.AddWithValue("@FLDD", FLDD);
+                            cmd.Parameters.AddWithValue("@DFVD", DFVD);
                             cmd.Parameters.AddWithValue("@PROC", proc);
                             cmd.Parameters.AddWithValue("@GDST", gdst);
                             cmd.ExecuteNonQuery();
@@ -509,8 +509,8 @@ namespace TelsaTor {
                 int x = 0;
 
                 // New pens are created on every recursive call and never disposed.
-                System.Drawing.Pen rp = new System.Drawing.Pen(Color.Black, 1);
-                System.Drawing.Pen rd = new System.Drawing.Pen(Color.Red, 1);
+                System.Drawing.Pen blackPen = new System.Drawing.Pen(Color.Black, 1);
+                System.Drawing.Pen redPen = new System.Drawing.Pen(Color.Red, 1);
 
                 System.Drawing.Rectangle rect;
                 foreach (TreeNode tn in treeNode.Nodes)
@@ -525,32 +525,32 @@ namespace TelsaTor {
                             Point point = rect.Location;
                             sY = point.Y + 10;
 
-                            string[] s = tn.Tag.ToString().Split(',');
+                            string[] tagParts = tn.Tag.ToString().Split(',');
                             TreeNode foundNode;
-                            if (s[0] != "")
+                            if (tagParts[0] != "")
                             {
-                                foundNode = findIBNodeWithText(s[0]);
+                                foundNode = findIBNodeWithText(tagParts[0]);
                                 rect = foundNode.Bounds;
                                 nodesY = rect.Location.Y + 5;
                                 if (tn.IsSelected)
                                 {
-                                    g.DrawLine(rd, x, nodesY, mapPanel.Size.Width, sY);
+                                    g.DrawLine(redPen, x, nodesY, mapPanel.Size.Width, sY);
                                     foundNode.ForeColor = Color.Red;
                                 }
                                 else
                                 {
-                                    g.DrawLine(rp, x, nodesY, mapPanel.Size.Width, sY);
+                                    g.DrawLine(blackPen, x, nodesY, mapPanel.Size.Width, sY);
                                 }
                             }
-                            if (s[1] != "")
+                            if (tagParts[1] != "")
                             {
-                                if (s[1].StartsWith("S"))
+                                if (tagParts[1].StartsWith("S"))
                                 {
                                     tn.ImageIndex = 3;
                                     tn.SelectedImageIndex = 3;
                                 }
                             }
-                            else if (s[2] != "")
+                            else if (tagParts[2] != "")
                             {
                                 tn.ImageIndex = 4;
                                 tn.SelectedImageIndex = 4;
@@ -1045,7 +1045,6 @@ namespace TelsaTor {
                 string connStr = connectionstr.Text;
                 // Takes the first column of the selected row as the ID for the lookup.
                 string selected = ((DataRowView)listBoxSAPDest.SelectedItem).Row.ItemArray[0].ToString();
-                DataTable dt = new DataTable();
                 using (SqlConnection conn = new SqlConnection(connStr))
                 {
                     conn.Open();
