@@ -23,26 +23,26 @@ namespace TelsaTor
         {
             // Highest CONF_CNT seen among matching rows. It stays 0 when nothing matches, which
             // the later branch reads as "no match".
-            var Linecounter = 0;
+            var MaxConfCNT = 0;
             // rev_conf_cnt of the row holding the highest counter. Non-zero means the newest
             // matching confirmation has itself been reversed.
-            var cancelnum = 0;
+            var RevConfCNT = 0;
             // Set when the newest match is already cancelled. Older un-cancelled matches are then
             // only reported, never logged to the duplicates file.
-            var activeClosed = false;
+            var AllCancelled = false;
 
             // Connection parameters come straight from the form's text boxes, so each call opens
             // the destination with whatever is typed at that moment.
-            global::SAP.Middleware.Connector.RfcConfigParameters pnp = new global::SAP.Middleware.Connector.RfcConfigParameters();
-            pnp.Clear();
-            pnp.Add("USER", txtSAPUser.Text);
-            pnp.Add("PASSWD", txtSAPPwd.Text);
-            pnp.Add("CLIENT", txtClient.Text);
-            pnp.Add("LANG", txtLang.Text);
-            pnp.Add("SYSNR", txtSysNo.Text);
-            pnp.Add("ASHOST", txtHost.Text);
-            pnp.Add("NAME", txtSystemID.Text);
-            global::SAP.Middleware.Connector.RfcDestination rfcdest = (global::SAP.Middleware.Connector.RfcDestination)global::SAP.Middleware.Connector.RfcDestinationManager.GetDestination(pnp);
+            global::SAP.Middleware.Connector.RfcConfigParameters rfcparms = new global::SAP.Middleware.Connector.RfcConfigParameters();
+            rfcparms.Clear();
+            rfcparms.Add("USER", txtSAPUser.Text);
+            rfcparms.Add("PASSWD", txtSAPPwd.Text);
+            rfcparms.Add("CLIENT", txtClient.Text);
+            rfcparms.Add("LANG", txtLang.Text);
+            rfcparms.Add("SYSNR", txtSysNo.Text);
+            rfcparms.Add("ASHOST", txtHost.Text);
+            rfcparms.Add("NAME", txtSystemID.Text);
+            global::SAP.Middleware.Connector.RfcDestination rfcdest = global::SAP.Middleware.Connector.RfcDestinationManager.GetDestination(rfcparms);
             global::SAP.Middleware.Connector.RfcRepository rfcrep = rfcdest.Repository;
 
             global::SAP.Middleware.Connector.IRfcFunction confget;
@@ -67,7 +67,7 @@ namespace TelsaTor
             // empty or partial CONFIRMATIONS table.
             var t1 = RETURN.GetString("TYPE");
             var err = RETURN.GetString("MESSAGE");
-            global::SAP.Middleware.Connector.IRfcTable tabResults = (global::SAP.Middleware.Connector.IRfcTable)confget.GetTable(@"CONFIRMATIONS");
+            global::SAP.Middleware.Connector.IRfcTable tabResults = confget.GetTable(@"CONFIRMATIONS");
 
             // Clear the binding before the items. Clearing Items on a bound ListBox throws.
             listBox3.DataSource = null;
@@ -85,48 +85,48 @@ namespace TelsaTor
                 {
                     // The comparison trims both sides, because SAP character fields come back
                     // padded.
-                    var ex = row["EX_IDENT"].GetString().ToString();
-                    if (ex.Trim() == EX_IDENT.Trim())
+                    var exIdent = row["EX_IDENT"].GetString();
+                    if (exIdent.Trim() == EX_IDENT.Trim())
                     {
-                        var lstring = " Conf Counter:" + row["CONF_CNT"].GetString();
+                        var confLine = " Conf Counter:" + row["CONF_CNT"].GetString();
                         // SAP returns the counter as five zero-padded digits. "00000" means no
                         // reversal.
                         if (row["rev_conf_cnt"].GetString() != "00000")
                         {
-                            lstring = lstring + " Reverses:" + row["rev_conf_cnt"].GetString();
+                            confLine = confLine + " Reverses:" + row["rev_conf_cnt"].GetString();
                         }
 
-                        logList.Add(lstring);
+                        logList.Add(confLine);
 
                         // Convert.ToInt32 throws on a blank or non-numeric counter, and the
                         // exception escapes to the caller. Zero-padded text parses normally, so
                         // "00003" gives 3.
-                        if (Convert.ToInt32(row["CONF_CNT"].GetString().ToString()) > Linecounter)
+                        if (Convert.ToInt32(row["CONF_CNT"].GetString()) > MaxConfCNT)
                         {
-                            Linecounter = Convert.ToInt32(row["CONF_CNT"].GetString().ToString());
-                            cancelnum = Convert.ToInt32(row["rev_conf_cnt"].GetString().ToString());
+                            MaxConfCNT = Convert.ToInt32(row["CONF_CNT"].GetString());
+                            RevConfCNT = Convert.ToInt32(row["rev_conf_cnt"].GetString());
                         }
                     }
                 }
 
                 // Rows exist but none carry this EX_IDENT.
-                if (Linecounter == 0)
+                if (MaxConfCNT == 0)
                 {
                     logList.Add(" No matching previous confirmation in SAP");
                 }
                 else
                 {
-                    if (cancelnum == 0)
+                    if (RevConfCNT == 0)
                     {
-                        logList.Add(" Found matching previuos confirmation in SAP Counter: " + Linecounter);
+                        logList.Add(" Found matching previuos confirmation in SAP Counter: " + MaxConfCNT);
                     }
                     else
                     {
                         // The counter is appended with no separator, so the line reads
                         // "...(Already cancelled)3".
                         logList.Add(" Found matching previuos confirmation in SAP (Already cancelled)" +
-                                    Linecounter);
-                        activeClosed = true;
+                                    MaxConfCNT);
+                        AllCancelled = true;
                     }
 
                     {
@@ -136,13 +136,13 @@ namespace TelsaTor
                         // qualify.
                         foreach (global::SAP.Middleware.Connector.IRfcStructure row in tabResults)
                         {
-                            var ex = row["EX_IDENT"].GetString();
-                            if (ex.Trim() == EX_IDENT.Trim() &&
-                                Convert.ToInt32(row["CONF_CNT"].GetString()) < Linecounter &&
+                            var exIdent = row["EX_IDENT"].GetString();
+                            if (exIdent.Trim() == EX_IDENT.Trim() &&
+                                Convert.ToInt32(row["CONF_CNT"].GetString()) < MaxConfCNT &&
                                 row["REVERSED"].GetString() != "X" &&
                                 Convert.ToInt32(row["rev_conf_cnt"].GetString()) == 0)
                             {
-                                if (activeClosed)
+                                if (AllCancelled)
                                 {
                                     logList.Add(" Found an un-cancelled confirmation in SAP Counter: " +
                                                 row["CONF_CNT"].GetString().TrimStart('0') +
@@ -265,9 +265,9 @@ namespace TelsaTor
             treeViewOB.Nodes.Clear();
             // Node keys S0, S1 and S2 mark the nesting levels, and F keys mark fields. The tree
             // mirrors the CreateUserReconciliation class through reflection.
-            var tNode = treeViewOB.Nodes.Add("S0", (string)toolStripCPNToutJSONbag1.Text.ToUpper());
-            var cNode = tNode.Nodes.Add("S1", (string)toolStripCPNToutJSONbag1.Text.ToUpper());
-            toolStripCPNToutJSONcnam.Text = (string)toolStripCPNToutJSONbag1.Text.ToUpper();
+            var tNode = treeViewOB.Nodes.Add("S0", toolStripCPNToutJSONbag1.Text.ToUpper());
+            var cNode = tNode.Nodes.Add("S1", toolStripCPNToutJSONbag1.Text.ToUpper());
+            toolStripCPNToutJSONcnam.Text = toolStripCPNToutJSONbag1.Text.ToUpper();
             // i is never incremented, so every field node gets the key "F1". A lookup by key finds
             // only the first such node.
             int i = 1;
@@ -278,17 +278,17 @@ namespace TelsaTor
                 // record type. Every other property becomes a direct leaf.
                 if (info.Name == "UserReconciliationRecords")
                 {
-                    var sNode = cNode.Nodes.Add("S2", (string)info.Name.ToUpper());
+                    var sNode = cNode.Nodes.Add("S2", info.Name.ToUpper());
                     foreach (
                         System.Reflection.PropertyInfo info2 in
                         typeof(Acuity.CreateUserReconciliation.CreateUserReconciliationRecord).GetProperties())
                     {
-                        sNode.Nodes.Add(("F" + i), (string)info2.Name.ToUpper());
+                        sNode.Nodes.Add(("F" + i), info2.Name.ToUpper());
                     }
                 }
                 else
                 {
-                    cNode.Nodes.Add(("F" + i), (string)info.Name.ToUpper());
+                    cNode.Nodes.Add(("F" + i), info.Name.ToUpper());
                 }
             }
             tNode.ExpandAll();

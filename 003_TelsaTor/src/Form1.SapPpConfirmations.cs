@@ -32,18 +32,18 @@ namespace TelsaTor
             }
             // A new destination is built from the form fields on every call, so edits to the login
             // fields take effect without restarting.
-            RfcConfigParameters p = new RfcConfigParameters();
-            p.Clear();
-            p.Add("USER", txtSAPUser.Text);
-            p.Add("PASSWD", txtSAPPwd.Text);
-            p.Add("CLIENT", txtClient.Text);
-            p.Add("LANG", txtLang.Text);
-            p.Add("SYSNR", txtSysNo.Text);
-            p.Add("ASHOST", txtHost.Text);
-            p.Add("NAME", txtSystemID.Text);
+            RfcConfigParameters rfcparms = new RfcConfigParameters();
+            rfcparms.Clear();
+            rfcparms.Add("USER", txtSAPUser.Text);
+            rfcparms.Add("PASSWD", txtSAPPwd.Text);
+            rfcparms.Add("CLIENT", txtClient.Text);
+            rfcparms.Add("LANG", txtLang.Text);
+            rfcparms.Add("SYSNR", txtSysNo.Text);
+            rfcparms.Add("ASHOST", txtHost.Text);
+            rfcparms.Add("NAME", txtSystemID.Text);
 
 
-            RfcDestination rfcDest = RfcDestinationManager.GetDestination(p);
+            RfcDestination rfcDest = RfcDestinationManager.GetDestination(rfcparms);
             RfcRepository rfcRep = rfcDest.Repository;
             IRfcFunction rfcfunc;
             rfcfunc = rfcRep.CreateFunction("CO_RI_CONF_GETLIST");
@@ -156,8 +156,7 @@ namespace TelsaTor
                 string ORDERID = this.textBoxORDERID.Text;
                 string OPERATION = this.textBoxOPERATION.Text;
           
-                Object connect = connectionstr.Text;
-                using (SqlConnection cur = new SqlConnection(connect as string))
+                using (SqlConnection cur = new SqlConnection(connectionstr.Text))
                 {
                     cur.Open();
                     string sql = "SELECT TOP (@RECORDS) EX_CREATED_DATE , EX_CREATED_TIME, ORDERID, OPERATION, CONF_NO, WFAREPACTYSPANID, MESSAGE, GWSTAT, YIELD, SCRAP, PERS_NO, CONF_ACTIVITY1, CONF_ACTIVITY2, CONF_ACTIVITY3, CONF_ACTIVITY4, CONF_ACTIVITY5, CONF_ACTIVITY6  FROM PPCC2PRETTICKET ";
@@ -242,19 +241,18 @@ namespace TelsaTor
             {
             if(connectionstr.Text != "")
             {
-            Object connect = connectionstr.Text;
         
-                DataTable dtGveSAP = new DataTable();
+                DataTable sapdestinations = new DataTable();
                 
-                using (SqlConnection conn = new SqlConnection(connect as string))
+                using (SqlConnection conn = new SqlConnection(connectionstr.Text))
                 {
                     using (SqlDataAdapter sda = new SqlDataAdapter("SELECT * FROM SAPD", conn))
                     {
-                        sda.Fill(dtGveSAP);
+                        sda.Fill(sapdestinations);
                     }
                 }
                 
-                comboBoxSAPDEST.DataSource = new BindingSource(dtGveSAP, null);
+                comboBoxSAPDEST.DataSource = new BindingSource(sapdestinations, null);
                 comboBoxSAPDEST.DisplayMember = "SAPD";
                 comboBoxSAPDEST.ValueMember = "ID";
                 comboBoxSAPDEST.SelectedIndex = 0;
@@ -364,34 +362,34 @@ namespace TelsaTor
             {
       
 
-                foreach (IRfcStructure konf in output1)
+                foreach (IRfcStructure conf in output1)
                 {
                           
-                    string r = konf["EX_IDENT"].GetString().ToString();
+                    string exIdent = conf["EX_IDENT"].GetString();
                             
-                    if (r.Trim() == EX_IDENT.Trim() )
+                    if (exIdent.Trim() == EX_IDENT.Trim() )
                     {
 
                     
-                        String y = " Conf Counter:" + konf["CONF_CNT"].GetString();
+                        String confLine = " Conf Counter:" + conf["CONF_CNT"].GetString();
                     
                         // This compares against a 5-character zero string, whereas
                         // populateConfTable compares REV_CONF_CNT with 8 zeros. How the counter is
                         // formatted decides whether the "Reverses:" text is appended.
-                        if(konf["rev_conf_cnt"].GetString() != "00000")
+                        if(conf["rev_conf_cnt"].GetString() != "00000")
                         {
-                            y = y + " Reverses:" + konf["rev_conf_cnt"].GetString();
+                            confLine = confLine + " Reverses:" + conf["rev_conf_cnt"].GetString();
                         }
-                        sapStatus.Add(y);
+                        sapStatus.Add(confLine);
                         
                         // This tracks the highest CONF_CNT among confirmations whose EX_IDENT
                         // matches, and takes rev_conf_cnt from that same row. It stays 0 when no
                         // row matches, and the "no matching" branch below tests for that 0.
                         // Convert.ToInt32 throws on an empty or non-numeric counter.
-                        if ( Convert.ToInt32(konf["CONF_CNT"].GetString().ToString()) > MaxConfCNT)
+                        if ( Convert.ToInt32(conf["CONF_CNT"].GetString()) > MaxConfCNT)
                         {
-                            MaxConfCNT = Convert.ToInt32(konf["CONF_CNT"].GetString().ToString());
-                            RevConfCNT = Convert.ToInt32(konf["rev_conf_cnt"].GetString().ToString());
+                            MaxConfCNT = Convert.ToInt32(conf["CONF_CNT"].GetString());
+                            RevConfCNT = Convert.ToInt32(conf["rev_conf_cnt"].GetString());
                         }
 
                     }
@@ -417,8 +415,8 @@ namespace TelsaTor
                
                     foreach (IRfcStructure conf in output1)
                     {
-                        string b = conf["EX_IDENT"].GetString();
-                        if (b.Trim() == EX_IDENT.Trim() && Convert.ToInt32(conf["CONF_CNT"].GetString())  < MaxConfCNT && conf["REVERSED"].GetString() != "X" && Convert.ToInt32(conf["rev_conf_cnt"].GetString()) == 0 )   
+                        string exIdent = conf["EX_IDENT"].GetString();
+                        if (exIdent.Trim() == EX_IDENT.Trim() && Convert.ToInt32(conf["CONF_CNT"].GetString())  < MaxConfCNT && conf["REVERSED"].GetString() != "X" && Convert.ToInt32(conf["rev_conf_cnt"].GetString()) == 0 )   
                         {
                        
                            if(AllCancelled)
@@ -534,8 +532,7 @@ namespace TelsaTor
 
             textBoxResults.Clear();
             listBox2.Items.Clear();
-            object cs = connectionstr.Text;
-            using (SqlConnection conn = new SqlConnection(cs as string))
+            using (SqlConnection conn = new SqlConnection(connectionstr.Text))
             {
                 conn.Open();
                 string CLOCKTAG = null;
@@ -631,8 +628,7 @@ namespace TelsaTor
         {
             textBoxResults.Clear();
             listBox2.Items.Clear();
-            object cs = connectionstr.Text;
-            using (SqlConnection conn = new SqlConnection(cs as string))
+            using (SqlConnection conn = new SqlConnection(connectionstr.Text))
             {
                 conn.Open();
 
