@@ -724,10 +724,10 @@ namespace TelsaTor
             // leading one.
             newlabel = newlabel.Replace("Script: ", "");
 
-            string result = "";
+            string message = "";
             string caption = "PDC Gateway Server";
             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-            DialogResult sresult;
+            DialogResult result;
 
             // The first three characters of a node's Tag pick the kind of item, and the rest is
             // the row ID. For example, Tag "PRC42" is read as kind "PRC" and ID "42". Every Tag
@@ -737,10 +737,10 @@ namespace TelsaTor
             {
                 case "PRO":
                     string PROVALUE = e.Node.Tag.ToString().Remove(0, 3);
-                    result = "Do you want to rename this Project?";
-                    sresult = MessageBox.Show(result, caption, buttons);
+                    message = "Do you want to rename this Project?";
+                    result = MessageBox.Show(message, caption, buttons);
                     // Answering No leaves the edited label on screen without saving it.
-                    if (sresult == System.Windows.Forms.DialogResult.Yes)
+                    if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         // FillProjects reloads the project list so the new name shows there. The
                         // tree label itself already holds the edited text.
@@ -750,15 +750,15 @@ namespace TelsaTor
                     break;
 
                 case "OBT":
-                    string PROJVALUE = e.Node.Tag.ToString().Remove(0, 3);
+                    string OBTVALUE = e.Node.Tag.ToString().Remove(0, 3);
                     // The write happens only when the new label keeps the "SAP IDOC Upload" text.
                     // For example, "SAP IDOC Upload: ABC" saves DSCR as "ABC", while a label
                     // without that text saves nothing.
                     if (newlabel.Contains("SAP IDOC Upload"))
                     {
-                        result = "Do you want to change the Message Type?";
-                        sresult = MessageBox.Show(result, caption, buttons);
-                        if (sresult == System.Windows.Forms.DialogResult.Yes)
+                        message = "Do you want to change the Message Type?";
+                        result = MessageBox.Show(message, caption, buttons);
+                        if (result == System.Windows.Forms.DialogResult.Yes)
                         {
                             // Only the display prefix is removed. What remains is stored as-is in
                             // CPNT.DSCR.
@@ -771,7 +771,7 @@ namespace TelsaTor
                                 var cmd = conn.CreateCommand();
                                 string UpdateCmd = "UPDATE CPNT SET DSCR = @DSCR WHERE ID = @ID ";
                                 cmd.CommandText = UpdateCmd;
-                                cmd.Parameters.AddWithValue("@ID", PROJVALUE);
+                                cmd.Parameters.AddWithValue("@ID", OBTVALUE);
                                 cmd.Parameters.AddWithValue("@DSCR", newlabel);
                                 cmd.ExecuteNonQuery();
                             }
@@ -781,15 +781,15 @@ namespace TelsaTor
                     break;
 
                 case "OBL":
-                    string CPNTLOC = e.Node.Tag.ToString().Remove(0, 3);
+                    string OBLVALUE = e.Node.Tag.ToString().Remove(0, 3);
                     // The update runs only when the edited label still contains "SAP Destination".
                     // Edits to other outbound location types are accepted in the tree but never
                     // written.
                     if (newlabel.Contains("SAP Destination"))
                     {
-                        result = "Do you want to change the Destination (Or File Location)?";
-                        sresult = MessageBox.Show(result, caption, buttons);
-                        if (sresult == System.Windows.Forms.DialogResult.Yes)
+                        message = "Do you want to change the Destination (Or File Location)?";
+                        result = MessageBox.Show(message, caption, buttons);
+                        if (result == System.Windows.Forms.DialogResult.Yes)
                         {
                             newlabel = newlabel.Replace("SAP Destination: ", "");
                             string connectionString;
@@ -800,7 +800,7 @@ namespace TelsaTor
                                 var cmd = conn.CreateCommand();
                                 string UpdateCmd = "UPDATE CPNT SET CLOC = @CLOC WHERE ID = @ID ";
                                 cmd.CommandText = UpdateCmd;
-                                cmd.Parameters.AddWithValue("@ID", CPNTLOC);
+                                cmd.Parameters.AddWithValue("@ID", OBLVALUE);
                                 cmd.Parameters.AddWithValue("@CLOC", newlabel);
                                 cmd.ExecuteNonQuery();
                             }
@@ -810,9 +810,9 @@ namespace TelsaTor
 
                 case "DFL":
                     string DSCRVALUE = e.Node.Tag.ToString().Remove(0, 3);
-                    result = "Do you want to rename this Interface?";
-                    sresult = MessageBox.Show(result, caption, buttons);
-                    if (sresult == System.Windows.Forms.DialogResult.Yes)
+                    message = "Do you want to rename this Interface?";
+                    result = MessageBox.Show(message, caption, buttons);
+                    if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         // This uses the same confirm-then-update pattern as projects. The ID comes
                         // from the "DFL" tag, which holds the DTFL row ID.
@@ -823,9 +823,9 @@ namespace TelsaTor
 
                 case "PRC":
                     string PRCVALUE = e.Node.Tag.ToString().Remove(0, 3);
-                    result = "Do you want to rename this Process?";
-                    sresult = MessageBox.Show(result, caption, buttons);
-                    if (sresult == System.Windows.Forms.DialogResult.Yes)
+                    message = "Do you want to rename this Process?";
+                    result = MessageBox.Show(message, caption, buttons);
+                    if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         // Tree labels carry a display prefix that is not part of the stored DSCR,
                         // so the known prefixes are removed before saving. A prefix not listed
