@@ -429,7 +429,7 @@ namespace TelsaTor
         {
             // Enter (character 13) loads the structure. The map panel is docked once, the first
             // time it is shown.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 treeViewIB.Visible = true;
                 //add in map and open it
@@ -466,7 +466,7 @@ namespace TelsaTor
 
         private void toolStripCPNToutDBdscr_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 treeViewOB.Visible = true;
                 //add in map and open it
@@ -612,10 +612,10 @@ namespace TelsaTor
             TimeSpan ts = sw.Elapsed;
             listBox2.Items.Add("Sending " + ucsPunchCount + " IN Punches... @" + ts.TotalSeconds);
             Application.DoEvents();
-            string strReader = Clock.PostXMLTransactionToPunchRcvr("HTTP://" + strServerName + ":" + strServerPort, sb.ToString());
+            string reply = Clock.PostXMLTransactionToPunchRcvr("HTTP://" + strServerName + ":" + strServerPort, sb.ToString());
             // The OUT batch is skipped only when the IN post returns this exact failure text.
-            if (strReader == "Unable to connect to the clock") { listBox2.Items.Add(strReader); return; };
-            XmlTreeDisplay(strReader, "Return message from Service");
+            if (reply == "Unable to connect to the clock") { listBox2.Items.Add(reply); return; };
+            XmlTreeDisplay(reply, "Return message from Service");
             ts = sw.Elapsed;
             listBox2.Items.Add("Creating " + ucsPunchCount + " OUT Punches... @" + ts.TotalSeconds);
             Application.DoEvents();
@@ -656,8 +656,8 @@ namespace TelsaTor
                         SqlCommand sqcom = conn.CreateCommand();
                         // This deletes every CLOCKPUNCH row for the test device, not just the rows
                         // created in this run.
-                        string updatesqlstring = "DELETE FROM CLOCKPUNCH WHERE DEVICEID = @DEVICEID";
-                        sqcom.CommandText = updatesqlstring;
+                        string sql = "DELETE FROM CLOCKPUNCH WHERE DEVICEID = @DEVICEID";
+                        sqcom.CommandText = sql;
                         sqcom.Parameters.AddWithValue("@DEVICEID", deviceid);
                         int count = sqcom.ExecuteNonQuery();
                         this.toolStripStatusLabel1.Text = "Successfully Deleted " + count.ToString() + " Test Punches.";
@@ -676,7 +676,7 @@ namespace TelsaTor
         {
             string strServerName = this.toolStripClockGroupServerIP.Text;
             string strServerPort = this.toolStripClockGroupServerPort.Text;
-            string strreader = this.treeClocks.SelectedNode.Text;
+            string deviceGroup = this.treeClocks.SelectedNode.Text;
             try
             {
                 string Connstr = this.connectionstr.Text;
@@ -690,7 +690,7 @@ namespace TelsaTor
                     sqlcom.CommandText = strSqlstring;
                     sqlcom.Parameters.AddWithValue("@COLLECTIONIP", strServerName);
                     sqlcom.Parameters.AddWithValue("@COLLECTIONPORT", strServerPort);
-                    sqlcom.Parameters.AddWithValue("@DEVICEGROUP", strreader);
+                    sqlcom.Parameters.AddWithValue("@DEVICEGROUP", deviceGroup);
                     sqlcom.ExecuteNonQuery();
                 }
                 this.toolStripStatusLabel1.Text = "Successfully Updated Group settings";
