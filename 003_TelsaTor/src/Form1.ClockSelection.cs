@@ -296,11 +296,10 @@ namespace TelsaTor
                     {
                         while (rdr.Read())
                         {
-                            DataGridViewRow r = new DataGridViewRow();
 
-                            string[] newReader;
+                            string[] values;
 
-                            newReader = new string[9] { rdr["ENBL"].ToString().Trim(),
+                            values = new string[9] { rdr["ENBL"].ToString().Trim(),
                                               rdr["THRD"].ToString().Trim(),
                                               rdr["PRID"].ToString().Trim(),
                                               rdr["DSCR"].ToString().Trim(),
@@ -312,23 +311,23 @@ namespace TelsaTor
 
                             // Turns the interval unit code into a word, for example "2" becomes
                             // "Hours". Any other code is shown as it is.
-                            switch (newReader[5].Trim())
+                            switch (values[5].Trim())
                             {
                                 case "0":
-                                    newReader[5] = "Seconds";
+                                    values[5] = "Seconds";
                                     break;
                                 case "1":
-                                    newReader[5] = "Minutes";
+                                    values[5] = "Minutes";
                                     break;
                                 case "2":
-                                    newReader[5] = "Hours";
+                                    values[5] = "Hours";
                                     break;
                                 case "3":
-                                    newReader[5] = "Days";
+                                    values[5] = "Days";
                                     break;
                             }
 
-                            dataGridViewTIMR.Rows.Add(newReader);
+                            dataGridViewTIMR.Rows.Add(values);
                         }
                     }
                 }
@@ -362,13 +361,12 @@ namespace TelsaTor
                     {
                         while (rdr.Read())
                         {
-                            DataGridViewRow r = new DataGridViewRow();
 
-                            string[] newReader;
+                            string[] values;
 
                             // Columns 4 and 5 are left blank and column 7 is the PID that is
                             // checked below. The array order must match the grid's column order.
-                            newReader = new string[10] { rdr["THRD"].ToString().Trim(),
+                            values = new string[10] { rdr["THRD"].ToString().Trim(),
                                               rdr["ACTV"].ToString().Trim(),
                                               rdr["DSCR"].ToString().Trim(),
                                               rdr["RUNG"].ToString().Trim(),
@@ -381,16 +379,16 @@ namespace TelsaTor
                             
                             // Turns the 1/0 flags into "true" or "false" text so that the check
                             // below can compare strings.
-                            newReader[1] = newReader[1] == "1" ? "true" : "false";
-                            newReader[3] = newReader[3] == "1" ? "true" : "false";
+                            values[1] = values[1] == "1" ? "true" : "false";
+                            values[3] = values[3] == "1" ? "true" : "false";
 
-                            int i=dataGridViewTHRD.Rows.Add(newReader);
+                            int i=dataGridViewTHRD.Rows.Add(values);
                             if (dataGridViewTHRD.Rows[i].Cells[3].Value.ToString() == "true")
                             {
                                 // A running row whose PID is empty or not a number makes
                                 // Convert.ToInt32 throw. That stops the rest of the fill, and the
                                 // error goes to the status label.
-                                if (ProcessExists(Convert.ToInt32(newReader[7])))
+                                if (ProcessExists(Convert.ToInt32(values[7])))
                                 {
                                     dataGridViewTHRD.Rows[i].Cells[3].Style.BackColor = System.Drawing.Color.Green;
                                     dataGridViewTHRD.Rows[i].Cells[7].Style.BackColor = System.Drawing.Color.Green;
@@ -434,11 +432,10 @@ namespace TelsaTor
                     {
                         while (rdr.Read())
                         {
-                            DataGridViewRow r = new DataGridViewRow();
 
-                            string[] newReader;
+                            string[] values;
 
-                            newReader = new string[9] { rdr["PRID"].ToString().Trim(),
+                            values = new string[9] { rdr["PRID"].ToString().Trim(),
                                               rdr["DSCR"].ToString().Trim(),
                                               rdr["THRD"].ToString().Trim(),
                                               rdr["RUNG"].ToString().Trim(),
@@ -448,14 +445,14 @@ namespace TelsaTor
                                               "",
                                               rdr["ID"].ToString().Trim()};
 
-                            newReader[3] = newReader[3] == "1" ? "RUNNING" : "";
+                            values[3] = values[3] == "1" ? "RUNNING" : "";
 
-                            int i=dataGridViewPEND.Rows.Add(newReader);
+                            int i=dataGridViewPEND.Rows.Add(values);
                             if (dataGridViewPEND.Rows[i].Cells[3].Value.ToString() == "RUNNING")
                             {
                                 // Column 6 holds the PID. The same parse rule applies as in the
                                 // thread grid: a bad PID stops the fill.
-                                if (ProcessExists(Convert.ToInt32(newReader[6])))
+                                if (ProcessExists(Convert.ToInt32(values[6])))
                                 {
                                     dataGridViewPEND.Rows[i].Cells[3].Style.BackColor = System.Drawing.Color.Green;
                                     dataGridViewPEND.Rows[i].Cells[6].Style.BackColor = System.Drawing.Color.Green;

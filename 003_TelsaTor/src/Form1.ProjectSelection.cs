@@ -116,18 +116,17 @@ namespace TelsaTor
                                 // A missing column name in the list makes reader[item] throw
                                 // IndexOutOfRangeException, which ends the whole load and leaves
                                 // rows already added in the grid.
-                                int gridrowsCount = colOrderInPPCC.Count;
-                                string[] gridrows = new string[gridrowsCount];
+                                string[] values = new string[colOrderInPPCC.Count];
                                 int i = 0;
 
                                 foreach (var item in colOrderInPPCC)
                                 {
-                                    gridrows[i] = reader[item].ToString().Trim();
+                                    values[i] = reader[item].ToString().Trim();
                                     i++;
                                 }
                                 // Rows are appended, never cleared here, so each call adds to
                                 // whatever the grid already holds.
-                                dataGridViewPPDownErrors.Rows.Add(gridrows);
+                                dataGridViewPPDownErrors.Rows.Add(values);
                             }
                         }
                     }
@@ -196,17 +195,15 @@ namespace TelsaTor
                         {
                             while (reader.Read())
                             {
-                                int gridrowsCount = colOrderInOpera.Count;
-                                
-                                string[] gridrows = new string[gridrowsCount];
+                                string[] values = new string[colOrderInOpera.Count];
                                 int i = 0;
 
                                 foreach (var item in colOrderInOpera)
                                 {
-                                    gridrows[i] = reader[item].ToString().Trim();
+                                    values[i] = reader[item].ToString().Trim();
                                     i++;
                                 }
-                                dataGridViewPMDownErrors.Rows.Add(gridrows);
+                                dataGridViewPMDownErrors.Rows.Add(values);
                             }
                         }
                     }

@@ -538,18 +538,17 @@ namespace TelsaTor
                         {
                             while (data.Read())
                             {
-                                DataGridViewRow row = new DataGridViewRow();
-                                String[] streams = new String[fields.Count];
+                                String[] values = new String[fields.Count];
 
                                 int j = 0; foreach (string fname in fields)
                                 {
                                     // data[fname] throws if a configured field is not a column of
                                     // ioPSID, which is why the status bar fallback mentions field
                                     // names.
-                                    streams[j] = data[fname].ToString().Trim();
+                                    values[j] = data[fname].ToString().Trim();
                                     j++;
                                 }
-                                dataGridViewPSID.Rows.Add(streams);
+                                dataGridViewPSID.Rows.Add(values);
                             }
                         }
                     }
@@ -770,14 +769,14 @@ namespace TelsaTor
                             while (data.Read())
                             {
                                 DataGridViewRow row = new DataGridViewRow();
-                                String[] streams = new String[fields.Count];
+                                String[] values = new String[fields.Count];
 
                                 int j = 0; foreach (string fname in fields)
                                 {
-                                    streams[j] = data[fname].ToString().Trim();
+                                    values[j] = data[fname].ToString().Trim();
                                     j++;
                                 }
-                                dataGridViewPPUpErrors.Rows.Add(streams);
+                                dataGridViewPPUpErrors.Rows.Add(values);
                             }
                         }
                     }
@@ -810,14 +809,14 @@ namespace TelsaTor
                             while (data.Read())
                             {
                                 DataGridViewRow row = new DataGridViewRow();
-                                String[] streams = new String[fields2.Count];
+                                String[] values = new String[fields2.Count];
 
                                 int j = 0; foreach (string fname in fields2)
                                 {
-                                    streams[j] = data[fname].ToString().Trim();
+                                    values[j] = data[fname].ToString().Trim();
                                     j++;
                                 }
-                                dataGridViewPMUpErrors.Rows.Add(streams);
+                                dataGridViewPMUpErrors.Rows.Add(values);
                             }
                         }
                     }
