@@ -88,11 +88,11 @@ namespace TelsaTor {
                     }
                 } else if (all != null) {
                     Console.Out.WriteLine("  All");
-                    for (int EletemntIndex = 0; EletemntIndex < all.Items.Count; EletemntIndex++) {
-                        XmlSchemaElement element = all.Items[EletemntIndex] as XmlSchemaElement;
+                    for (int ElementIndex = 0; ElementIndex < all.Items.Count; ElementIndex++) {
+                        XmlSchemaElement element = all.Items[ElementIndex] as XmlSchemaElement;
                         // In an all group only nested particles are walked; direct elements add no
                         // tree nodes.
-                        if (element == null) OutputElements(all.Items[EletemntIndex] as XmlSchemaParticle, Parentnode, xmlSchema);
+                        if (element == null) OutputElements(all.Items[ElementIndex] as XmlSchemaParticle, Parentnode, xmlSchema);
 
                     }
                 }
@@ -209,20 +209,20 @@ namespace TelsaTor {
                 this.Cursor = Cursors.Default;
                 return;
             }
-            SAP.Middleware.Connector.IRfcFunction rfcfunt = rfcrep.CreateFunction("BAPI_CATIMESHEETRECORD_GETLIST");
+            SAP.Middleware.Connector.IRfcFunction rfcfunc = rfcrep.CreateFunction("BAPI_CATIMESHEETRECORD_GETLIST");
 
-            SAP.Middleware.Connector.IRfcTable table = rfcfunt.GetTable("SEL_EMPLOYEE");
+            SAP.Middleware.Connector.IRfcTable table = rfcfunc.GetTable("SEL_EMPLOYEE");
             table.Append();
             table.SetValue("SIGN", "I");
             table.SetValue("OPTION", "EQ");
             table.SetValue("LOW", EMPLOYEENUMBER);
 
-            rfcfunt.SetValue("FROMDATE", FROMDATE);
-            rfcfunt.SetValue("TODATE", TODATE);
+            rfcfunc.SetValue("FROMDATE", FROMDATE);
+            rfcfunc.SetValue("TODATE", TODATE);
 
-            rfcfunt.Invoke(dest);
+            rfcfunc.Invoke(dest);
 
-            SAP.Middleware.Connector.IRfcTable rettable = rfcfunt.GetTable("RETURN");
+            SAP.Middleware.Connector.IRfcTable rettable = rfcfunc.GetTable("RETURN");
             // The RETURN message is read but not shown; errors reported by the BAPI do not reach
             // the UI.
             if (rettable.RowCount > 0) {
@@ -231,8 +231,8 @@ namespace TelsaTor {
             }
 
 
-            SAP.Middleware.Connector.IRfcTable CATSRECORDS_OUT = rfcfunt.GetTable("CATSRECORDS_OUT");
-            SAP.Middleware.Connector.IRfcTable EXTENSIONOUT = rfcfunt.GetTable("EXTENSIONOUT");
+            SAP.Middleware.Connector.IRfcTable CATSRECORDS_OUT = rfcfunc.GetTable("CATSRECORDS_OUT");
+            SAP.Middleware.Connector.IRfcTable EXTENSIONOUT = rfcfunc.GetTable("EXTENSIONOUT");
 
             // Grids were cleared of columns above, so when either table comes back empty its grid
             // stays blank instead of showing the previous employee.
@@ -502,7 +502,7 @@ namespace TelsaTor {
                 using (SqlCommand delCommand = new SqlCommand(query, connection)) {
                     delCommand.Parameters.AddWithValue("@ClockInitID", CLOCKINITID);
                     delCommand.Parameters.AddWithValue("@Description", "///11#%");
-                    int numberOfEffectedRows = delCommand.ExecuteNonQuery();
+                    delCommand.ExecuteNonQuery();
                 }
               
 
@@ -555,7 +555,7 @@ namespace TelsaTor {
                 using (SqlCommand delCommand = new SqlCommand(query, connection)) {
                     delCommand.Parameters.AddWithValue("@ClockInitID", CLOCKINITID);
                     delCommand.Parameters.AddWithValue("@Description", "Employees%");
-                    int numberOfEffectedRows = delCommand.ExecuteNonQuery();
+                    delCommand.ExecuteNonQuery();
                 }
                 query = "SELECT * FROM HRCC1DNPERSO WHERE GWSTAT = 'INIT' ORDER BY TIMEID_NO";
                 using (SqlCommand cmd = new SqlCommand(query, connection)){
@@ -657,7 +657,7 @@ namespace TelsaTor {
                 {
                     delCommand.Parameters.AddWithValue("@ClockInitID", CLOCKINITID);
                     delCommand.Parameters.AddWithValue("@Description", "Biometric%");
-                    int numberOfEffectedRows = delCommand.ExecuteNonQuery();
+                    delCommand.ExecuteNonQuery();
                 }
                 query = "SELECT * FROM HRCC1DNPERSO ";
                 using (SqlCommand cmd = new SqlCommand(query, connection))

@@ -247,7 +247,7 @@ namespace TelsaTor
                         command.Parameters.AddWithValue("@DEVICEGROUP", NEWDEVICEGROUP);
                         // A null old group name is sent as an empty string rather than DBNull, so
                         // the WHERE still compares with = and can match rows whose group is empty.
-                        command.Parameters.AddWithValue("@ID", (object)ID ?? "");
+                        command.Parameters.AddWithValue("@ID", ID ?? "");
                         command.ExecuteNonQuery();
                     }
                     Query = "UPDATE CLOCKS SET DEVICEGROUP=@DEVICEGROUP WHERE DEVICEGROUP=@ID";
@@ -257,7 +257,7 @@ namespace TelsaTor
                     using (SqlCommand command = new SqlCommand(Query, conn))
                     {
                         command.Parameters.AddWithValue("@DEVICEGROUP", NEWDEVICEGROUP);
-                        command.Parameters.AddWithValue("@ID", (object)ID ?? "");
+                        command.Parameters.AddWithValue("@ID", ID ?? "");
                         command.ExecuteNonQuery();
                     }
                 }

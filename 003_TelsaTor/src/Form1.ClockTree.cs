@@ -273,7 +273,6 @@ namespace TelsaTor {
 		private bool fillTreeClocks(string DEVICEGROUP, TreeNode treenode, string selected) {
 			//Treeview object for clocks
 			TreeNode myNode = null;
-			string strSQLConnection = connectionstr.Text;
 			using (SqlConnection conn = new SqlConnection(CString)) {
 				conn.Open();
 				string strSQLStmt = "SELECT * FROM CLOCKS where DEVICEGROUP = @DEVICEGROUP order by DEVICENAME";

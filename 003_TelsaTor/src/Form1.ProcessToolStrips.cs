@@ -26,7 +26,6 @@ namespace TelsaTor
         private void toolStripProcess_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             string newstatus = "";
-            string senderName = e.ClickedItem.Name;
             string message = "";
             string caption = "PDC Gateway";
             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
@@ -160,7 +159,6 @@ namespace TelsaTor
         private void toolStripTimer_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             ToolStripItem tsi = e.ClickedItem;
-            string newstatus = "";
             string message = "";
             string caption = "PDC Gateway";
             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
@@ -456,7 +454,6 @@ namespace TelsaTor
         }
         private void toolStripScript_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            string senderName = e.ClickedItem.Name;
             string message = "";
             string caption = "PDC Gateway";
             MessageBoxButtons buttons = MessageBoxButtons.YesNo;

@@ -137,7 +137,6 @@ namespace TelsaTor
             {
                 string sConn = connectionstr.Text;
                 string code = ((DataRowView)comboBoxSAPDEST.SelectedItem).Row.ItemArray[0].ToString();
-                DataTable ADest = new DataTable();
                 using (SqlConnection con = new SqlConnection(sConn))
                 {
                     con.Open();
@@ -344,8 +343,8 @@ namespace TelsaTor
 
         private void databaseSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Form Form2 = new ServerSettings();
-            Form2.ShowDialog(this);
+            Form serverSettings = new ServerSettings();
+            serverSettings.ShowDialog(this);
             LoadConnectionStrings();
         }
 
@@ -593,7 +592,6 @@ namespace TelsaTor
             {
                 string sConn = connectionstr.Text;
                 string code = ((DataRowView)comboBoxCATSSAPDEST.SelectedItem).Row.ItemArray[0].ToString();
-                DataTable ADest = new DataTable();
                 using (SqlConnection con = new SqlConnection(sConn))
                 {
                     con.Open();
