@@ -18,10 +18,10 @@ DB_SERVER="$server" csharp -e 'var hklm = Microsoft.Win32.Registry.LocalMachine;
 
 # TelsaTor's "Create New DB" reads baseTables<N>.sql and baseData<N>.sql from <Program Files>\obnolix\. Mono's
 # Program Files folder on Linux is "", so with MONO_IOMAP=all that is /obnolix/ (needs root, as .ci/run has).
-mkdir -p /obnolix && cp -L 003_TelsaTor/obnolix/base*.sql /obnolix/
+mkdir -p /obnolix && cp -L TelsaTor/obnolix/base*.sql /obnolix/
 
 # The PDCGateway database from TelsaTor's scripts, as its "Create New DB" makes it (only when it is not there yet).
-bash stubs/SqlServer/load.sh --new PDCGateway 003_TelsaTor/obnolix/baseTables1.sql 003_TelsaTor/obnolix/baseData1.sql
+bash stubs/SqlServer/load.sh --new PDCGateway TelsaTor/obnolix/baseTables1.sql TelsaTor/obnolix/baseData1.sql
 
 # PDC_GLOB settings that point the engine's jobs at the stand-ins (stubs/), one KEY=VALUE a line; each key's row is
 # written anew. PeopleSoft: the URL is stored under the key named by PEOPLESOFT_DESTINATIONNODE.

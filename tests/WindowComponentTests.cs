@@ -228,7 +228,7 @@ public class WindowComponentTests
     // mono GatewayController1.exe <id> in its own folder, as the README starts it; returns what it prints.
     private static string RunProgram(string prc)
     {
-        string dir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_GatewayController1/bin/Debug/net48"));
+        string dir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../GatewayController1/bin/Debug/net48"));
         var start = new ProcessStartInfo("mono", "GatewayController1.exe " + Id(prc)) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
         using (Process program = Process.Start(start))
         {

@@ -1,5 +1,5 @@
 // Stands in for SAP .NET Connector 3 (namespace SAP.Middleware.Connector): the destination, session and exception
-// members 003_TelsaTor calls. The SAP system behind every destination is SapSystem, a data file (SapSystem.cs).
+// members TelsaTor calls. The SAP system behind every destination is SapSystem, a data file (SapSystem.cs).
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 // Stands in for SAP .NET Connector 3 (namespace SAP.Middleware.Connector): the repository, function and data
-// container members 003_TelsaTor calls. Field and parameter names are found regardless of case.
+// container members TelsaTor calls. Field and parameter names are found regardless of case.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stands in for the SAP system that SAP .NET Connector 3 calls: a data file (README, Stand-ins: stubs/SapNco) with
-// its logons, production order confirmations and CATS timesheet records, and the six functions 003_TelsaTor calls.
+// its logons, production order confirmations and CATS timesheet records, and the six functions TelsaTor calls.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
