@@ -76,9 +76,20 @@ namespace ClockStandIn
             return section == "Configuration" ? Path.Combine(Dir, "flash0", "config", "devCfg.xml") : Path.Combine(Dir, "flash0", "db", "totaldb.udb");
         }
 
+        // A state file caught while a run or test rewrites it is read again, a few times, rather than ending the stand-in.
         public XElement Load(string section)
         {
-            return XElement.Load(StateFile(section));
+            for (int tries = 1; ; tries++)
+            {
+                try
+                {
+                    return XElement.Load(StateFile(section));
+                }
+                catch (System.Xml.XmlException) when (tries < 20)
+                {
+                    Thread.Sleep(50);
+                }
+            }
         }
 
         private void Keep(string text)
