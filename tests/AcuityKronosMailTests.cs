@@ -98,6 +98,7 @@ public class AcuityKronosMailTests
         string src = Source();
         int ob = Engine.Cpnt("O", 17, 17, "api/userreconciliations", "", "", "", "", "USERS");
         int prid = Engine.Map(SourceCpnt(src), ob, "EMPNO>EMPLOYEENUMBER", "FIRST>FIRSTNAME", "LAST>LASTNAME", ">ORGANIZATIONID=12");
+        Engine.Scalar("UPDATE " + src + " SET LAST = 'O''Lee & Co' WHERE FIRST = 'Bob'");
 
         string result = Engine.Run(prid);
         Assert.Equal("S |" + Psid(result) + "| DB_IN to ACUITY_OUT Processed 2", result);
@@ -105,7 +106,12 @@ public class AcuityKronosMailTests
         string empno = Engine.Rows("SELECT EMPNO FROM " + src + " WHERE FIRST = 'Bob'");
         string kept = Directory.GetFiles(Path.Combine(Engine.RunDir, "acuity", "reconciliations")).Select(File.ReadAllText).Single(f => f.Contains(empno));
         Assert.Contains("\"OrganizationId\":12,", kept);
-        Assert.Contains("{\"EMPLOYEENUMBER\":\"" + empno + "\",\"REFERENCE\":null,\"SITENAME\":null,\"FIRSTNAME\":\"Bob\",\"LASTNAME\":\"Lee\"", kept);
+        Assert.Contains("{\"EMPLOYEENUMBER\":\"" + empno + "\",\"REFERENCE\":null,\"SITENAME\":null,\"FIRSTNAME\":\"Bob\",\"LASTNAME\":\"O'Lee & Co\"", kept);
+
+        // A resource the service doesn't have ends the run in error.
+        Engine.Scalar("UPDATE " + src + " SET GWSTAT = 'INIT'");
+        Engine.Scalar("UPDATE CPNT SET CLOC = 'api/nowhere' WHERE ID = @p0", ob);
+        Assert.Matches("^E \\|[0-9]+\\| DB_IN to ACUITY_OUT - NotFound .*No resource", Engine.Run(prid));
     }
 
     [Fact]

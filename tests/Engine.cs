@@ -126,6 +126,34 @@ static class Engine
         return Convert.ToString(Scalar("SELECT TOP 1 RSLT FROM PSID WHERE PRID = @p0 ORDER BY ID DESC", prid));
     }
 
+    // A web server on a free loopback port that answers each request with 502 and an HTML page, as a proxy does for a
+    // host it can't reach; returns its URL.
+    public static string ErrorPageServer()
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        new System.Threading.Thread(() =>
+        {
+            while (true)
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                {
+                    var reader = new StreamReader(stream);
+                    string line, length = "0";
+                    while ((line = reader.ReadLine()) != "" && line != null)
+                    {
+                        length = line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase) ? line.Substring(15).Trim() : length;
+                    }
+                    reader.ReadBlock(new char[int.Parse(length)], 0, int.Parse(length));
+                    byte[] reply = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 502 Bad Gateway\r\nContent-Type: text/html\r\nContent-Length: 34\r\nConnection: close\r\n\r\n<html><body>Bad Gateway<br></html>");
+                    stream.Write(reply, 0, reply.Length);
+                }
+            }
+        }) { IsBackground = true }.Start();
+        return "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/";
+    }
+
     public static string Rows(string sql, params object[] values)
     {
         using (SqlConnection cn = new SqlConnection(CString))

@@ -250,7 +250,7 @@ public class EngineTests
         Engine.Scalar("UPDATE CLOCKSIMCONFIG SET CollectionURL = 'http://127.0.0.1:1/'");
         Engine.Scalar("INSERT INTO CLOCKSIMPUNCH (GWSTAT, LOCL, TRXI, RTYP, RKEY, DSTF, PTYP, EMID, TOLA, FKEY, SUID, GATE) "
             + "VALUES ('INIT', '2026-12-14T08:03:00', '10', 'B', 'B', '0', '0', '900003', '||||IN||', '1', '98', '0')");
-        Engine.Run(Engine.Prcs(13, 0));
+        Assert.StartsWith("ERROR SimClockSendPunches-> 1 Punches not accepted", Engine.Run(Engine.Prcs(13, 0)));
         Assert.Equal("900003", Engine.Rows("SELECT EMID FROM CLOCKSIMPUNCH WHERE GWSTAT = 'INIT'"));
     }
 
@@ -297,6 +297,14 @@ public class EngineTests
         time = time.AddMinutes(1);
         punch();
         Assert.Equal("S-PushKronosWorkforceReadyPunches - 2 punches. 0 of 2 rows not processed.", run());
+
+        // An error page that is not XML marks the batch as well.
+        Engine.Scalar("UPDATE PDC_GLOB SET FVAL = @p0 WHERE FNAM = 'WORKFORCE_READY_URL_BASE'", Engine.ErrorPageServer());
+        time = time.AddMinutes(1);
+        int paged = punch();
+        Assert.StartsWith("E-PushKronosWorkforceReadyPunches Error: ", run());
+        Assert.StartsWith("ERROR @ ", Engine.Rows("SELECT GWSTAT FROM WORKFORCEREADYPUNCH WHERE GWID = @p0", paged));
+        WorkforceReady("gateway-secret");
     }
 
     [Fact]

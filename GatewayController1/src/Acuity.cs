@@ -412,8 +412,8 @@ namespace GatewayController1
 
                                                     // The source column named by FLDS must exist in the
                                                     // query result, or the indexer throws and the whole
-                                                    // run stops. The value reaches the script or the
-                                                    // destination already XML-escaped.
+                                                    // run stops. The value reaches the script
+                                                    // XML-escaped, and the JSON destination as it is.
                                                     inFieldValue = csReader[strASRC].ToString().Trim().Replace("&", "&amp;")
                                                             .Replace("'", "&apos;")
                                                             .Replace("\"", "&quot;")
@@ -427,7 +427,7 @@ namespace GatewayController1
                                                     }
                                                     else
                                                     {
-                                                        strDFVD = inFieldValue;
+                                                        strDFVD = csReader[strASRC].ToString().Trim();
                                                     }
                                                 }  // No processing requird by field level...complete sequentially as source values exist
 
@@ -567,6 +567,10 @@ namespace GatewayController1
                                 IRestResponse response2 = client.Execute(request2);
 
                                 Program.Logfileout("TranslationSQL.txt", response2.Content);
+                                if (!response2.IsSuccessful)
+                                {
+                                    return "E |" + PSID + "| DB_IN to ACUITY_OUT - " + (response2.ErrorMessage ?? response2.StatusCode + " " + response2.Content);
+                                }
 
                                 var deserializer = new JsonDeserializer();
 

@@ -143,12 +143,8 @@ namespace GatewayController1
 
                         // process error lines
 
-                        recordcount = 1; // skip the header at the beginning of the very first batch
-
-                        // Messages are paired with sent lines by position, starting after the
-                        // header. Every message advances recordcount, including messages that are
-                        // not row errors, so the pairing holds only if the service returns one
-                        // message per line in sending order.
+                        // Messages are paired with sent lines by their line number: line 1 is
+                        // the header, dataRecords[0], so line n is dataRecords[n - 1].
                         foreach (msg message in importResult)
                         {
                             string linenum = message.linenum.ToString();
@@ -162,6 +158,7 @@ namespace GatewayController1
                             // ids are only logged, apart from the summary count below.
                             if (id == "RowError" || id == "PreviouslyImportedPunch")
                             {
+                                recordcount = message.linenum - 1;
                                 Program.Logfileout(logfilename, "Save Row Message GWID="+gwidRecords[recordcount] + ") " + dataRecords[recordcount] +" --> " + linenum + " | " + type + " | " + id + " | " + text);
                                 commandString = "UPDATE WORKFORCEREADYPUNCH SET MESSAGE = @MESSAGE WHERE GWID = @GWID";
 
@@ -182,8 +179,6 @@ namespace GatewayController1
                                     strSummaryMessage = text;
                                 }
                             }
-
-                            recordcount++;
                         }
                     } // end if headers and punches discovered
                 }
@@ -273,8 +268,7 @@ namespace GatewayController1
                     {
                         xmlstring = reader.ReadToEnd();
                         Program.Logfileout(logfilename, "WebException Error in PushKronosWorkforceReadyPunches @ " + DateTime.Now);
-                        // displayfault parses the response as XML. A body that is not XML will
-                        // throw here, out of the catch block.
+                        // displayfault parses the response as XML; a body that is not XML has no fault message.
                         Program.Logfileout(logfilename, displayfault(xmlstring));
                     }
 
@@ -544,22 +538,28 @@ namespace GatewayController1
 
         /// <summary>
         /// Returns the detailed fault message when one is present, otherwise the SOAP faultstring,
-        /// otherwise a fixed text. The paths assume the root element is the SOAP Envelope. The
-        /// detail elements are matched without a namespace.
+        /// otherwise, and for a body that is not XML, a fixed text. The paths assume the root
+        /// element is the SOAP Envelope. The detail elements are matched without a namespace.
         /// </summary>
         static string displayfault(string xmldoc)
         {
-            System.Xml.XmlReader xmlreader = System.Xml.XmlReader.Create(new StringReader(xmldoc));
-            System.Xml.XmlNameTable nt = xmlreader.NameTable;
-            System.Xml.XmlNamespaceManager xnm = new System.Xml.XmlNamespaceManager(nt);
-            
-            xnm.AddNamespace("soapenv", "http://schemas.xmlsoap.org/soap/envelope/");
-            
-            XElement doc = XElement.Load(xmlreader);
-            XElement elem = doc.XPathSelectElement("soapenv:Body/soapenv:Fault/detail/faultData/message", xnm);
-            if (elem != null) { return elem.Value; };
-            elem = doc.XPathSelectElement("soapenv:Body/soapenv:Fault/faultstring", xnm);
-            if (elem != null){ return elem.Value;  }; 
+            try
+            {
+                System.Xml.XmlReader xmlreader = System.Xml.XmlReader.Create(new StringReader(xmldoc));
+                System.Xml.XmlNameTable nt = xmlreader.NameTable;
+                System.Xml.XmlNamespaceManager xnm = new System.Xml.XmlNamespaceManager(nt);
+
+                xnm.AddNamespace("soapenv", "http://schemas.xmlsoap.org/soap/envelope/");
+
+                XElement doc = XElement.Load(xmlreader);
+                XElement elem = doc.XPathSelectElement("soapenv:Body/soapenv:Fault/detail/faultData/message", xnm);
+                if (elem != null) { return elem.Value; };
+                elem = doc.XPathSelectElement("soapenv:Body/soapenv:Fault/faultstring", xnm);
+                if (elem != null){ return elem.Value;  }; 
+            }
+            catch (System.Xml.XmlException)
+            {
+            }
 
             return "no fault message";
         }

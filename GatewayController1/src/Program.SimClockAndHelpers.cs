@@ -38,8 +38,7 @@ namespace GatewayController1
             string strDeviceId = "";
             string strIdRead = "";
             string strXmlReturned = "";
-            // Z counts the records put in the packet. It is reported even when the server did not
-            // accept them.
+            // Z counts the records put in the packet.
             int Z = 0;
             int TRXI = 0;
             StringBuilder sb;
@@ -176,6 +175,11 @@ namespace GatewayController1
                             }
                         }
                         Clock.PutCLOCKCOMLOG(CString, "", 1, "INDT", "Complete SimClockSendPunches @ " + DateTime.Now );
+                        // Claimed punches count as sent only when both replies carried "40000000".
+                        if (TRXI > 0 && strXmlReturned.IndexOf("40000000") <= 0)
+                        {
+                            return "ERROR SimClockSendPunches-> " + Z + " Punches not accepted: " + strXmlReturned;
+                        }
                         rtnExecute = "S - Simulated Clock Sent " + Z + " Punches";
                         return rtnExecute;
                     }
