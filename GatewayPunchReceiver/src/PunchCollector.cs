@@ -338,7 +338,8 @@ namespace GatewayPunchReceiver
 
                                         StringReader str = new StringReader(nxml);
                                         DataSet ds = new DataSet();
-                                        ds.ReadXml(str);
+                                        // InferSchema takes the tables from the packet's elements and ignores any schema it carries.
+                                        ds.ReadXml(str, XmlReadMode.InferSchema);
 
                                         PACKETID = ds.Tables[0].Rows[0]["id"].ToString();
                                         DEVICEID = ds.Tables[0].Rows[0]["deviceid"].ToString();
