@@ -578,9 +578,8 @@ public class WindowComponentTests
             Set(form, "toolStripTextBoxProcessRSLT", "E");
             Call(form, "toolStripTextBoxProcessRSLT_TextChanged", Get<ToolStripItem>(form, "toolStripTextBoxProcessRSLT"), EventArgs.Empty);
             var grid = Get<DataGridView>(form, "dataGridViewErrorHandler");
-            // The first value typed makes the rule, keyed to the handler's parent, and is not kept.
+            // The first value typed makes the rule, keyed to the handler's parent, and is kept.
             NewRecord(grid);
-            Type(grid, 1, 0, "CONTAINS");
             Type(grid, 1, 0, "CONTAINS");
             Type(grid, 3, 0, "EMAILNOW");
             foreach (int column in new[] { 2, 4, 5, 6 })
@@ -608,6 +607,31 @@ public class WindowComponentTests
         string mail = Directory.GetFiles(Path.Combine(Engine.RunDir, "smtp"), "*.eml").Select(File.ReadAllText).Single(m => m.Contains("To: " + to));
         Assert.Contains("Subject: Gateway error on ", mail);
         Assert.Contains("Failed: ERROR DB_IN to DB_OUT->", mail);
+    }
+
+    // A field's script renamed and saved as a new script: the field map takes the new script, the map's process keeps its own.
+    [Fact]
+    public void AFieldScriptSavedUnderANewNameBecomesTheFieldsScript()
+    {
+        string src = Table("SRC", "GWID int IDENTITY(1,1) PRIMARY KEY, GWSTAT nvarchar(60), EMPNO nvarchar(10), NAME nvarchar(50)");
+        string dst = Table("DST", "EMPNO nvarchar(10), FULLNAME nvarchar(50)");
+        string map = null, scid = null;
+        OnWindow(form =>
+        {
+            string dfl = NewInterface(form);
+            map = NewMap(form, "GWF" + dfl, DbComponent(form, "IBF" + dfl, "SELECT * FROM " + src), DbComponent(form, "OBF" + dfl, "SELECT * FROM " + dst, "EMPNO"));
+            MapFields(form, "EMPNO>EMPNO", "NAME>FULLNAME");
+            RightClick(form, "FULLNAME");
+            Menu(form, "toolStripMenuItemAddScript_Click");
+            Set(form, "toolStripComboBoxScriptSelect", "Renamed");
+            SaveScript(form, "' renamed");
+            scid = Text(form, "toolStripTextBoxScriptID");
+        });
+
+        int trid = Convert.ToInt32(Engine.Scalar("SELECT TRID FROM PRCS WHERE ID = @p0", Id(map)));
+        Assert.Equal("S" + scid, Engine.Rows("SELECT [PROC] FROM GMAP WHERE TRID = @p0 AND FLDD = 'FULLNAME'", trid));
+        Assert.StartsWith("Renamed", Engine.Rows("SELECT SNAM FROM CCSI WHERE ID = @p0", int.Parse(scid)));
+        Assert.Equal("0", Engine.Rows("SELECT SCID FROM PRCS WHERE ID = @p0", Id(map)));
     }
 
     [Fact]

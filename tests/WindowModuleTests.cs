@@ -219,6 +219,23 @@ public class WindowModuleTests
 
         Assert.StartsWith("SoapHeaderException System.Web.Services.Protocols.SoapHeaderException: The security token could not be authenticated or authorized: wrong user name or password.", error);
         Assert.Contains("<faultstring>The security token could not be authenticated or authorized: wrong user name or password.</faultstring>", report);
+
+        // An error page that is not XML, and a URL left blank, are shown as they come.
+        string url = Engine.ErrorPageServer(), blank = null;
+        OnKronosReadyModule("gateway-secret", module =>
+        {
+            Get<TextBox>(module, "textBoxURL").Text = url;
+            Call(module, "button1_Click");
+            Call(module, "buttonGetAcuityEpmployees_Click");
+            error = Get<TextBox>(module, "textBox2").Text;
+            report = Get<TextBox>(module, "textBoxResult").Text;
+            Get<TextBox>(module, "textBoxURL").Text = "";
+            Call(module, "buttonGetAcuityEpmployees_Click");
+            blank = Get<TextBox>(module, "textBoxResult").Text;
+        });
+        Assert.StartsWith("The request failed with HTTP status", error);
+        Assert.Equal("<html><body>Bad Gateway<br></html>", report);
+        Assert.NotEqual(report, blank);
     }
 
     // A PeopleSoft punch alone in INIT; returns its GWID.

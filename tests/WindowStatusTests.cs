@@ -246,19 +246,7 @@ public class WindowStatusTests
     public void GridViewConfigureEditsMovesAndDeletesALayoutsColumns()
     {
         string grid = Engine.Unique("grid");
-        foreach (string field in new[] { "ID", "PRID", "RSLT" })
-        {
-            Engine.Insert("GRIDVIEWSETUP", "TableName, GridName, FieldName, ColumnName, FieldType, Seq", "ioPSID", grid, field, field, "TEXTBOX", field == "ID" ? 1 : field == "PRID" ? 2 : 3);
-        }
-        var shown = Ui(() =>
-        {
-            using (Form1 form = new Form1())
-            {
-                Set(form, "CurrentDGV", grid);
-                Set(form, "CString", Engine.CString);
-                Call(form, "editColumnsToolStripMenuItem_Click", null, EventArgs.Empty);
-            }
-        }, dialog =>
+        var shown = OnGridViewConfigure(grid, new[] { "ID", "PRID", "RSLT" }, dialog =>
         {
             DataGridView columns = Get<DataGridView>(dialog, "dataGridViewColumns");
             columns.CurrentCell = columns.Rows[1].Cells["ColumnName"];
@@ -274,6 +262,42 @@ public class WindowStatusTests
 
         Assert.Equal("Are you sure you want to delete this column?", shown[0]);
         Assert.Equal("PRID|Process|2", Engine.Rows("SELECT FieldName, ColumnName, Seq FROM GRIDVIEWSETUP WHERE GridName = @p0", grid));
+    }
+
+    // Add New with the first row selected goes in before it; with no row selected, before the first row as well.
+    [Fact]
+    public void GridViewConfigureAddsANewColumnBeforeTheSelectedOne()
+    {
+        string grid = Engine.Unique("grid");
+        OnGridViewConfigure(grid, new[] { "ID", "PRID" }, dialog =>
+        {
+            DataGridView columns = Get<DataGridView>(dialog, "dataGridViewColumns");
+            Select(columns, "1");
+            Call(dialog, "addNewToolStripMenuItem_Click", null, EventArgs.Empty);
+            columns.ClearSelection();
+            Call(dialog, "addNewToolStripMenuItem_Click", null, EventArgs.Empty);
+            dialog.Close();
+        });
+
+        Assert.Equal("New|1;New|2;ID|3;PRID|4", Engine.Rows("SELECT ColumnName, Seq FROM GRIDVIEWSETUP WHERE GridName = @p0 ORDER BY Seq, ColumnName", grid));
+    }
+
+    // The grid's layout, its fields at Seq 1, 2, ..., opened in Edit Columns and handed to dialog.
+    static List<string> OnGridViewConfigure(string grid, string[] fields, Action<Form> dialog)
+    {
+        for (int i = 0; i < fields.Length; i++)
+        {
+            Engine.Insert("GRIDVIEWSETUP", "TableName, GridName, FieldName, ColumnName, FieldType, Seq", "ioPSID", grid, fields[i], fields[i], "TEXTBOX", i + 1);
+        }
+        return Ui(() =>
+        {
+            using (Form1 form = new Form1())
+            {
+                Set(form, "CurrentDGV", grid);
+                Set(form, "CString", Engine.CString);
+                Call(form, "editColumnsToolStripMenuItem_Click", null, EventArgs.Empty);
+            }
+        }, dialog);
     }
 
     [Fact]
@@ -444,10 +468,10 @@ public class WindowStatusTests
 
     // The timer bar's toggle while the script pane shows a script number that is also another process's ID.
     [Fact]
-    public void TheTimerToggleSwitchesItsOwnProcessOnly()
+    public void TheTimerToggleSwitchesItsOwnTimerOnly()
     {
         int other = Engine.Prcs(5, 0, enbl: "F"), prid = Engine.Prcs(5, 0, enbl: "F");
-        string before = Engine.Rows("SELECT ID, ENBL FROM PRCS WHERE ID <> @p0 ORDER BY ID", prid);
+        string before = Engine.Rows("SELECT ID, ENBL FROM PRCS ORDER BY ID");
         Ui(() =>
         {
             using (Form1 form = Connected())
@@ -459,8 +483,8 @@ public class WindowStatusTests
             }
         });
 
-        Assert.Equal("T", Engine.Rows("SELECT ENBL FROM PRCS WHERE ID = @p0", prid));
-        Assert.Equal(before, Engine.Rows("SELECT ID, ENBL FROM PRCS WHERE ID <> @p0 ORDER BY ID", prid));
+        Assert.Equal("1", Engine.Rows("SELECT ENBL FROM TIMR WHERE PRID = @p0", prid));
+        Assert.Equal(before, Engine.Rows("SELECT ID, ENBL FROM PRCS ORDER BY ID"));
     }
 
     // A click on a button of the timer bar.

@@ -784,6 +784,29 @@ namespace TelsaTor
             }
 
         }
+        /// <summary>
+        /// Switches the process's timer on ("1") or off ("0"), keyed on PRID as updateTIMR is.
+        /// </summary>
+        private void updateTIMR_ENBL(String PRID, String ENBL)
+        {
+            try
+            {
+                using (SqlConnection myConnection = new SqlConnection(CString))
+                {
+                    myConnection.Open();
+                    SqlCommand pcmd = myConnection.CreateCommand();
+                    pcmd.CommandText = "UPDATE TIMR SET ENBL=@ENBL WHERE PRID=@PRID";
+                    pcmd.Parameters.AddWithValue("@ENBL", ENBL);
+                    pcmd.Parameters.AddWithValue("@PRID", PRID);
+                    pcmd.ExecuteNonQuery();
+                }
+            }
+            catch (System.Exception ex)
+            {
+                toolStripStatusLabel1.ForeColor = Color.Red;
+                toolStripStatusLabel1.Text = ex.Message;
+            }
+        }
         private void updatePRCS_ENBL(String PRID, String ENBL)
         {
             try

@@ -788,9 +788,9 @@ namespace TelsaTor
         }
 
         /// <summary>
-        /// Column 0 holds the PRCSERRHNDLR Id. Editing another cell of a row with no Id only
-        /// inserts a keyed row with CLNT, GWID and PRID, and the edited value is not saved. The
-        /// grid is then reloaded, so the user has to enter that value again on the new row.
+        /// Column 0 holds the PRCSERRHNDLR Id. Editing another cell of a row with no Id first
+        /// inserts a keyed row with CLNT, GWID and PRID, then saves the row's values into it. The
+        /// grid is then reloaded.
         /// </summary>
         private void dataGridViewErrorHandler_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
@@ -843,7 +843,7 @@ namespace TelsaTor
                         toolStripStatusLabel1.Text = ex.Message;
                     }
                 }
-                else
+                if (id != "")
                 {
                     string ECONDITION = "";
                     string EVALUE = "";

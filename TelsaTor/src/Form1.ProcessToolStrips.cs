@@ -187,7 +187,7 @@ namespace TelsaTor
                             result = MessageBox.Show(message, caption, buttons);
                             if (result == System.Windows.Forms.DialogResult.Yes)
                             {
-                                updatePRCS_ENBL(toolStripProcess.Items["toolStripProcessID"].Text, "F");
+                                updateTIMR_ENBL(toolStripProcess.Items["toolStripProcessID"].Text, "0");
                                 tsi.Text = "Disabled";
                                 tsi.ToolTipText = "Click to Enable Timer";
                             }
@@ -197,7 +197,7 @@ namespace TelsaTor
                             result = MessageBox.Show(message, caption, buttons);
                             if (result == System.Windows.Forms.DialogResult.Yes)
                             {
-                                updatePRCS_ENBL(toolStripProcess.Items["toolStripProcessID"].Text, "T");
+                                updateTIMR_ENBL(toolStripProcess.Items["toolStripProcessID"].Text, "1");
                                 tsi.Text = "Enabled";
                                 tsi.ToolTipText = "Click to Disabled Timer";
                             }
@@ -547,7 +547,10 @@ namespace TelsaTor
                             {
                                 string newScriptID = insertScript();
 
-                                updatePRCS_SCID(toolStripProcess.Items["toolStripProcessID"].Text, newScriptID);
+                                // The field map's tag takes the new "S" ID, as when a script is reassigned above.
+                                string[] tagValues = OB_SelectedNode.Tag.ToString().Split(',');
+                                OB_SelectedNode.Tag = tagValues[0] + ",S" + newScriptID + "," + tagValues[2];
+                                saveMap(toolStripTextBoxTRNS_ID.Text);
                                 toolStripScript.Items["toolStripTextBoxScriptID"].Text = newScriptID;
                                 scriptid = newScriptID;
                                 updateScript(scriptid);

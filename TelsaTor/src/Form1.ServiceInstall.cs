@@ -419,7 +419,7 @@ namespace TelsaTor
             result = MessageBox.Show(message, caption, buttons);
             if (result == System.Windows.Forms.DialogResult.Yes)
             {
-                string strVersionURL = "http://downloads.example/download/PDCGatewayServer/";
+                string strVersionURL = "https://downloads.example/download/PDCGatewayServer/";
                 string strVersionFile = "GatewayServer50.exe";
                 string strFilepath = null;
 

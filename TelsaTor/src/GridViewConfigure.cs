@@ -273,7 +273,9 @@ namespace TelsaTor
             {
                 sqlCon.Open();
 
-                if (Idx == 0)
+                // An empty grid takes the new row as Seq 1. With rows and none selected, it goes in
+                // before the first row.
+                if (dataGridViewColumns.Rows.Count == 0)
                 {
                     SqlCommand command = sqlCon.CreateCommand();
                     command.CommandText = "INSERT INTO GRIDVIEWSETUP (SEQ, GRIDNAME, ColumnName ) VALUES (@SEQ, @GRIDNAME, @ColumnName)";
@@ -285,7 +287,7 @@ namespace TelsaTor
                 else
                 {
                     // As in Delete, Cells[0] is taken as the Seq of the selected row.
-                    string CSEQ = dataGridViewColumns.Rows[Idx].Cells[0].Value.ToString();
+                    string CSEQ = dataGridViewColumns.Rows[Math.Max(Idx, 0)].Cells[0].Value.ToString();
                     int Seq = System.Convert.ToInt32(CSEQ);
                     SqlCommand sqlCommand1 = sqlCon.CreateCommand();
                     // Descending order moves the highest Seq first, so each +1 lands on a free

@@ -147,21 +147,21 @@ namespace TelsaTor {
         /// </summary>
         private String CallWebService(String sendThis, String _url) {
             string soapAction = "";
-            // Malformed XML throws here, before any request is sent and outside the try below.
-            XmlDocument soapEnvelopeXml = CreateSoapEnvelope(sendThis);
-            HttpWebRequest webRequest = CreateWebRequest(_url, soapAction);
-            InsertSoapEnvelopeIntoWebRequest(soapEnvelopeXml, webRequest);
-
-            // The wait blocks the calling thread until the response arrives.
-            // Mono completes the request on the synchronization context it was begun on, here the UI thread the wait
-            // blocks, so it is begun without one.
-            System.Threading.SynchronizationContext uiContext = System.Threading.SynchronizationContext.Current;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            IAsyncResult asyncResult = webRequest.BeginGetResponse(null, null);
-            System.Threading.SynchronizationContext.SetSynchronizationContext(uiContext);
-            asyncResult.AsyncWaitHandle.WaitOne();
-
             try {
+                // A bad URL or a host that can't be reached throws here, before any response.
+                XmlDocument soapEnvelopeXml = CreateSoapEnvelope(sendThis);
+                HttpWebRequest webRequest = CreateWebRequest(_url, soapAction);
+                InsertSoapEnvelopeIntoWebRequest(soapEnvelopeXml, webRequest);
+
+                // The wait blocks the calling thread until the response arrives.
+                // Mono completes the request on the synchronization context it was begun on, here the UI thread the wait
+                // blocks, so it is begun without one.
+                System.Threading.SynchronizationContext uiContext = System.Threading.SynchronizationContext.Current;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                IAsyncResult asyncResult = webRequest.BeginGetResponse(null, null);
+                System.Threading.SynchronizationContext.SetSynchronizationContext(uiContext);
+                asyncResult.AsyncWaitHandle.WaitOne();
+
 
                 // A non-success HTTP status makes EndGetResponse throw WebException. The fault
                 // body is then read in that catch.
@@ -234,33 +234,37 @@ namespace TelsaTor {
         }
 
         /// <summary>
-        /// Returns the service's detail message when present, then the SOAP faultstring. Otherwise
-        /// it returns "no fault message". Input that is not XML throws from XElement.Load.
+        /// Returns the service's detail message when present, then the SOAP faultstring. Otherwise,
+        /// and for a body that is not XML, it returns "no fault message".
         /// </summary>
         private String displayfault(string xmldoc) {
-            using (XmlReader reader = XmlReader.Create(new StringReader(xmldoc))) {
-                XmlNameTable nameTable = reader.NameTable;
-                XmlNamespaceManager man = new XmlNamespaceManager(nameTable);
-                man.AddNamespace("soapenv", "http://schemas.xmlsoap.org/soap/envelope/");
+            try {
+                using (XmlReader reader = XmlReader.Create(new StringReader(xmldoc))) {
+                    XmlNameTable nameTable = reader.NameTable;
+                    XmlNamespaceManager man = new XmlNamespaceManager(nameTable);
+                    man.AddNamespace("soapenv", "http://schemas.xmlsoap.org/soap/envelope/");
 
-                XElement root = XElement.Load(reader);
-                // Only soapenv is a prefixed namespace. "detail", "faultData" and "message" are
-                // matched with no namespace.
-                XElement fault = root.XPathSelectElement("soapenv:Body/soapenv:Fault/detail/faultData/message", man);
+                    XElement root = XElement.Load(reader);
+                    // Only soapenv is a prefixed namespace. "detail", "faultData" and "message" are
+                    // matched with no namespace.
+                    XElement fault = root.XPathSelectElement("soapenv:Body/soapenv:Fault/detail/faultData/message", man);
 
-                if (fault != null) {
-                    return fault.Value;
-                }
+                    if (fault != null) {
+                        return fault.Value;
+                    }
 
                 
 
-                fault = root.XPathSelectElement("soapenv:Body/soapenv:Fault/faultstring", man);
-                if (fault != null) {
-                    return fault.Value;
+                    fault = root.XPathSelectElement("soapenv:Body/soapenv:Fault/faultstring", man);
+                    if (fault != null) {
+                        return fault.Value;
+                    }
+                    return "no fault message";
+                
+
                 }
+            } catch (XmlException) {
                 return "no fault message";
-                
-
             }
         }
         private void label3_Click(object sender, EventArgs e) {
