@@ -297,6 +297,11 @@ public class WindowClockTests : IClassFixture<ClockWindow>
             return ClockWindow.Invoke(f, "treeClocks_AfterLabelEdit", tree, new NodeLabelEditEventArgs(tree.Nodes[0].Nodes[0], "Lobby"));
         });
         Assert.Equal("Lobby", Engine.Rows("SELECT DEVICEGROUP FROM CLOCK_GROUPINGS") + Engine.Rows("SELECT DEVICEGROUP FROM CLOCKS").Replace("Lobby", ""));
+
+        // Saved with no clock selected: the failure is shown.
+        window.Call(f => Get<TreeView>(f, "treeClocks").SelectedNode = null);
+        Click("buttonSaveClock_Click");
+        Assert.StartsWith("Update failed", window.Said.Last());
     }
 
     [Fact]
@@ -818,15 +823,27 @@ public class WindowClockTests : IClassFixture<ClockWindow>
     {
         string[] clock = Clocks(5, "480@" + Ip480);
         Select(0, 0);
-        Click("commTestToolStripMenuItem1_Click");
-        Click("button6_Click");
-        string first = window.Call(f =>
+        // The log's own connections, one at a time: each write gives its connection back.
+        FieldInfo log = typeof(Form1).Assembly.GetType("TelsaTor.UtilClass").GetField("CString");
+        string connection = (string)log.GetValue(null);
+        log.SetValue(null, connection + ";Max Pool Size=1;Connect Timeout=1");
+        string first;
+        try
         {
-            Form log = Application.OpenForms.OfType<CLOCKCOMLOG>().Single();
-            string message = Convert.ToString(((DataGridView)log.Controls["dataGridViewLog"]).Rows[0].Cells["Message"].Value);
-            log.Close();
-            return message;
-        });
+            Click("commTestToolStripMenuItem1_Click");
+            Click("button6_Click");
+            first = window.Call(f =>
+            {
+                Form shown = Application.OpenForms.OfType<CLOCKCOMLOG>().Single();
+                string message = Convert.ToString(((DataGridView)shown.Controls["dataGridViewLog"]).Rows[0].Cells["Message"].Value);
+                shown.Close();
+                return message;
+            });
+        }
+        finally
+        {
+            log.SetValue(null, connection);
+        }
         Assert.StartsWith("MON-Complete Clock ComCheck @ ", first);
     }
 }

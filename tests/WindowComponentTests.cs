@@ -615,7 +615,7 @@ public class WindowComponentTests
     {
         string src = Table("SRC", "GWID int IDENTITY(1,1) PRIMARY KEY, GWSTAT nvarchar(60), EMPNO nvarchar(10), NAME nvarchar(50)");
         string dst = Table("DST", "EMPNO nvarchar(10), FULLNAME nvarchar(50)");
-        string map = null, scid = null;
+        string map = null, scid = null, back = null;
         OnWindow(form =>
         {
             string dfl = NewInterface(form);
@@ -626,12 +626,19 @@ public class WindowComponentTests
             Set(form, "toolStripComboBoxScriptSelect", "Renamed");
             SaveScript(form, "' renamed");
             scid = Text(form, "toolStripTextBoxScriptID");
+            // The field clicked again, another script picked, then the field's own: its text is back in the editor.
+            RightClick(form, "FULLNAME");
+            var list = Get<ToolStripComboBox>(form, "toolStripComboBoxScriptSelect").ComboBox;
+            list.SelectedIndex = list.Items.Cast<DataRowView>().ToList().FindIndex(r => r["ID"].ToString() != scid);
+            list.SelectedIndex = list.Items.Cast<DataRowView>().ToList().FindIndex(r => r["ID"].ToString() == scid);
+            back = Get<ToolStripItem>(form, "toolStripTextBoxScriptID").BackColor.Name + "|" + Get<Control>(form, "scintilla1").Text;
         });
 
         int trid = Convert.ToInt32(Engine.Scalar("SELECT TRID FROM PRCS WHERE ID = @p0", Id(map)));
         Assert.Equal("S" + scid, Engine.Rows("SELECT [PROC] FROM GMAP WHERE TRID = @p0 AND FLDD = 'FULLNAME'", trid));
         Assert.StartsWith("Renamed", Engine.Rows("SELECT SNAM FROM CCSI WHERE ID = @p0", int.Parse(scid)));
         Assert.Equal("0", Engine.Rows("SELECT SCID FROM PRCS WHERE ID = @p0", Id(map)));
+        Assert.Equal("White|" + Engine.Rows("SELECT SCPT FROM CCSI WHERE ID = @p0", int.Parse(scid)), back);
     }
 
     [Fact]

@@ -190,7 +190,11 @@ public class WindowModuleTests
             Call(module, "button4_Click_1");
             said = Get<ListBox>(module, "listBox1").Items.Cast<object>().Select(Convert.ToString).ToArray();
             report = Get<TextBox>(module, "textBoxResult").Text;
-            punches = Rows(Get<DataGridView>(module, "dataGridViewWFRPunches"), "BadgeId", "EIN");
+            DataGridView grid = Get<DataGridView>(module, "dataGridViewWFRPunches");
+            punches = Rows(grid, "BadgeId", "EIN");
+            // A value typed into a row that has no record yet writes nothing.
+            grid.CurrentCell = grid.Rows[grid.Rows.Add()].Cells["EIN"];
+            grid.CurrentCell.Value = "E1002";
         });
 
         Assert.Empty(shown);
@@ -199,6 +203,7 @@ public class WindowModuleTests
         Assert.Contains("654321,2015-10-26 17:00,OUT,APS5866 Sample Company,", File.ReadAllText(imported));
         Assert.Contains("&lt;col&gt;Clark&lt;/col&gt;&lt;col&gt;Cara&lt;/col&gt;&lt;col&gt;E1003&lt;/col&gt;&lt;col&gt;654321&lt;/col&gt;", report);
         Assert.Equal("000101|E1001", punches);
+        Assert.Equal("000101|E1001", Engine.Rows("SELECT BadgeId, EIN FROM WORKFORCEREADYPUNCH WHERE GWSTAT = @p0", status));
         // The password is stored encrypted, and the engine reads it back.
         Assert.Equal("True", Engine.Rows("SELECT ENCRYPT FROM PDC_GLOB WHERE FNAM = 'WORKFORCE_READY_PASSWORD'"));
         PDCScriptAPI.API.CString = Engine.CString;

@@ -257,6 +257,12 @@ public class WindowStatusTests
             Call(dialog, "deleteToolStripMenuItem_Click", null, EventArgs.Empty);
             Select(columns, "1");
             Call(dialog, "dataGridViewColumns_UserDeletingRow", columns, new DataGridViewRowCancelEventArgs(columns.Rows[0]));
+            // A right click on the grid's empty area leaves no row selected: the menu's items do nothing.
+            columns.ClearSelection();
+            foreach (string item in new[] { "moveUpToolStripMenuItem_Click", "moveDownToolStripMenuItem_Click", "deleteToolStripMenuItem_Click" })
+            {
+                Call(dialog, item, null, EventArgs.Empty);
+            }
             dialog.Close();
         });
 
@@ -471,18 +477,23 @@ public class WindowStatusTests
     public void TheTimerToggleSwitchesItsOwnTimerOnly()
     {
         int other = Engine.Prcs(5, 0, enbl: "F"), prid = Engine.Prcs(5, 0, enbl: "F");
-        string before = Engine.Rows("SELECT ID, ENBL FROM PRCS ORDER BY ID");
+        string before = Engine.Rows("SELECT ID, ENBL FROM PRCS ORDER BY ID"), toggle = null;
         Ui(() =>
         {
             using (Form1 form = Connected())
             {
                 Call(form, "treeView1_AfterSelect", null, new TreeViewEventArgs(new TreeNode { Tag = "PRC" + prid }));
                 Get<ToolStrip>(form, "toolStripScript").Items["toolStripTextBoxScriptID"].Text = other.ToString();
+                // Two connections at a time, as selecting a process needs: each load of the timer bar gives its connection back.
+                Get<TextBox>(form, "connectionstr").Text += ";Max Pool Size=2;Connect Timeout=1";
                 Timer(form, "toolStripTimerToggleButton");
                 Timer(form, "toolStripTimerToggleButton");
+                Call(form, "treeView1_AfterSelect", null, new TreeViewEventArgs(new TreeNode { Tag = "PRC" + prid }));
+                toggle = Get<ToolStrip>(form, "toolStripTimer").Items["toolStripTimerToggleButton"].Text;
             }
         });
 
+        Assert.Equal("Enabled", toggle);
         Assert.Equal("1", Engine.Rows("SELECT ENBL FROM TIMR WHERE PRID = @p0", prid));
         Assert.Equal(before, Engine.Rows("SELECT ID, ENBL FROM PRCS ORDER BY ID"));
     }

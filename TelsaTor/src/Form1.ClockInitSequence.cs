@@ -270,7 +270,7 @@ namespace TelsaTor
                 {
                     TreeNode n = treeClocks.SelectedNode;
                     // The clock ID is the selected node's Tag without its 7-character prefix. If
-                    // no node is selected, n is null and the empty catch below hides the failure.
+                    // no node is selected, n is null and the catch below shows the failure.
                     string setID = n.Tag.ToString().Remove(0, 7);
 
                     string connectionString = connectionstr.Text;
@@ -306,9 +306,9 @@ namespace TelsaTor
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show("Update failed " + ex.Message);
             }
             
         }

@@ -94,7 +94,7 @@ namespace TelsaTor
 
             
             string connectionstr = this.connectionstr.Text;
-            SqlConnection objConnection = new SqlConnection(connectionstr);
+            using SqlConnection objConnection = new SqlConnection(connectionstr);
             SqlDataReader reader;
             SqlCommand command = new SqlCommand();
             objConnection.Open();
@@ -318,6 +318,7 @@ namespace TelsaTor
                                 if (toolStripScript.Items["toolStripTextBoxScriptID"].Text != reader["ID"].ToString())
                                 {
                                     toolStripScript.Items["toolStripTextBoxScriptID"].Text = reader["ID"].ToString();
+                                    this.scintilla1.Text = reader["SCPT"].ToString();
                                     if (OB_SelectedNode != null && OB_SelectedNode.Tag != null){
                                         // The node tag is a comma list whose second field is "S"
                                         // followed by the script ID, for example "x,S12,y".
@@ -325,14 +326,11 @@ namespace TelsaTor
                                         // skip the S
                                         string scidstr = tagValues[1].TrimStart('S', 's');
                                         // If the selection matches the node's own script, the box
-                                        // goes back to white and the method returns before the
-                                        // editor text is replaced.
+                                        // goes back to white.
                                         if (scidstr == toolStripScript.Items["toolStripTextBoxScriptID"].Text) { toolStripScript.Items["toolStripTextBoxScriptID"].BackColor = Color.White; return;}
                                     }
                                     // if the node id is different from the selected id make the color Red
                                     toolStripScript.Items["toolStripTextBoxScriptID"].BackColor = Color.Red;
-                                    
-                                    this.scintilla1.Text = reader["SCPT"].ToString();
                                 }
                             }
                         }

@@ -138,12 +138,13 @@ namespace TelsaTor
         }
 
         /// <summary>
-        /// Requires a selected row whose "Seq" cell holds an integer; MouseDown selects the row
-        /// under the pointer before MouseUp opens the menu.
+        /// Works on the selected row, whose "Seq" cell holds an integer; MouseDown selects the row
+        /// under the pointer before MouseUp opens the menu. With no row selected nothing happens.
         /// </summary>
         private void moveUpToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int Idx = dataGridViewColumns.Rows.GetFirstRow(DataGridViewElementStates.Selected);
+            if (Idx < 0) return;
             string CSEQ = dataGridViewColumns.Rows[Idx].Cells["Seq"].Value.ToString();
             int Seq = System.Convert.ToInt32(CSEQ);
             int TSeq = Seq - 1;
@@ -176,6 +177,7 @@ namespace TelsaTor
         private void moveDownToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int Idx = dataGridViewColumns.Rows.GetFirstRow(DataGridViewElementStates.Selected);
+            if (Idx < 0) return;
             string CSEQ = dataGridViewColumns.Rows[Idx].Cells["Seq"].Value.ToString();
             int Seq = System.Convert.ToInt32(CSEQ);
             int TSeq = Seq + 1;
@@ -206,6 +208,7 @@ namespace TelsaTor
         private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int Idx = dataGridViewColumns.Rows.GetFirstRow(DataGridViewElementStates.Selected);
+            if (Idx < 0) return;
             // Cells[0] is read as the Seq, so the first grid column must hold Seq.
             string CSEQ = dataGridViewColumns.Rows[Idx].Cells[0].Value.ToString();
 

@@ -730,8 +730,9 @@ namespace TelsaTor {
             int row_index;
             Point cell_index = dgview.CurrentCellAddress;
             row_index = cell_index.Y;
-            // Y is -1 when the grid has no current cell. Nothing is written then.
-            if (row_index < 0) {
+            // Y is -1 when the grid has no current cell, and a row typed into the grid's new row
+            // has no GWID yet. Nothing is written then.
+            if (row_index < 0 || dgview.Rows[row_index].Cells["GWID"].Value == null) {
                 return;
             }
             int column_index = dgview.CurrentCellAddress.X;

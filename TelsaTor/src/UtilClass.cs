@@ -888,7 +888,7 @@ namespace TelsaTor
             {
                 string outMsg = "MON-" + msg.Trim();
 
-                SqlConnection myConnection = new SqlConnection(CString);
+                using SqlConnection myConnection = new SqlConnection(CString);
                 myConnection.Open();
                 string SQL = "INSERT INTO CLOCKCOMLOG (Type, Message, Clnt, TimeStamp, Session) Values( @Type, @Message, @Clnt, GETDATE(), @Session)";
                 SqlCommand oCmd = new SqlCommand(SQL);
