@@ -19,6 +19,9 @@ static class Engine
 {
     public static readonly string RunDir = Path.GetDirectoryName(Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"));
     public static readonly string CString = Program.GetConnectionString();
+    // The same database as a mySQL connection point reaches it: MariaDB, which the SQL stand-in keeps it in.
+    public static readonly string MySql = "Server=127.0.0.1;Port=" + (Environment.GetEnvironmentVariable("MARIADB_PORT") ?? "3306")
+        + ";User ID=obnolix;Password=obnolix;Database=" + new SqlConnectionStringBuilder(CString).InitialCatalog;
 
     public static object Scalar(string sql, params object[] values)
     {

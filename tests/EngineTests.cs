@@ -51,6 +51,12 @@ public class EngineTests
         Engine.Scalar("INSERT INTO " + src + " (GWSTAT, EMPNO, NAME) VALUES ('INIT', '3', 'cy')");
         Engine.Scalar("INSERT INTO " + src + " (GWSTAT, EMPNO, NAME) VALUES ('INIT', '', 'dee')");
         Assert.Equal("S - DB_IN_to_DB_OUT Processed 2 inserted records and 0 updated records", Engine.Run(prid));
+
+        // A mySQL target is written over a MySQL connection; quotes and backslashes are kept.
+        Engine.Scalar("UPDATE CPNT SET ABNM = 'mySQL', CLOC = @p1 WHERE ID = @p0", ob, Engine.MySql);
+        Engine.Scalar("INSERT INTO " + src + " (GWSTAT, EMPNO, NAME) VALUES ('INIT', '1', @p0), ('INIT', '4', @p1)", "a\\n", "o'k");
+        Assert.Equal("S - DB_IN_to_DB_OUT Processed 1 inserted records and 1 updated records", Engine.Run(prid));
+        Assert.Equal("A\\N/1;O'K/4", Engine.Rows("SELECT FULLNAME FROM " + dst + " WHERE EMPNO IN ('1', '4') ORDER BY EMPNO"));
     }
 
     [Fact]
@@ -138,11 +144,12 @@ public class EngineTests
         File.WriteAllText(Path.Combine(folder, "c.csv"), "4,dee,x\n,eve\n");
         Assert.Equal("S - DELIM_FILE_IN_to_DB_OUT Processed 2 inserted records and 0 updated records", Engine.Run(local));
         Assert.Equal("|eve;1|ann;2|bobby;3|cy;4|dee", Engine.Rows("SELECT EMPNO, FULLNAME FROM " + dst + " ORDER BY EMPNO"));
-        // A mySQL target gets a new row once.
-        Engine.Scalar("UPDATE CPNT SET ABNM = 'mySQL' WHERE ID = @p0", ob);
-        File.WriteAllText(Path.Combine(folder, "d.csv"), "5,fay\n");
-        Engine.Run(local);
+        // A mySQL target, over a MySQL connection, gets a new row once and an update; quotes and backslashes are kept.
+        Engine.Scalar("UPDATE CPNT SET ABNM = 'mySQL', CLOC = @p1 WHERE ID = @p0", ob, Engine.MySql);
+        File.WriteAllText(Path.Combine(folder, "d.csv"), "5,fay\n2,b\\o'b\n");
+        Assert.Equal("S - DELIM_FILE_IN_to_DB_OUT Processed 1 inserted records and 1 updated records", Engine.Run(local));
         Assert.Equal("1", Engine.Rows("SELECT COUNT(*) FROM " + dst + " WHERE EMPNO = '5'"));
+        Assert.Equal("b\\o'b", Engine.Rows("SELECT FULLNAME FROM " + dst + " WHERE EMPNO = '2'"));
     }
 
     [Fact]
@@ -175,8 +182,8 @@ public class EngineTests
         string dst = Table("DST", "EMPNO nvarchar(10), FULLNAME nvarchar(50)");
         string folder = Engine.Folder("fixed"), archive = Engine.Folder("archive"), outFolder = Engine.Folder("out");
         File.WriteAllText(Path.Combine(folder, "emp.dat"), "001ann   \n002bob   \n");
-        int toDb = Engine.Map(Engine.Cpnt("I", 3, 1, folder, "", "emp.dat", "", "", "EMP", "EMPNO:3", "NAME:6"),
-            Engine.Cpnt("O", 8, 4, "[gateway CS]", "", "", "", "", dst, "EMPNO*", "FULLNAME"), "EMPNO>EMPNO", "NAME>FULLNAME");
+        int ob = Engine.Cpnt("O", 8, 4, "[gateway CS]", "", "", "", "", dst, "EMPNO*", "FULLNAME");
+        int toDb = Engine.Map(Engine.Cpnt("I", 3, 1, folder, "", "emp.dat", "", "", "EMP", "EMPNO:3", "NAME:6"), ob, "EMPNO>EMPNO", "NAME>FULLNAME");
         int toFile = Engine.Map(Engine.Cpnt("I", 3, 1, folder, "", "*.dat", archive, "", "EMP", "EMPNO:3", "NAME:6"),
             Engine.Cpnt("O", 4, 1, outFolder, "", "'emp.csv'", "", "59", "EMP", "NAME", "EMPNO"), "NAME>NAME", "EMPNO>EMPNO");
 
@@ -190,6 +197,12 @@ public class EngineTests
         // A line with no key after a keyed one is inserted.
         File.WriteAllText(Path.Combine(folder, "emp.dat"), "003cy    \n   dee   \n");
         Assert.Equal("S - FIXEDLENGTH_FILE_IN_to_DB_OUT Processed 2 inserted records and 0 updated records", Engine.Run(toDb));
+
+        // A mySQL target is written over a MySQL connection; quotes and backslashes are kept.
+        Engine.Scalar("UPDATE CPNT SET ABNM = 'mySQL', CLOC = @p1 WHERE ID = @p0", ob, Engine.MySql);
+        File.WriteAllText(Path.Combine(folder, "emp.dat"), "001a\\n'y \n004eve   \n");
+        Assert.Equal("S - FIXEDLENGTH_FILE_IN_to_DB_OUT Processed 1 inserted records and 1 updated records", Engine.Run(toDb));
+        Assert.Equal("001|a\\n'y;004|eve", Engine.Rows("SELECT EMPNO, FULLNAME FROM " + dst + " WHERE EMPNO IN ('001', '004') ORDER BY EMPNO"));
     }
 
     [Fact]

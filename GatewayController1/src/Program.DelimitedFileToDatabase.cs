@@ -4,7 +4,9 @@ using System.Linq;
 using System.Xml.Linq;
 using Microsoft.Web.Services3;
 using System.Web.Services.Protocols;
+using System.Data.Common;
 using System.Data.SqlClient;
+using MySqlConnector;
 using System.IO;
 using System.Xml;
 using System.Xml.XPath;
@@ -205,7 +207,7 @@ namespace GatewayController1
                 //Lets talk to SQL get input file.
                 try
                 {   // Open the output SQL Connection
-                    using (SqlConnection SQLOutConnection = new SqlConnection(strConnect))
+                    using (DbConnection SQLOutConnection = typeType == "mySQL" ? new MySqlConnection(strConnect) : new SqlConnection(strConnect))
                     {
                         SQLOutConnection.Open();
                         // Open the Input File
@@ -318,12 +320,12 @@ namespace GatewayController1
                                                 for (int ms = 0; ms < KeyField.Count(); ms++)
                                                 {
                                                     if (KeyField[ms].Trim() == strFieldD)
-                                                    { KeyFound = true; strBlobFilter = strBlobFilter + " AND [" + strFieldD + "] = '" + strPathIn.Replace("'", "''") + "'"; }
+                                                    { KeyFound = true; strBlobFilter = strBlobFilter + " AND " + OutName(typeType, strFieldD) + " = '" + OutText(typeType, strPathIn) + "'"; }
                                                 }
-                                                strSQLNames = strSQLNames + ",[" + strFieldD + "]";
-                                                strPathIn = strPathIn.Replace("'", "''");
+                                                strSQLNames = strSQLNames + "," + OutName(typeType, strFieldD);
+                                                strPathIn = OutText(typeType, strPathIn);
                                                 strSQLVals = strSQLVals + ",'" + strPathIn + "'";
-                                                strSQLFlt = strSQLFlt + ",[" + strFieldD + "] = '" + strPathIn + "'";
+                                                strSQLFlt = strSQLFlt + "," + OutName(typeType, strFieldD) + " = '" + strPathIn + "'";
                                             }
                                         }
 
@@ -343,7 +345,7 @@ namespace GatewayController1
                                 {
                                     strSQLA = "UPDATE `" + strOBTable + "` SET " + strSQLFlt.Substring(1) + " ";
                                     strSQLA = strSQLA + "WHERE " + strBlobFilter.Substring(4);
-                                    using (SqlCommand insertA = new SqlCommand(strSQLA, SQLOutConnection))
+                                    using (MySqlCommand insertA = new MySqlCommand(strSQLA, (MySqlConnection)SQLOutConnection))
                                         stAffected = insertA.ExecuteNonQuery();
                                 }
                                 else
@@ -358,7 +360,7 @@ namespace GatewayController1
                                         stAffected = 0;
                                         strSQLA = "UPDATE [" + strOBTable + "] SET " + strSQLFlt.Substring(1) + " ";
                                             strSQLA = strSQLA + "WHERE " + strBlobFilter.Substring(4);
-                                            using (SqlCommand insertA = new SqlCommand(strSQLA, SQLOutConnection))
+                                            using (SqlCommand insertA = new SqlCommand(strSQLA, (SqlConnection)SQLOutConnection))
                                                 stAffected = insertA.ExecuteNonQuery();
                                     }
                                 }//END UPDATE STATEMENT
@@ -373,7 +375,7 @@ namespace GatewayController1
                                     strSQLA = "INSERT INTO `" + strOBTable + "` (" + strSQLNames.Substring(1) + ") ";
                                     strSQLA = strSQLA + "VALUES (" + strSQLVals.Substring(1).Trim() + ") ";
 
-                                    using (SqlCommand insertA = new SqlCommand(strSQLA, SQLOutConnection))
+                                    using (MySqlCommand insertA = new MySqlCommand(strSQLA, (MySqlConnection)SQLOutConnection))
                                         stAffected = insertA.ExecuteNonQuery();
                                 }
                                 else if (typeType != "DB2")
@@ -383,7 +385,7 @@ namespace GatewayController1
                                         strSQLA = "INSERT INTO [" + strOBTable + "] (" + strSQLNames.Substring(1).Trim() + ") ";
                                         strSQLA = strSQLA + "VALUES (" + strSQLVals.Substring(1).Trim() + ") ";
 
-                                        using (SqlCommand insertA = new SqlCommand(strSQLA, SQLOutConnection))
+                                        using (SqlCommand insertA = new SqlCommand(strSQLA, (SqlConnection)SQLOutConnection))
                                             stAffected = insertA.ExecuteNonQuery();
                                     }
                                 }

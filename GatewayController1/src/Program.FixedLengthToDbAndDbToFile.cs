@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
+using System.Data.Common;
 using System.Data.SqlClient;
+using MySqlConnector;
 using System.IO;
 
 
@@ -237,7 +239,7 @@ namespace GatewayController1
 
                 try
                 {
-                    using (SqlConnection pdcConnTarget = new SqlConnection(SQL_TABL))
+                    using (DbConnection pdcConnTarget = DB_OUT_POST == "mySQL" ? new MySqlConnection(SQL_TABL) : new SqlConnection(SQL_TABL))
                     {
                         pdcConnTarget.Open();
                         using (StreamReader objReader = new StreamReader(DB_IN_PATH))
@@ -362,14 +364,14 @@ namespace GatewayController1
                                                         if (DB_IN_FIELD_NAME_SWL[iCurField].Trim() == FieldDest)
                                                         {
                                                             boolUpdate = true;
-                                                            SQLFilter = (SQLFilter + (" AND [" + (FieldDest + ("] = '" + (strValue.Replace("'", "''") + "'")))));
+                                                            SQLFilter = (SQLFilter + (" AND " + (OutName(DB_OUT_POST, FieldDest) + (" = '" + (OutText(DB_OUT_POST, strValue) + "'")))));
                                                         }
                                                     }
                                                     //  Field list for Insert or Key Test for Update
-                                                    SQLInsert_FIELDS = (SQLInsert_FIELDS + (",[" + (FieldDest + "]")));
-                                                    strValue = strValue.Replace("'", "''");
+                                                    SQLInsert_FIELDS = (SQLInsert_FIELDS + ("," + OutName(DB_OUT_POST, FieldDest)));
+                                                    strValue = OutText(DB_OUT_POST, strValue);
                                                     SQLInsert_VALUES = (SQLInsert_VALUES + (",'" + (strValue + "'")));
-                                                    SQLUpdate_SET = (SQLUpdate_SET + (",[" + (FieldDest + ("] = '" + (strValue + "'")))));
+                                                    SQLUpdate_SET = (SQLUpdate_SET + ("," + OutName(DB_OUT_POST, FieldDest) + (" = '" + (strValue + "'"))));
                                                 }
                                             }
                                         }
@@ -390,7 +392,7 @@ namespace GatewayController1
                                         sql = ("UPDATE `" + (DB_OUT_TABL + ("` SET " + (SQLUpdate_SET.Substring(1) + " "))));
                                         sql = sql + ("WHERE " + SQLFilter.Substring(4));
 
-                                        using (SqlCommand pdcCommandY = new SqlCommand(sql, pdcConnTarget))
+                                        using (MySqlCommand pdcCommandY = new MySqlCommand(sql, (MySqlConnection)pdcConnTarget))
                                         {
                                             dupMatchCount = pdcCommandY.ExecuteNonQuery();
                                         }
@@ -405,7 +407,7 @@ namespace GatewayController1
                                         sql = ("UPDATE [" + (DB_OUT_TABL + ("] SET " + (SQLUpdate_SET.Substring(1) + " "))));
                                         sql = sql + ("WHERE " + SQLFilter.Substring(4));
 
-                                        using (SqlCommand iomSQLCommand = new SqlCommand(sql, pdcConnTarget))
+                                        using (SqlCommand iomSQLCommand = new SqlCommand(sql, (SqlConnection)pdcConnTarget))
                                         {
                                             dupMatchCount = iomSQLCommand.ExecuteNonQuery();
                                         }
@@ -420,7 +422,7 @@ namespace GatewayController1
                                         sql = ("INSERT INTO `" + (DB_OUT_TABL + ("` (" + (SQLInsert_FIELDS.Substring(1) + ") "))));
                                         sql = (sql + ("VALUES (" + (SQLInsert_VALUES.Substring(1).Trim() + ") ")));
 
-                                        using (SqlCommand pdcCommandX = new SqlCommand(sql, pdcConnTarget))
+                                        using (MySqlCommand pdcCommandX = new MySqlCommand(sql, (MySqlConnection)pdcConnTarget))
                                         {
                                             dupMatchCount = pdcCommandX.ExecuteNonQuery();
                                         }
@@ -440,7 +442,7 @@ namespace GatewayController1
                                         sql = ("INSERT INTO [" + (DB_OUT_TABL + ("] (" + (SQLInsert_FIELDS.Substring(1).Trim() + ") "))));
                                         sql = (sql + ("VALUES (" + (SQLInsert_VALUES.Substring(1).Trim() + ") ")));
 
-                                        using (SqlCommand iomSQLCommandX = new SqlCommand(sql, pdcConnTarget))
+                                        using (SqlCommand iomSQLCommandX = new SqlCommand(sql, (SqlConnection)pdcConnTarget))
                                         {
                                             dupMatchCount = iomSQLCommandX.ExecuteNonQuery();
                                         }

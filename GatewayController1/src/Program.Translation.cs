@@ -7,7 +7,9 @@ using System;
 using System.Diagnostics;
 
 using System.Data;
+using System.Data.Common;
 using System.Data.SqlClient;
+using MySqlConnector;
 using System.Net.Mail;
 
 using System.Collections.Generic;
@@ -225,9 +227,22 @@ namespace GatewayController1
             }
         }
 
+        // A column of an outbound table as its type quotes it: `NAME` for mySQL, [NAME] otherwise.
+        private static string OutName(string type, string name)
+        {
+            return type == "mySQL" ? "`" + name + "`" : "[" + name + "]";
+        }
+
+        // A value for a quoted string of an outbound table's SQL: quotes doubled, and backslashes too for mySQL,
+        // which reads a backslash as an escape.
+        private static string OutText(string type, string value)
+        {
+            return (type == "mySQL" ? value.Replace("\\", "\\\\") : value).Replace("'", "''");
+        }
+
         private static string DB_IN_to_DB_OUT(int intIBID, int intOBID, int intTRID, int PSID, ref string strPost)
         {
-            SqlConnection DBConn = null;
+            DbConnection DBConn = null;
             string SQLString;
             string strIBLOC = "";
             string strIBQuery = "";
@@ -350,7 +365,7 @@ namespace GatewayController1
 
                 if (typeType != "DB2")
                 {
-                    DBConn = new SqlConnection(strOBLOC);
+                    DBConn = typeType == "mySQL" ? new MySqlConnection(strOBLOC) : new SqlConnection(strOBLOC);
                     DBConn.Open();
                 }
 
@@ -457,20 +472,20 @@ namespace GatewayController1
                                         {
                                             if (strOBFIELD != "")
                                             {
-                                                strOBFIELD = strOBFIELD.Replace("'", "''");
+                                                strOBFIELD = OutText(typeType, strOBFIELD);
                                                 for (int j = 0; j < lstOBKEY.Count; j++)
                                                 {
                                                     if (lstOBKEY[j].Trim() == strFieldD)
                                                     {
                                                         makeItUpdate = true;
-                                                        strOBDeleteValue = strOBDeleteValue + " AND [" + strFieldD + "] = '" + strOBFIELD + "'";
+                                                        strOBDeleteValue = strOBDeleteValue + " AND " + OutName(typeType, strFieldD) + " = '" + strOBFIELD + "'";
 
                                                     }
 
                                                 }
-                                                strOBFIELDList = strOBFIELDList + ",[" + strFieldD + "]";
+                                                strOBFIELDList = strOBFIELDList + "," + OutName(typeType, strFieldD);
                                                 strOBValueList = strOBValueList + ",'" + strOBFIELD + "'";
-                                                strOBUpdateValue = strOBUpdateValue + ",[" + strFieldD + "] = '" + strOBFIELD + "'";
+                                                strOBUpdateValue = strOBUpdateValue + "," + OutName(typeType, strFieldD) + " = '" + strOBFIELD + "'";
 
                                             }
                                         }
@@ -502,7 +517,7 @@ namespace GatewayController1
                                     {
                                         SQLString = "UPDATE `" + strOBTable + "` SET " + strOBUpdateValue.Substring(1) + " ";
                                         SQLString += "WHERE " + strOBDeleteValue.Substring(4);
-                                        using (SqlCommand DBcmd = new SqlCommand(SQLString, DBConn))
+                                        using (MySqlCommand DBcmd = new MySqlCommand(SQLString, (MySqlConnection)DBConn))
                                         {
                                             ret = DBcmd.ExecuteNonQuery();
                                         }
@@ -517,7 +532,7 @@ namespace GatewayController1
                                     {
                                         SQLString = "UPDATE [" + strOBTable + "] SET " + strOBUpdateValue.Substring(1) + " ";
                                         SQLString += "WHERE " + strOBDeleteValue.Substring(4);
-                                        using (SqlCommand DBcmd = new SqlCommand(SQLString, DBConn))
+                                        using (SqlCommand DBcmd = new SqlCommand(SQLString, (SqlConnection)DBConn))
                                         {
                                             ret = DBcmd.ExecuteNonQuery();
                                         }
@@ -532,7 +547,7 @@ namespace GatewayController1
                                     {
                                         SQLString = "INSERT INTO `" + strOBTable + "` (" + strOBFIELDList.Substring(1) + ") ";
                                         SQLString += "VALUES (" + strOBValueList.Substring(1).Trim() + ") ";
-                                        using (SqlCommand DBcmd = new SqlCommand(SQLString, DBConn))
+                                        using (MySqlCommand DBcmd = new MySqlCommand(SQLString, (MySqlConnection)DBConn))
                                         {
                                             ret = DBcmd.ExecuteNonQuery();//so lets insert
                                         }
@@ -555,7 +570,7 @@ namespace GatewayController1
                                             SQLString = "INSERT INTO [" + strOBTable + "] (" + strOBFIELDList.Substring(1).Trim() + ") ";
                                             SQLString += "VALUES (" + strOBValueList.Substring(1).Trim() + ") ";
 
-                                            using (SqlCommand DBcmd = new SqlCommand(SQLString, DBConn))
+                                            using (SqlCommand DBcmd = new SqlCommand(SQLString, (SqlConnection)DBConn))
                                             {
                                                 ret = DBcmd.ExecuteNonQuery();//so lets insert
                                             }
